@@ -1,0 +1,11 @@
+namespace VELLABEX.Nabivalka.Perechen.Utilities
+{
+    /// <summary>
+    /// Whether any rows exist.
+    /// </summary>
+    public enum HasAnyRows
+    {
+        True,
+        False
+    }
+}
