@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
+using VELLABEX.Domain.Base;
 using VELLABEX.Domain.Perechen.DAL;
 using VELLABEX.Domain.Perechen.DTO;
 using log4net;

@@ -815,8 +815,8 @@ namespace VELLABEX.Domain.Perechen.BLL
                 // the OKER status periods. All other codes use OKED. A null activity code throws
                 // here.
                 OrgStatusPeriodType okerType = (okerActivityTypeCodes.Contains(row.ActivityTypeCode.Trim().ToUpper()))
-                                       ? OrgStatusPeriodType.OKER
-                                       : OrgStatusPeriodType.OKED;
+                                       ? OrgStatusPeriodType.Merged
+                                       : OrgStatusPeriodType.Single;
                 DateTime payerStatusEndDate;
                 switch (validationLocation)
                 {
@@ -1150,8 +1150,8 @@ namespace VELLABEX.Domain.Perechen.BLL
                 okerActivityTypeCodes.Add("ПЕДРАБ");
 
                 OrgStatusPeriodType okerType = (okerActivityTypeCodes.Contains(row.ActivityTypeCode.Trim().ToUpper()))
-                                       ? OrgStatusPeriodType.OKER
-                                       : OrgStatusPeriodType.OKED;
+                                       ? OrgStatusPeriodType.Merged
+                                       : OrgStatusPeriodType.Single;
 
                 DateTime payerStatusEndDate;
                 switch (validationLocation)
@@ -1412,8 +1412,8 @@ namespace VELLABEX.Domain.Perechen.BLL
                 okerActivityTypeCodes.Add("МЕДРАБ");
                 okerActivityTypeCodes.Add("ПЕДРАБ");
                 OrgStatusPeriodType okerType = (okerActivityTypeCodes.Contains(row.ActivityTypeCode.Trim().ToUpper()))
-                                       ? OrgStatusPeriodType.OKER
-                                       : OrgStatusPeriodType.OKED;
+                                       ? OrgStatusPeriodType.Merged
+                                       : OrgStatusPeriodType.Single;
 
                 DateTime payerStatusEndDate;
                 switch (validationLocation)

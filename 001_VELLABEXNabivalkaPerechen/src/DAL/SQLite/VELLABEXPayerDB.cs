@@ -193,9 +193,9 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite {
         {
             VELLABEXPayerDB payerDb = new VELLABEXPayerDB();
             VELLABEXPayerDTO payer = payerDb.GetPayer();
-            // Intermediate takes the single status period covering the date; any other value takes
+            // Single takes the single status period covering the date; any other value takes
             // the merged period, so the end date can lie later.
-            var payerStatus = pCombineStatus == OrgStatusPeriodType.Intermediate ? payer.GetStatus(actualDate) : payer.GetMergedStatus(actualDate);
+            var payerStatus = pCombineStatus == OrgStatusPeriodType.Single ? payer.GetStatus(actualDate) : payer.GetMergedStatus(actualDate);
             if (payerStatus != null)
                 return payerStatus.ExpireDate;
             return BaseDTO.DateTime_NullValue;

@@ -14,7 +14,7 @@ namespace VELLABEX.Domain.Perechen.BLL.Validation.Rules
             var loadedVELLABEXRows = validationContext.ReportInfoDb.GetAllRowIdsFor(report.PayerId);
             // Inserted rows have no parent. Every other row must point to a row the system already
             // accepted for this payer.
-            foreach (var row in report.Rows.Where(x => x.RowType != RowTypeEnum.INSERT))
+            foreach (var row in report.Rows.Where(x => x.RowType != RowTypeEnum.NEW))
             {
                 if (!loadedVELLABEXRows.Contains(row.ParentRowID))
                 {
