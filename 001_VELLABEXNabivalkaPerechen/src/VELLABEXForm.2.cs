@@ -268,7 +268,7 @@ namespace VELLABEX.Nabivalka.Perechen
             VELLABEXRow row = rowDB.LoadRow(selectedRowId);
             // "Отмена" applies only to delete, renew and update rows, or to a row that some other
             // row has deleted (DeletedByRow set).
-            if (row.RowType != RowTypeEnum.delete && row.RowType != RowTypeEnum.renew && row.RowType != RowTypeEnum.update && row.DeletedByRow == BaseDTO.Int_NullValue)
+            if (row.RowType != RowTypeEnum.DELETE && row.RowType != RowTypeEnum.RENEW && row.RowType != RowTypeEnum.UPDATE && row.DeletedByRow == BaseDTO.Int_NullValue)
             {
                 MessageBox.Show("К выбранной строке не может быть применена операция \"Отмена\".");
                 return;
@@ -295,7 +295,7 @@ namespace VELLABEX.Nabivalka.Perechen
                     && r.SpecialMark == row.SpecialMark
                     && r.SpecialMark2 == row.SpecialMark2)
                 {
-                    if(r.RowType == RowTypeEnum.delete && r.ReportStartDate == row.ReportStartDate && r.RowType == row.RowType)
+                    if(r.RowType == RowTypeEnum.DELETE && r.ReportStartDate == row.ReportStartDate && r.RowType == row.RowType)
                     {
                         relatedRows.Add(r);
                     }
@@ -416,10 +416,10 @@ namespace VELLABEX.Nabivalka.Perechen
             // The first item has a null Value and empty Text. Because of its empty Text,
             // btnEditFilter_Click never reaches the cast of its Value.
             cbRowTypeFilter.Items.Add(new ComboBoxItem() {Value = null, Text = ""});
-            cbRowTypeFilter.Items.Add(new ComboBoxItem() { Value = RowTypeEnum.add, Text = "Добавить (NEW)" });
-            cbRowTypeFilter.Items.Add(new ComboBoxItem() { Value = RowTypeEnum.update, Text = "Изменить (UPDATE)" });
-            cbRowTypeFilter.Items.Add(new ComboBoxItem() { Value = RowTypeEnum.delete, Text = "Удалить (DELETE)" });
-            cbRowTypeFilter.Items.Add(new ComboBoxItem() { Value = RowTypeEnum.renew, Text = "Продлить (RENEW)" });
+            cbRowTypeFilter.Items.Add(new ComboBoxItem() { Value = RowTypeEnum.NEW, Text = "Добавить (NEW)" });
+            cbRowTypeFilter.Items.Add(new ComboBoxItem() { Value = RowTypeEnum.UPDATE, Text = "Изменить (UPDATE)" });
+            cbRowTypeFilter.Items.Add(new ComboBoxItem() { Value = RowTypeEnum.DELETE, Text = "Удалить (DELETE)" });
+            cbRowTypeFilter.Items.Add(new ComboBoxItem() { Value = RowTypeEnum.RENEW, Text = "Продлить (RENEW)" });
         }
 
         /// <summary>
@@ -474,9 +474,9 @@ namespace VELLABEX.Nabivalka.Perechen
             {
                 allRows = allRows.FindAll(delegate(VELLABEXRow rowItem)
                 {
-                    return rowItem.RowType == RowTypeEnum.add 
-                        || rowItem.RowType == RowTypeEnum.update 
-                        || rowItem.RowType == RowTypeEnum.renew;
+                    return rowItem.RowType == RowTypeEnum.NEW 
+                        || rowItem.RowType == RowTypeEnum.UPDATE 
+                        || rowItem.RowType == RowTypeEnum.RENEW;
                 });
             }
 

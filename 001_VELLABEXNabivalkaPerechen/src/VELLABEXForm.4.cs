@@ -193,6 +193,74 @@ namespace VELLABEX.Nabivalka.Perechen
 		private static Dictionary<string, int> dictCbActivityTypeCodeFilterInFormation = new Dictionary<string, int>();
 		private static Dictionary<string, int> dictCbReasonFilterInFormation = new Dictionary<string, int>();
 
+		private static readonly ILog _log = LogManager.GetLogger(typeof(VELLABEXForm));
+#if DEBUG
+		private readonly Mode mode = Mode.Debug;
+#else
+		private readonly Mode mode = Mode.Release;
+#endif
+		private PrintType printType;
+		private PrintingDataGridViewProvider printProvider;
+		private readonly BindingSource _bindingSource = new BindingSource();
+		private System.Drawing.Bitmap addRowIcon;
+		private System.Drawing.Bitmap white_numb2RowIcon;
+		private System.Drawing.Bitmap white_men2RowIcon;
+		private System.Drawing.Bitmap delRowIcon;
+
+		private VELLABEXReport report;
+		private readonly FormState formState = new FormState();
+		private readonly FormStateDict formStateDict = new FormStateDict();
+
+		public VELLABEXForm()
+		{
+			InitializeComponent();
+			formState.setHandler(this);
+		}
+
+		private void Form1_Load(object sender, EventArgs e)
+		{
+			InitReportGridView();
+		}
+
+		/// <summary>
+		/// Enables the menu items, the edit buttons and the filter groups that FormStateDict gives
+		/// for the new state; a combination the tables do not hold leaves them as they are.
+		/// </summary>
+		public void OnFormStateChanged(FormState state)
+		{
+			MenuItemsEnabled menu;
+			if (formStateDict.menu.TryGetValue(new FormStateMenu(state), out menu))
+			{
+				mnItmNewReport.Enabled = menu.newReport;
+				mnItmDeleteReport.Enabled = menu.deleteReport;
+				mnItmSaveToXML.Enabled = menu.unloadReport;
+				mnItmLoadXML.Enabled = menu.loadReply;
+				mnItmReportData.Enabled = menu.reportParameters;
+				mnItmPrint.Enabled = mnItmPrintSelected.Enabled = menu.printReport;
+			}
+			bool makeActual;
+			if (formStateDict.makeActualReport.TryGetValue(new FormStateMakeActualReport(state), out makeActual))
+				gbFormPeriod.Enabled = makeActual;
+			EditButtonsEnabled buttons;
+			if (formStateDict.editTabButtons.TryGetValue(new FormStateEditTabButtons(state), out buttons))
+			{
+				btnAddRow.Enabled = buttons.add;
+				btnDeleteRow.Enabled = buttons.delete;
+				btnRestoreRow.Enabled = buttons.undo;
+				btnEditWorkPlaces.Enabled = buttons.update;
+				btnEditPeriods.Enabled = buttons.editDates;
+				btnExtendPeriod.Enabled = buttons.renew;
+				btnDeleteChainLink.Enabled = buttons.deleteChain;
+				btnDeleteAllChain.Enabled = buttons.deleteAllChain;
+				btnCutPeriod.Enabled = buttons.cutPeriod;
+			}
+			bool enabled;
+			if (formStateDict.viewChainsSelector.TryGetValue(new FormStateViewChainsSelector(state), out enabled))
+				gbChain.Enabled = enabled;
+			if (formStateDict.editTabFilter.TryGetValue(new FormStateEditTabFilter(state), out enabled))
+				gbEditFilters.Enabled = enabled;
+		}
+
 		#endregion
 	}
 }

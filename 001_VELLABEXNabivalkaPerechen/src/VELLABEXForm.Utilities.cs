@@ -53,16 +53,16 @@ namespace VELLABEX.Nabivalka.Perechen {
 			foreach (DataGridViewRow row in dgvReport.Rows) {
 				bool isUnloaded = Convert.ToBoolean(row.Cells["IsUnloaded"].Value);				
 				
-				if ((RowTypeEnum)(row.Cells["RowType"].Value) == RowTypeEnum.New) {
+				if ((RowTypeEnum)(row.Cells["RowType"].Value) == RowTypeEnum.NEW) {
 					if (row.Cells["RowTypeIcon"].Value != addRowIcon)
 						row.Cells["RowTypeIcon"].Value = addRowIcon;
-				} else if ((RowTypeEnum)(row.Cells["RowType"].Value) == RowTypeEnum.Update) {
+				} else if ((RowTypeEnum)(row.Cells["RowType"].Value) == RowTypeEnum.UPDATE) {
 					if (row.Cells["RowTypeIcon"].Value != white_numb2RowIcon)
 						row.Cells["RowTypeIcon"].Value = white_numb2RowIcon;
-				} else if ((RowTypeEnum)(row.Cells["RowType"].Value) == RowTypeEnum.Renew) {
+				} else if ((RowTypeEnum)(row.Cells["RowType"].Value) == RowTypeEnum.RENEW) {
 					if (row.Cells["RowTypeIcon"].Value != white_men2RowIcon)
 						row.Cells["RowTypeIcon"].Value = white_men2RowIcon;
-				} else if ((RowTypeEnum)(row.Cells["RowType"].Value) == RowTypeEnum.Delete) {
+				} else if ((RowTypeEnum)(row.Cells["RowType"].Value) == RowTypeEnum.DELETE) {
 					if (row.Cells["RowTypeIcon"].Value != delRowIcon)
 						row.Cells["RowTypeIcon"].Value = delRowIcon;
 				}
@@ -499,7 +499,7 @@ namespace VELLABEX.Nabivalka.Perechen {
 			// Row state is tracked only on the edit tab, when a current report exists and a row is
 			// selected. Every other case resets it to Nothing.
 			if (this.formState.TabState == TabState.Edit &&
-			    this.formState.HasCurrentReport == HasCurrentReportState.Yes &&
+			    this.formState.HasCurrentReport == HasCurrentReport.True &&
 			    dgvReport.SelectedRows.Count > 0) {
 				
 				DataGridViewRow selRow = dgvReport.SelectedRows[0];
@@ -508,7 +508,7 @@ namespace VELLABEX.Nabivalka.Perechen {
 				// A row counts as editable only when its actual start date is later than its
 				// actual end date, which is the reverse of a normal period, and it is not a Delete
 				// row. Both cells must parse as dates or this throws.
-				bool isEditable = selRowType!=RowTypeEnum.Delete && DateTime.Parse(selRow.Cells["ActualDateFrom"].Value.ToString())
+				bool isEditable = selRowType!=RowTypeEnum.DELETE && DateTime.Parse(selRow.Cells["ActualDateFrom"].Value.ToString())
 					> DateTime.Parse(selRow.Cells["ActualDateTo"].Value.ToString());
 				
 				bool isUnloaded = Convert.ToBoolean(selRow.Cells["IsUnloaded"].Value);
@@ -516,25 +516,25 @@ namespace VELLABEX.Nabivalka.Perechen {
 				bool isMarkedAsDeleted = (selRow.Cells["DeletedByRowNum"].Value != null
 				                   && selRow.Cells["DeletedByRowNum"].Value.ToString() != "");
 				switch (selRowType) {					
-					case RowTypeEnum.New:{
+					case RowTypeEnum.NEW:{
 							// This nested choice reads as: not unloaded gives NewNotUnloaded;
 							// unloaded and marked as deleted gives one of the MarkedAsDeleted
 							// states; otherwise it gives the unloaded state, editable or not.
-							this.formState.SelectedRowState = isUnloaded ? (isMarkedAsDeleted ? (isEditable ? SelectedRowState.UnloadedMarkedAsDeletedAndEditable : SelectedRowState.UnloadedMarkedAsDeletedButNotEditable) : (isEditable ? SelectedRowState.NewUnloadedEditable : SelectedRowState.NewUnloadedNotEditable)) : SelectedRowState.NewNotUnloaded;
+							this.formState.SelectedRowState = isUnloaded ? (isMarkedAsDeleted ? (isEditable ? SelectedRowState.OldNChainCancelled : SelectedRowState.OldNChain) : (isEditable ? SelectedRowState.OldNCancelled : SelectedRowState.OldN)) : SelectedRowState.NewN;
 							break;
 						}
-					case RowTypeEnum.Renew:{
-							this.formState.SelectedRowState = isUnloaded ? (isMarkedAsDeleted ? (isEditable ? SelectedRowState.RenewUnloadedMarkedAsDeletedAndEditable : SelectedRowState.RenewUnloadedMarkedAsDeletedButNotEditable) : (isEditable ? SelectedRowState.RenewUnloadedEditable : SelectedRowState.RenewUnloadedNotEditable)) : SelectedRowState.RenewNotUnloaded;
+					case RowTypeEnum.RENEW:{
+							this.formState.SelectedRowState = isUnloaded ? (isMarkedAsDeleted ? (isEditable ? SelectedRowState.OldRChainCancelled : SelectedRowState.OldRChain) : (isEditable ? SelectedRowState.OldRCancelled : SelectedRowState.OldR)) : SelectedRowState.NewR;
 							break;
 						}
-					case RowTypeEnum.Update:{
+					case RowTypeEnum.UPDATE:{
 							// Update rows share the Renew unloaded states. Only the not-unloaded
 							// case has its own value, UpdateNotUnloaded.
-							this.formState.SelectedRowState = isUnloaded ? (isMarkedAsDeleted ? (isEditable ? SelectedRowState.RenewUnloadedMarkedAsDeletedAndEditable : SelectedRowState.RenewUnloadedMarkedAsDeletedButNotEditable) : (isEditable ? SelectedRowState.RenewUnloadedEditable : SelectedRowState.RenewUnloadedNotEditable)) : SelectedRowState.UpdateNotUnloaded;
+							this.formState.SelectedRowState = isUnloaded ? (isMarkedAsDeleted ? (isEditable ? SelectedRowState.OldRChainCancelled : SelectedRowState.OldRChain) : (isEditable ? SelectedRowState.OldRCancelled : SelectedRowState.OldR)) : SelectedRowState.NewU;
 							break;
 						}
-					case RowTypeEnum.Delete:{
-							this.formState.SelectedRowState = isUnloaded ? (isMarkedAsDeleted ? SelectedRowState.DeleteRowUnloadedMarkedAsDeleted : SelectedRowState.DeleteRowUnloadedNotEditable) : SelectedRowState.DeleteRowNotUnloaded;
+					case RowTypeEnum.DELETE:{
+							this.formState.SelectedRowState = isUnloaded ? (isMarkedAsDeleted ? SelectedRowState.OldDChain : SelectedRowState.OldD) : SelectedRowState.NewD;
 							break;
 						}
 				}
@@ -590,16 +590,16 @@ namespace VELLABEX.Nabivalka.Perechen {
 					RowTypeEnum rowTypeEn = (RowTypeEnum)(r.Cells[VELLABEXMap.PPSBLTable_RowType].Value);
 					string tipText = "";
 					switch (rowTypeEn) {
-						case RowTypeEnum.Delete:
+						case RowTypeEnum.DELETE:
 							tipText = "Удалить (DELETE)";
 							break;
-						case RowTypeEnum.New:
+						case RowTypeEnum.NEW:
 							tipText = "Добавить (NEW)";
 							break;
-						case RowTypeEnum.Renew:
+						case RowTypeEnum.RENEW:
 							tipText = "Продлить (RENEW)";
 							break;
-						case RowTypeEnum.Update:
+						case RowTypeEnum.UPDATE:
 							tipText = "Изменить (UPDATE)";
 							break;
 					}

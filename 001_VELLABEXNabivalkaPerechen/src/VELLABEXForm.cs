@@ -447,7 +447,7 @@ namespace VELLABEX.Nabivalka.Perechen
                     // use the loaded one.
                     foreach (VELLABEXRow row in this.report.Rows)
                     {
-                        if (row.RowType == RowTypeEnum.Canceled)
+                        if (row.RowType == RowTypeEnum.DELETE)
                         {
                             VELLABEXRow loadedRow = rowDB.LoadRow(row.ParentRowID) ;
                             if (loadedRow != null)
