@@ -1,0 +1,73 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using VELLABEX.Domain.Base;
+using VELLABEX.Domain.Perechen.BLL;
+using VELLABEX.Domain.Perechen.BLL.Validation;
+using VELLABEX.Domain.Perechen.DAL;
+using VELLABEX.Domain.Perechen.DTO;
+using Xunit;
+
+namespace VELLABEX.Perechen.Tests.Domain
+{
+    public class ValidatorTests
+    {
+        private static readonly DateTime ReportStart = new DateTime(2016, 1, 1);
+
+        private static VELLABEXRowDTO Row(DateTime endDate)
+        {
+            return new VELLABEXRowDTO
+            {
+                ReportRowId = 1, Reason = "Работа с тяжёлыми условиями", ReasonId = 1, ProfessionId = 5,
+                ProfessionCode = 12345, VELLABEXProfessionName = "Токарь", ActivityTypeCode = "СП1", Tariff = 12m,
+                WorkplacesAmount = 2, BeginDate = ReportStart, EndDate = endDate, ReportStartDate = ReportStart
+            };
+        }
+
+        [Fact]
+        public void Client_validation_passes_a_good_row_and_refuses_one_ending_before_it_begins()
+        {
+            var db = new FakeDb();
+            var validator = new Validator(db, null, db, null, db, db, null, ValidationLocation.CLIENT);
+
+            Assert.True(validator.IsRowValidFromNabivalka(Row(new DateTime(2016, 12, 31)), ReportStart, "1", -1),
+                validator.GetErrorMessage());
+
+            Assert.False(validator.IsRowValidFromNabivalka(Row(new DateTime(2015, 12, 31)), ReportStart, "1", -1));
+            Assert.Contains(ValidationMessages.Rule_201002.Code, validator.GetErrorMessageList().Select(m => m.Code));
+        }
+
+        /// <summary>
+        /// Dictionaries and payer as open since 2000; the payer-id (server) lookups are not for the client path.
+        /// </summary>
+        private class FakeDb : IProfessionDB, IPPSPayerDB, IPPSRowDB, IActivityTypeCodeDB
+        {
+            private static readonly DateTime Since = new DateTime(2000, 1, 1);
+            private static readonly DateTime Open = BaseDTO.DateTime_NullValue;
+
+            public DateTime GetProfessionBeginDate(int professionId, bool isOKRB) => Since;
+            public DateTime GetProfessionEndDate(int professionId, bool isOKRB) => Open;
+            public bool IsProfessionCode_ActivityTypeCode(bool isOKRB, int code, int subCode, string activity) => true;
+
+            public DateTime GetOrgStatusBeginDate(DateTime actualDate) => Since;
+            public DateTime GetOrgStatusEndDate(DateTime actualDate) => Open;
+            public DateTime GetPayerStatusBeginDate(DateTime actualDate) => Since;
+            public DateTime GetPayerStatusEndDate(DateTime actualDate, OrgStatusPeriodType type) => Open;
+            public VELLABEXPayerDTO GetPayer() => new VELLABEXPayerDTO
+            {
+                PayerId = 100, GosRegDate = Since, Statuses = new List<PayerStatus> { new PayerStatus(1, Since, Open, "1") }
+            };
+            public DateTime GetOrgStatusBeginDate(DateTime actualDate, int payerId) => throw new NotSupportedException();
+            public DateTime GetOrgStatusEndDate(DateTime actualDate, int payerId) => throw new NotSupportedException();
+            public DateTime GetPayerStatusBeginDate(DateTime actualDate, int payerId) => throw new NotSupportedException();
+            public DateTime GetPayerStatusEndDate(DateTime actualDate, int payerId, OrgStatusPeriodType type) =>
+                throw new NotSupportedException();
+            public VELLABEXPayerDTO GetPayer(int payerId) => throw new NotSupportedException();
+
+            public List<VELLABEXRowDTO> LoadAllRows(int payerId, bool ascSort = true) => new List<VELLABEXRowDTO>();
+
+            public List<ActivityTypeCodeDTO> GetActivityTypeCodes(string activityTypeCode, decimal tariff) =>
+                new List<ActivityTypeCodeDTO> { new ActivityTypeCodeDTO { Tariff = tariff, BeginDate = Since } };
+        }
+    }
+}
