@@ -69,7 +69,7 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
             {
                 VELLABEXRow rowToDeleted = _vellabexRowNabivalkaDb.LoadRow(rowID);
                 newRow = rowToDeleted.DublicateRow();
-                newRow.RowType = RowTypeEnum.Update;
+                newRow.RowType = RowTypeEnum.UPDATE;
                 newRow.BeginDate = this.StartDate;
                 newRow.ParentRowID = rowToDeleted.ReportRowId;                
                 // Unlike SetWorkplacesAmount, this path also sets ParentCancelDate, which
@@ -130,7 +130,7 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
             {
                 VELLABEXRow rowToDeleted = _vellabexRowNabivalkaDb.LoadRow(rowID);
                 newRow = rowToDeleted.DublicateRow();
-                newRow.RowType = RowTypeEnum.Update;
+                newRow.RowType = RowTypeEnum.UPDATE;
                 newRow.BeginDate = this.StartDate;
                 newRow.ParentRowID = rowToDeleted.ReportRowId;                
                 newRow.WorkplacesAmount = amount;
@@ -173,7 +173,7 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
                 VELLABEXRow rowToDeleted = _vellabexRowNabivalkaDb.LoadRow(rowID);
                 newRow = rowToDeleted.DublicateRow();
                 newRow.ReportStartDate = curReport.StartDate;
-                newRow.RowType = RowTypeEnum.RenewPeriod;
+                newRow.RowType = RowTypeEnum.RENEW;
                 // The extension starts the day after the old period ends, for example an end of 31
                 // March gives a start of 1 April.
                 newRow.BeginDate = rowToDeleted.EndDate.AddDays(1);
@@ -227,7 +227,7 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
                 VELLABEXRow rowToDeleted = _vellabexRowNabivalkaDb.LoadRow(rowID);
                 newRow = rowToDeleted.DublicateRow();
                 newRow.ReportStartDate = curReport.StartDate;
-                newRow.RowType = RowTypeEnum.RenewPeriod;
+                newRow.RowType = RowTypeEnum.RENEW;
                 newRow.BeginDate = rowToDeleted.EndDate.AddDays(1);
                 newRow.ParentRowID = rowToDeleted.ReportRowId;               
                 newRow.EndDate = endDate;
@@ -269,7 +269,7 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
                 VELLABEXRow row = _vellabexRowNabivalkaDb.LoadRow(rowID);
 
                 rowToDeleted = row.DublicateRow();                
-                rowToDeleted.RowType = RowTypeEnum.Delete;
+                rowToDeleted.RowType = RowTypeEnum.DELETE;
                 rowToDeleted.ParentRowID = rowID;
                 rowToDeleted.DeleteRow = true;
                 
@@ -306,7 +306,7 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
             VELLABEXRow row = _vellabexRowNabivalkaDb.LoadRow(rowID);
             VELLABEXRow rowToDeleted = row.DublicateRow();
             
-            rowToDeleted.RowType = RowTypeEnum.Delete;
+            rowToDeleted.RowType = RowTypeEnum.DELETE;
             rowToDeleted.ParentRowID = rowID;
             rowToDeleted.DeleteRow = true;
             rowToDeleted.CancelDate = BaseDTO.DateTime_NullValue;
@@ -335,12 +335,12 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
             foreach (var row in chain)
             {
                 // Delete rows are left unchanged; only rows they replace are examined.
-                if (row.RowType == RowTypeEnum.Delete) continue;
+                if (row.RowType == RowTypeEnum.DELETE) continue;
 
                 VELLABEXRow deleted = chain.Find(it => it.ReportRowId == row.DeletedByRow);
                 // A row already replaced by a Delete row in the same chain keeps its deletion link
                 // and only loses its parent; any other row becomes fully free of links.
-                if (deleted != null && deleted.RowType == RowTypeEnum.Delete)
+                if (deleted != null && deleted.RowType == RowTypeEnum.DELETE)
                 {
                     //удаленная строка найдена среди удаляемых строк, значит работаем дальше
                     row.ParentRowID = BaseDTO.Int_NullValue;                    
@@ -367,9 +367,9 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
             List<VELLABEXRow> chain = _vellabexRowNabivalkaDb.LoadChain(row.ReportRowId);
             foreach (var r in chain)
             {
-                if (r.RowType == RowTypeEnum.Delete) continue;
+                if (r.RowType == RowTypeEnum.DELETE) continue;
                 VELLABEXRow deleted = chain.Find(it => it.ReportRowId == r.DeletedByRow);
-                if (deleted != null && deleted.RowType == RowTypeEnum.Delete)
+                if (deleted != null && deleted.RowType == RowTypeEnum.DELETE)
                 {
                     //удаленная строка найдена среди удаляемых строк, значит работаем дальше
                     r.ParentRowID = BaseDTO.Int_NullValue;
@@ -430,7 +430,7 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
 
                 // A period extension does not cancel the earlier row from a date, so its
                 // ParentCancelDate is not carried over.
-                if (row.RowType != RowTypeEnum.RenewPeriod)
+                if (row.RowType != RowTypeEnum.RENEW)
                 {
                     targetRow.CancelDate = row.ParentCancelDate;
                 }
@@ -587,7 +587,7 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
             // nothing is stored.
             if (!Utils.EqualsDateTime(report.UnloadDate, reply.ReportUnloadDate))
             {
-                return ReplyStatusEnum.Unavailable;
+                return ReplyStatusEnum.EXCEPTION;
             }
             else
             {
@@ -596,7 +596,7 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
 
                 // A rejected report is copied into a new open report so that it can be corrected
                 // and sent again.
-                if (reply.Status == ReplyStatusEnum.Error)
+                if (reply.Status == ReplyStatusEnum.ERROR)
                 {
                     //dublicate actual report if have errors
                     DublicateReport();
@@ -617,7 +617,7 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
 
             replyDB.SaveToDB(reply);
 
-            if (reply.Status == ReplyStatusEnum.Error)
+            if (reply.Status == ReplyStatusEnum.ERROR)
             {
                 //dublicate actual report if have errors
                 DublicateReport();
@@ -628,7 +628,7 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
         private static VELLABEXReply GetOKTestReply()
         {
             VELLABEXReply reply = new VELLABEXReply();
-            reply.Status = ReplyStatusEnum.Ok;
+            reply.Status = ReplyStatusEnum.OK;
             VELLABEXPayerDB payerDB = new VELLABEXPayerDB();
             VELLABEXPayerDTO payer = payerDB.GetPayer();
             reply.PayerId = payer.PayerId;
@@ -640,7 +640,7 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
         private static VELLABEXReply GetErrorTestReply()
         {
             VELLABEXReply reply = new VELLABEXReply();
-            reply.Status = ReplyStatusEnum.Error;
+            reply.Status = ReplyStatusEnum.ERROR;
             VELLABEXPayerDB payerDB = new VELLABEXPayerDB();
             VELLABEXPayerDTO payer = payerDB.GetPayer();
             reply.PayerId = payer.PayerId;
@@ -739,7 +739,7 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
         /// </summary>
         public void SetDepartmentNameForReportRows()
         {
-            List<VELLABEXRow> rows = _vellabexRowNabivalkaDb.LoadAllRowsForNabivalka(onlyWithWorkplace: true);
+            List<VELLABEXRow> rows = _vellabexRowNabivalkaDb.LoadAllRowsForNabivalka(true);
 
             PayerSubdivisionDB psDB = new PayerSubdivisionDB();
 

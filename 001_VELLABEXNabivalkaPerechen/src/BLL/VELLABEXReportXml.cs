@@ -208,7 +208,7 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
 
 				// Cancelled and updated rows always carry ParentCancelDate; without a stored date
 				// the report start date is used.
-				if (row.RowType == RowTypeEnum.Cancelled || row.RowType == RowTypeEnum.Updated)
+				if (row.RowType == RowTypeEnum.DELETE || row.RowType == RowTypeEnum.UPDATE)
 				{
 				    xmlAttribute = doc.CreateAttribute("ParentCancelDate");
                     if (row.ParentCancelDate != VELLABEX.Domain.Base.BaseDTO.DateTime_NullValue)

@@ -32,7 +32,7 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
             {
                 // A chain can be cancelled only from an unloaded, not cancelled row that is linked
                 // to another row and whose whole chain is unloaded.
-                return (HasParent || HasChild) && (IsUnloaded && HasNoNotUnloadedChild && RowType != RowTypeEnum.Cancelled);
+                return (HasParent || HasChild) && (IsUnloaded && HasNoNotUnloadedChild && RowType != RowTypeEnum.DELETE);
             }
         }
 
@@ -71,7 +71,7 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
             if (!IsUnloaded)
                 return false;
             ReplyStatusEnum status = GetReplyStatus();
-            if (status == ReplyStatusEnum.Rejected || status == ReplyStatusEnum.ReplyNotFound) return false;
+            if (status == ReplyStatusEnum.ERROR || status == ReplyStatusEnum.NoReply) return false;
             if (ActualDateFrom.Date > ActualDateTo.Date) 
                 return false;
 
@@ -93,7 +93,7 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
             if (actualStartDate.Date > actualEndDate.Date)
                 return false;
 
-            if (RowType == RowTypeEnum.Cancelled) return false;
+            if (RowType == RowTypeEnum.DELETE) return false;
 
             // True if the row ends inside the filter range, starts after its start and ends by its
             // end, or spans the range end.
@@ -106,10 +106,10 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
         private ReplyStatusEnum GetReplyStatus()
         {
             var replyDb = new VELLABEXReplyDB();
-            // A database lookup by ReportId; a missing reply counts as ReplyNotFound.
+            // A database lookup by ReportId; a missing reply counts as NoReply.
             var reply = replyDb.LoadFromDB(ReportId);
             if (reply == null)
-                return ReplyStatusEnum.ReplyNotFound;
+                return ReplyStatusEnum.NoReply;
             return reply.Status;
         }
 
@@ -151,7 +151,7 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
         {
             get
             {
-                if (RowType == RowTypeEnum.Cancelled) return DateTime_NullValue; // Хотя функция используется не для отмененных строк, убстрахуемся
+                if (RowType == RowTypeEnum.DELETE) return DateTime_NullValue; // Хотя функция используется не для отмененных строк, убстрахуемся
                 return BeginDate.Date < ReportStartDate ? ReportStartDate.Date : BeginDate.Date;
             }
         }
@@ -160,7 +160,7 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
         {
             get
             {
-                if (RowType == RowTypeEnum.Cancelled) return DateTime_NullValue; // Хотя функция используется не для отмененных строк, убстрахуемся
+                if (RowType == RowTypeEnum.DELETE) return DateTime_NullValue; // Хотя функция используется не для отмененных строк, убстрахуемся
                 // Same cancel rule as IsActualRow: last day is the day before CancelDate.
                 var actualDateTo = CancelDate != DateTime_NullValue ? CancelDate.AddDays(-1).Date : EndDate.Date;
                 return actualDateTo;

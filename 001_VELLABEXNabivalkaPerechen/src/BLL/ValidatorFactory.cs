@@ -18,7 +18,7 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
                 new PayerSubdivisionDB(),
                 new VELLABEXRowDB(),
                 new ActivityTypeCodeDB(),
-                new VELLABEXReportInfoNabivalkaDb(), ValidationLocation.Nabivalka);
+                new VELLABEXReportInfoNabivalkaDb(), ValidationLocation.CLIENT);
         }
     }
 }

@@ -143,7 +143,7 @@ namespace VELLABEX.Nabivalka.Perechen.Utilities
         {
             // Twenty-nine positional parameters follow in this column order; adding a column means
             // changing both the list and the Add calls in step.
-            SQLiteCommand cmd = new SQLiteCommand("Insert into VGPAYERSUBDIVISION (PAYERSUBDIVISIONID, PAYERID, PAYERNAME, PAYERSUBDIVISIONDICTNAME, PAYERSUBDIVISIONNAME, SHORTPAYERSUBDIVISIONNAME, ADDRESS, REGDATE, REGDOCDATE, REGREASON, REGREASONTYPEID,REGREASONTYPENAME, REGREASONNUM, LIQUIDATIONDATE, LIQUIDATIONDOCDATE, LIQUIDATIONREASON, LIQUIDATIONREASONTYPEID, LIQUIDATIONREASONTYPENAME, LIQUIDATIONREASONNUM, SUBDIVISIONSTATENAME,SUBDIVISIONCODE, ORGDEPARTMENTKINDID, PAYERSUBDIVISIONDICTID, RECEXPIREDATE, ORGTYPEID, ORGSUBKINDID, ISEDIT, PPSORGSTATUSID, SUBDIVISIONNUM) values (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)", BaseDB.GetConnection());
+            SQLiteCommand cmd = new SQLiteCommand("Insert into VGPAYERSUBDIVISION (PAYERSUBDIVISIONID, PAYERID, PAYERNAME, PAYERSUBDIVISIONDICTNAME, PAYERSUBDIVISIONNAME, SHORTPAYERSUBDIVISIONNAME, ADDRESS, REGDATE, REGDOCDATE, REGREASON, REGREASONTYPEID,REGREASONTYPENAME, REGREASONNUM, LIQUIDATIONDATE, LIQUIDATIONDOCDATE, LIQUIDATIONREASON, LIQUIDATIONREASONTYPEID, LIQUIDATIONREASONTYPENAME, LIQUIDATIONREASONNUM, SUBDIVISIONSTATENAME,SUBDIVISIONCODE, ORGDEPARTMENTKINDID, PAYERSUBDIVISIONDICTID, RECEXPIREDATE, ORGTYPEID, ORGSUBKINDID, ISEDIT, VELLABEXORGSTATUSID, SUBDIVISIONNUM) values (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)", BaseDB.GetConnection());
             foreach (var item in payerSubDivisionData)
             {
                 cmd.Parameters.Clear();
@@ -184,7 +184,7 @@ namespace VELLABEX.Nabivalka.Perechen.Utilities
         {
             // Thirty-five positional parameters; order must match the column list. The tariff is
             // stored raw here and rounded afterwards by RoundTariffs.
-            SQLiteCommand cmd = new SQLiteCommand("insert into tblVELLABEXReportRow (PPSREPORTROWID, ORDERNUM, REASON, OKRBCODE, PAYERSUBDIVISION, SPECIALMARK, ACTIVITYTYPECODE, tariff, PPSPROFESSIONID, PROFESSIONID, PROFESSIONDETAILID, PPSREPORTID, PPSPROFESSIONNAME, PPSREPORTNUM, PPSREPORTROWNUM, PAYERID, REASONID, SUBDIVISIONCODE, SUBCODE, SPECIALMARK2, WORKPLACESAMOUNT, BEGINDATE, ENDDATE, ROWTYPE, CANCELDATE, PARENTID, DELETEDBYROW, COMPLEXDOCTORCODE, isProfessionByUse, DeletedByReportNum, payerSubdivisionId, isOKRBProfession, CertificationOrderDate, CertificationOrderNum, ParentCancelDate) VALUES (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)", BaseDB.GetConnection());
+            SQLiteCommand cmd = new SQLiteCommand("insert into tblVELLABEXReportRow (VELLABEXREPORTROWID, ORDERNUM, REASON, OKRBCODE, PAYERSUBDIVISION, SPECIALMARK, ACTIVITYTYPECODE, tariff, VELLABEXPROFESSIONID, PROFESSIONID, PROFESSIONDETAILID, VELLABEXREPORTID, VELLABEXPROFESSIONNAME, VELLABEXREPORTNUM, VELLABEXREPORTROWNUM, PAYERID, REASONID, SUBDIVISIONCODE, SUBCODE, SPECIALMARK2, WORKPLACESAMOUNT, BEGINDATE, ENDDATE, ROWTYPE, CANCELDATE, PARENTID, DELETEDBYROW, COMPLEXDOCTORCODE, isProfessionByUse, DeletedByReportNum, payerSubdivisionId, isOKRBProfession, CertificationOrderDate, CertificationOrderNum, ParentCancelDate) VALUES (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)", BaseDB.GetConnection());
             foreach (var item in vellabexReportRowData)
             {
                 cmd.Parameters.Clear();
@@ -230,7 +230,7 @@ namespace VELLABEX.Nabivalka.Perechen.Utilities
         private void WriteTblVELLABEXReport(List<TBLPPSREPORT> vellabexReportData)
         {
             // Fourteen positional parameters in the order of the column list.
-            SQLiteCommand cmd = new SQLiteCommand("insert into tblVELLABEXReport (PPSREPORTID, PAYERID, PPSREPORTFORMDATE, FILENUM, PPSPAYERREPORTFILEID, REPORTTYPE, XMLVERSION, PAYERDOCNUM, STARTDATE, PPSREPORTNUM, ISCLOSED, PAYERDOCTYPEID, PAYERDOCDATE, PPSREPORTUNLOADDATE) VALUES (?,?,?,?,?,?,?,?,?,?,?,?,?,?)", BaseDB.GetConnection());
+            SQLiteCommand cmd = new SQLiteCommand("insert into tblVELLABEXReport (VELLABEXREPORTID, PAYERID, VELLABEXREPORTFORMDATE, FILENUM, VELLABEXPAYERREPORTFILEID, REPORTTYPE, XMLVERSION, PAYERDOCNUM, STARTDATE, VELLABEXREPORTNUM, ISCLOSED, PAYERDOCTYPEID, PAYERDOCDATE, VELLABEXREPORTUNLOADDATE) VALUES (?,?,?,?,?,?,?,?,?,?,?,?,?,?)", BaseDB.GetConnection());
             foreach (var item in vellabexReportData)
             {
                 cmd.Parameters.Clear();
@@ -254,7 +254,7 @@ namespace VELLABEX.Nabivalka.Perechen.Utilities
 
         private void WriteTblVELLABEXReply(List<TblVELLABEXReply> vellabexReplyData)
         {
-            SQLiteCommand cmd = new SQLiteCommand("insert into tblVELLABEXReply (PPSREPLYID, PPSREPORTID, PPSSTATUS, PAYERID, FORMDATE) VALUES (?,?,?,?,?)", BaseDB.GetConnection());
+            SQLiteCommand cmd = new SQLiteCommand("insert into tblVELLABEXReply (VELLABEXREPLYID, VELLABEXREPORTID, VELLABEXSTATUS, PAYERID, FORMDATE) VALUES (?,?,?,?,?)", BaseDB.GetConnection());
             foreach (var item in vellabexReplyData)
             {
                 cmd.Parameters.Clear();
@@ -269,7 +269,7 @@ namespace VELLABEX.Nabivalka.Perechen.Utilities
 
         private void WriteTblVELLABEXReplyMessage(List<TBLPPSREPLYMESSAGE> vellabexReplyMessageData)
         {
-            SQLiteCommand cmd = new SQLiteCommand("insert into tblVELLABEXReplyMessage (PPSREPLYID, PPSROWID, MESSAGE) VALUES (?,?,?)", BaseDB.GetConnection());
+            SQLiteCommand cmd = new SQLiteCommand("insert into tblVELLABEXReplyMessage (VELLABEXREPLYID, VELLABEXROWID, MESSAGE) VALUES (?,?,?)", BaseDB.GetConnection());
             foreach (var item in vellabexReplyMessageData)
             {
                 cmd.Parameters.Clear();

@@ -11,6 +11,10 @@ namespace VELLABEX.Domain.Perechen.DTO
         NEW = 0,
         UPDATE = 1,
         RENEW = 2,
-        DELETE = 3
+        DELETE = 3,
+        /// <summary>
+        /// No stored row to take the type from.
+        /// </summary>
+        UNDEFINED = -1
     }
 }

@@ -179,7 +179,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
         public String GetSubdivisionCode(Int32 orgStatusId)
         {
             String result;
-            const string cmd = @"SELECT vellabexOrgCode FROM TBLPPSORGSTATUS WHERE vellabexOrgStatusId = @vellabexOrgStatusId";
+            const string cmd = @"SELECT vellabexOrgCode FROM tblVELLABEXOrgStatus WHERE vellabexOrgStatusId = @vellabexOrgStatusId";
             using (SQLiteCommand command = new SQLiteCommand(cmd, GetConnection()))
             {
                 command.Parameters.Add(CreateInputParameter("@vellabexOrgStatusId", DbType.Int32, orgStatusId));
@@ -196,7 +196,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
         {
             // Joins kind, subkind and type with ". ", dropping a part that is NULL, because '. '
             // || NULL yields NULL and ifnull turns it into ''.
-            string cmd = @"SELECT PPSORGKINDNAME || ifnull('. ' || PPSORGSUBKINDNAME, '') || ifnull('. ' || PPSORGTYPENAME, '') FROM TBLPPSORGSTATUS WHERE vellabexOrgStatusId = " + orgStatusId;
+            string cmd = @"SELECT vellabexOrgKindName || ifnull('. ' || vellabexOrgSubKindName, '') || ifnull('. ' || vellabexOrgTypeName, '') FROM tblVELLABEXOrgStatus WHERE vellabexOrgStatusId = " + orgStatusId;
             String result = BaseDB.ExecuteScalar(cmd).ToString();
             return result;
         }

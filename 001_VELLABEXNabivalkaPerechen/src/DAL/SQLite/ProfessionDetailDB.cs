@@ -5,14 +5,10 @@ using System.Data.SQLite;
 
 using VELLABEX.Domain.Base;
 using VELLABEX.Domain.Perechen.BLL;
-using VELLABEX.Nabivalka.Perechen.MainForm;
 using VELLABEX.Domain.Perechen.DAL;
 using VELLABEX.Domain.Perechen.DTO;
-using VELLABEX.Nabivalka.Perechen.Choose;
-using VELLABEX.Nabivalka.Perechen.UI;
 using System.Data;
 using System.Data.Common;
-using VELLABEX.Nabivalka.Helpers;
 using System.Windows.Forms;
 
 namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite

@@ -5,11 +5,8 @@ using System.Data.SQLite;
 
 using VELLABEX.Domain.Base;
 using VELLABEX.Domain.Perechen.BLL;
-using VELLABEX.Nabivalka.Perechen.MainForm;
 using VELLABEX.Domain.Perechen.DAL;
 using VELLABEX.Domain.Perechen.DTO;
-using VELLABEX.Nabivalka.Perechen.Choose;
-using VELLABEX.Nabivalka.Perechen.UI;
 using System.Data;
 
 namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
@@ -216,7 +213,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
         /// </summary>
         public int UpdateTimePeriodSpecialMark(string specialMarkCode, DateTime beginDate, DateTime exclusionDate)
         {
-            string cmdText = "UPDATE TBLPPSSPECIALMARK SET ImplementationDate = @BeginDate, ExclusionDate = @ExclusionDate WHERE SpecialMarkCode = @SpecialMarkCode ";
+            string cmdText = "UPDATE tblVELLABEXSpecialMark SET ImplementationDate = @BeginDate, ExclusionDate = @ExclusionDate WHERE SpecialMarkCode = @SpecialMarkCode ";
 
             int count = -1;
 
@@ -229,6 +226,37 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
                 count = command.ExecuteNonQuery();
             }
             return count;
+        }
+
+        /// <summary>
+        /// The code of an organisation (or of its department) is looked up through its dictionary
+        /// status, which must be linked to the mark.
+        /// </summary>
+        public bool IsVELLABEXOrgCode_SpecialMark(string departmentCode, string specialMarkCode)
+        {
+            const string cmdText = "SELECT count(*) FROM tblVELLABEXOrgStatus_SpecialMark AS os INNER JOIN tblVELLABEXSpecialMark AS sm ON sm.specialMarkId = os.specialMarkId WHERE os.vellabexOrgStatusId = @VELLABEXOrgStatusId AND sm.specialMarkCode = @SpecialMarkCode";
+            using (SQLiteCommand command = new SQLiteCommand(cmdText, GetConnection()))
+            {
+                command.Parameters.Add(CreateInputParameter("@VELLABEXOrgStatusId", DbType.Int32, VELLABEXPayerDB.GetOrgStatusIdByOrgStatusCode(departmentCode)));
+                command.Parameters.Add(CreateInputParameter("@SpecialMarkCode", DbType.String, specialMarkCode));
+                return Convert.ToInt32(command.ExecuteScalar()) > 0;
+            }
+        }
+
+        /// <summary>
+        /// An OKRB profession is matched by its code alone, any other by its code and subcode.
+        /// </summary>
+        public bool IsSpecialMark_ProfessionCode(string specialMarkCode, bool isOKRBProfession, int okrbCode, int subCode)
+        {
+            const string cmdText = "SELECT count(*) FROM tblVELLABEXProfession_SpecialMark AS psm INNER JOIN tblVELLABEXProfession AS p ON p.professionId = psm.professionId WHERE psm.specialMarkCode = @SpecialMarkCode AND p.okrbCode = @OKRBCode AND p.isOKRBProfession = @IsOKRBProfession AND (p.isOKRBProfession = 1 OR ifnull(p.subcode, -1) = ifnull(@Subcode, -1))";
+            using (SQLiteCommand command = new SQLiteCommand(cmdText, GetConnection()))
+            {
+                command.Parameters.Add(CreateInputParameter("@SpecialMarkCode", DbType.String, specialMarkCode));
+                command.Parameters.Add(CreateInputParameter("@OKRBCode", DbType.Int32, okrbCode));
+                command.Parameters.Add(CreateInputParameter("@IsOKRBProfession", DbType.Int32, isOKRBProfession ? 1 : 0));
+                command.Parameters.Add(CreateInputParameter("@Subcode", DbType.Int32, subCode));
+                return Convert.ToInt32(command.ExecuteScalar()) > 0;
+            }
         }
 
         #region VIRTUAL_RELATION

@@ -5,14 +5,13 @@ using System.Data.SQLite;
 using VELLABEX.Domain.Base;
 using VELLABEX.Domain.Perechen.DAL;
 using VELLABEX.Domain.Perechen.DTO;
-using VELLABEX.Nabivalka.Common.VELLABEXDictionary.BLL;
 using VELLABEX.Domain.Perechen.BLL;
 
 
 namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite {
     /// <summary>
     /// Reads the employer record and its status history from the local SQLite database; every query
-    /// joins TBLPAYER to TBLPPSORGSTATUS, so a payer whose status id has no matching status row is
+    /// joins TBLPAYER to tblVELLABEXOrgStatus, so a payer whose status id has no matching status row is
     /// not returned at all.
     /// </summary>
     public class VELLABEXPayerDB : BaseDB, IPPSPayerDB {
@@ -24,14 +23,14 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite {
         private const string SelectCmd =
             "SELECT pp.payerId, pp.cFullName, pp.cShortName, pp.Address,"+
             "       pp.vellabexOrgStatusId,"+
-            "       pp.unp, pp.FSZNREGDATE, pp.cregdate, st.PPSORGCODE AS PAYERORGCODE," +
-            " ifnull(st.PPSORGKINDNAME+ '. ','')" +
-	        " || ifnull(st.PPSORGDEPARTMENTKINDNAME+ '. ','')" +
-	        " || ifnull(st.PPSORGSUBKINDNAME+ '. ','')" +
-	        " || ifnull(st.PPSORGTYPENAME,'') AS PAYERORGDICTNAME,"+
+            "       pp.unp, pp.FSZNREGDATE, pp.cregdate, st.vellabexOrgCode AS PAYERORGCODE," +
+            " ifnull(st.vellabexOrgKindName || '. ','')" +
+	        " || ifnull(st.vellabexOrgDepartmentKindName || '. ','')" +
+	        " || ifnull(st.vellabexOrgSubKindName || '. ','')" +
+	        " || ifnull(st.vellabexOrgTypeName,'') AS PAYERORGDICTNAME,"+
             " pp.doNotCheckRegAndLiqDates " +
-            " FROM TBLPAYER AS pp INNER JOIN TBLPPSORGSTATUS AS st " +
-            " ON pp.PPSORGSTATUSID = st.PPSORGSTATUSID " +
+            " FROM TBLPAYER AS pp INNER JOIN tblVELLABEXOrgStatus AS st " +
+            " ON pp.vellabexOrgStatusId = st.vellabexOrgStatusId " +
             " WHERE 1 = 1 ";
 
         /// <summary>
@@ -41,14 +40,14 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite {
         private const string SelectByPayerId =
             "SELECT pp.payerId, pp.cFullName, pp.cShortName, pp.Address," +
             "       pp.vellabexOrgStatusId," +
-            "       pp.unp, pp.FSZNREGDATE, pp.cregdate, st.PPSORGCODE AS PAYERORGCODE," +
-            " ifnull(st.PPSORGKINDNAME+ '. ','')" +
-            " || ifnull(st.PPSORGDEPARTMENTKINDNAME+ '. ','')" +
-            " || ifnull(st.PPSORGSUBKINDNAME+ '. ','')" +
-            " || ifnull(st.PPSORGTYPENAME,'') AS PAYERORGDICTNAME," +
+            "       pp.unp, pp.FSZNREGDATE, pp.cregdate, st.vellabexOrgCode AS PAYERORGCODE," +
+            " ifnull(st.vellabexOrgKindName || '. ','')" +
+            " || ifnull(st.vellabexOrgDepartmentKindName || '. ','')" +
+            " || ifnull(st.vellabexOrgSubKindName || '. ','')" +
+            " || ifnull(st.vellabexOrgTypeName,'') AS PAYERORGDICTNAME," +
             " pp.doNotCheckRegAndLiqDates " +
-            " FROM TBLPAYER AS pp INNER JOIN TBLPPSORGSTATUS AS st " +
-            " ON pp.PPSORGSTATUSID = st.PPSORGSTATUSID " +
+            " FROM TBLPAYER AS pp INNER JOIN tblVELLABEXOrgStatus AS st " +
+            " ON pp.vellabexOrgStatusId = st.vellabexOrgStatusId " +
             " WHERE 1 = 1 " +
             " AND payerId = :payerId ";
 
@@ -213,7 +212,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite {
             // Формируем код статуса для не реальной организации (как в D_PPSORGSTATUS)
             string dOrgStatusCode = orgStatusCode.Substring(0, orgStatusCode.Length - realCodeLen) + "xx";
             // Запрос, получающий идентификатор статуса по коду статуса
-            var sqlScript = "select vellabexOrgStatusId from TBLPPSORGSTATUS where vellabexOrgCode = @OrgCode";
+            var sqlScript = "select vellabexOrgStatusId from tblVELLABEXOrgStatus where vellabexOrgCode = @OrgCode";
             object res;
             using (SQLiteCommand selectCommand = new SQLiteCommand(sqlScript, GetConnection())) {
                 selectCommand.Parameters.Add(CreateInputParameter("@OrgCode", DbType.String, dOrgStatusCode));
@@ -223,6 +222,37 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite {
             return res == null || res == DBNull.Value ? -1 : Convert.ToInt32(res);
         }
         
+        public DateTime GetOrgStatusBeginDate(DateTime actualDate, int payerId)
+        {
+            int vellabexOrgStatusId = GetPayer(payerId).GetStatus(actualDate).VELLABEXOrgStatusID;
+            return GetDate("SELECT beginDate FROM tblVELLABEXOrgStatus WHERE vellabexOrgStatusId = @VELLABEXOrgStatusId",
+                "@VELLABEXOrgStatusId", DbType.Int32, vellabexOrgStatusId);
+        }
+
+        public DateTime GetOrgStatusEndDate(DateTime actualDate, int payerId)
+        {
+            int vellabexOrgStatusId = GetPayer(payerId).GetStatus(actualDate).VELLABEXOrgStatusID;
+            return GetDate("SELECT expireDate FROM tblVELLABEXOrgStatus WHERE vellabexOrgStatusId = @VELLABEXOrgStatusId",
+                "@VELLABEXOrgStatusId", DbType.Int32, vellabexOrgStatusId);
+        }
+
+        public DateTime GetPayerStatusBeginDate(DateTime actualDate, int payerId)
+        {
+            var payerStatus = GetPayer(payerId).GetStatus(actualDate);
+            if (payerStatus != null)
+                return payerStatus.BeginDate;
+            return BaseDTO.DateTime_NullValue;
+        }
+
+        public DateTime GetPayerStatusEndDate(DateTime actualDate, int payerId, OrgStatusPeriodType pCombineStatus)
+        {
+            VELLABEXPayerDTO payer = GetPayer(payerId);
+            var payerStatus = pCombineStatus == OrgStatusPeriodType.Single ? payer.GetStatus(actualDate) : payer.GetMergedStatus(actualDate);
+            if (payerStatus != null)
+                return payerStatus.ExpireDate;
+            return BaseDTO.DateTime_NullValue;
+        }
+
         public VELLABEXPayerDTO GetPayer(int payerId)
         {
             VELLABEXPayerDTO payer;

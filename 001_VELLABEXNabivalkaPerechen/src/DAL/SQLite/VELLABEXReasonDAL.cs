@@ -13,8 +13,8 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
 	{
         public Dictionary<int, string> GetsReasons(int professionId){
             var reasons = new Dictionary<int, string>();
-            string commandText = "SELECT * FROM TBLPPSREASON WHERE PPSREASONID IN " +
-                                        "(SELECT REASONID FROM TBLPPSPROFESSION_SPECIALMARK WHERE PROFESSIONID=@PROFID)";
+            string commandText = "SELECT * FROM tblVELLABEXReason WHERE vellabexReasonId IN " +
+                                        "(SELECT REASONID FROM tblVELLABEXProfession_SpecialMark WHERE PROFESSIONID=@PROFID)";
             using (var reasonCommand = new SQLiteCommand(commandText, GetConnection())) {
                 reasonCommand.Parameters.Add(CreateInputParameter("@PROFID", DbType.Int32, professionId));
                 using (var reasonsDataReader = reasonCommand.ExecuteReader()) {

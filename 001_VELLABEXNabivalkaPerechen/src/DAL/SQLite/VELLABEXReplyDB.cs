@@ -67,7 +67,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
                 foreach (SQLiteParameter p in comm.Parameters)
                     if (p.Value == null) p.Value = DBNull.Value;
 
-                comm.CommandText = "insert into TBLPPSREPLY(vellabexReplyID, vellabexReportId, vellabexStatus, formDate) values(@vellabexReplyID, @vellabexReportId, @vellabexStatus, @formDate)";
+                comm.CommandText = "insert into tblVELLABEXReply(vellabexReplyID, vellabexReportId, vellabexStatus, formDate) values(@vellabexReplyID, @vellabexReportId, @vellabexStatus, @formDate)";
 
                 comm.Connection = GetConnection();
                 comm.ExecuteNonQuery();
@@ -78,7 +78,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
 
                 foreach (var message in reply.Messages)
                 {
-                    comm.CommandText = "insert into TBLPPSREPLYMESSAGE(ppsreplyID, vellabexRowId, message) values(@vellabexReplyId, @vellabexRowId, @vellabexMessage)";
+                    comm.CommandText = "insert into tblVELLABEXReplyMessage(vellabexReplyID, vellabexRowId, message) values(@vellabexReplyID, @vellabexRowId, @vellabexMessage)";
                     prmReplyId.Value = reply.ReplyId;
                     // The message key is stored as the report row id.
                     prmRowId.Value = message.Key;
@@ -146,7 +146,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
                     reply.ReplyId = Convert.ToInt32(dr.GetDecimal(0));
                     reply.ReportId = Convert.ToInt32(dr.GetDecimal(1));
                     // Any stored status other than ValidReply is treated as NotValidReply.
-                    reply.Status = Convert.ToInt32(dr.GetInt16(2)) == Convert.ToInt32(ReplyStatusEnum.ValidReply) ? ReplyStatusEnum.ValidReply : ReplyStatusEnum.NotValidReply;
+                    reply.Status = Convert.ToInt32(dr.GetInt16(2)) == Convert.ToInt32(ReplyStatusEnum.OK) ? ReplyStatusEnum.OK : ReplyStatusEnum.ERROR;
                     // A NULL date reads back as MinValue, which matches how SaveToDB stores a
                     // missing date.
                     reply.Date = dr.IsDBNull(4) ? DateTime.MinValue : Convert.ToDateTime(dr.GetValue(4));
@@ -165,10 +165,10 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
         private void LoadMessagesFromDB(VELLABEXReply reply)
         {
             string sql = @"SELECT row.ORDERNUM, rm.MESSAGE " +
-                          " FROM TBLPPSREPLY AS reply INNER JOIN " +
-                          " TBLPPSREPLYMESSAGE AS rm ON reply.PPSREPLYID = rm.PPSREPLYID LEFT OUTER JOIN " +
-                          " TBLPPSREPORTROW AS row ON row.PPSREPORTROWID = rm.PPSROWID " +
-                          " WHERE (reply.PPSREPLYID = @ReplyId) ORDER BY row.orderNum";
+                          " FROM tblVELLABEXReply AS reply INNER JOIN " +
+                          " tblVELLABEXReplyMessage AS rm ON reply.vellabexReplyID = rm.vellabexReplyID LEFT OUTER JOIN " +
+                          " tblVELLABEXReportRow AS row ON row.vellabexReportRowID = rm.vellabexRowId " +
+                          " WHERE (reply.vellabexReplyID = @ReplyId) ORDER BY row.orderNum";
 
             using (var selectCommand = new SQLiteCommand(sql, GetConnection())) 
             {
@@ -214,8 +214,8 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
             // Only the two known statuses can be stored; any other enum value throws.
             switch (status)
             {
-            case ReplyStatusEnum.NotValidReply: 
-            case  ReplyStatusEnum.ValidReply: 
+            case ReplyStatusEnum.ERROR: 
+            case  ReplyStatusEnum.OK: 
                 return Convert.ToInt32(status);
             default: 
                 throw new Exception();

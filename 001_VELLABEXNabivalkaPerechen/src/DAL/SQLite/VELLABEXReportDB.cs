@@ -4,7 +4,6 @@ using System.Data.SQLite;
 using System.Windows.Forms;
 using VELLABEX.Domain.Perechen.DTO;
 using VELLABEX.Domain.Perechen.Utilities;
-using VELLABEX.Nabivalka.Helpers;
 using VELLABEX.Nabivalka.Perechen.BLL;
 using VELLABEX.Nabivalka.Perechen.DAL.SQLite;
 using VELLABEX.Domain.Base;
@@ -322,11 +321,11 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
 		/// </summary>
 		public void DeleteFromDB(VELLABEXReport report)
 		{
-            // Rows of a known type are restored through the report before anything is deleted, so
-            // restoring still sees the stored data.
+            // Rows that change an earlier row are restored through the report before anything is
+            // deleted, so restoring still sees the stored data; new rows have nothing to restore.
             foreach (var row in report.Rows)
             {
-                if (row.RowType != VELLABEXReportRowType.Undefined)
+                if (row.RowType != RowTypeEnum.NEW)
                     report.RestoreRow(row, null);
             }
 
@@ -447,7 +446,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
                 report.ReportNum = report.ReportId;
                 cmdText = @"update tblVELLABEXReport set vellabexReportUnloadDate = @VELLABEXReportUnloadDate, 
                                     vellabexReportFormDate = @VELLABEXReportFormDate, reportType = @ReportType,
-                                    xmlVersion = @XMLVersion, payerDocNum = @payerDocNum, payerDocDate = @PayerDocDate,
+                                    xmlVersion = @XMLVersion, payerDocNum = @PayerDocNum, payerDocDate = @PayerDocDate,
                                     startDate = @StartDate, vellabexReportNum = @VELLABEXReportNum, 
 						                payerDocTypeId = @payerDocTypeId where vellabexReportId = @ReportID";
             }
@@ -522,11 +521,11 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
 			// an unknown type id.
 			switch(payerDocType)
 			{
-				case PayerDocTypeEnum.Individual:
-				case PayerDocTypeEnum.Undefined:
-                case PayerDocTypeEnum.NonResident:
-                case PayerDocTypeEnum.IndividualWithoutTIN:
-                case PayerDocTypeEnum.Legal:
+				case PayerDocTypeEnum.UNDEFINED:
+				case PayerDocTypeEnum.ORDER:
+                case PayerDocTypeEnum.DISPOSAL:
+                case PayerDocTypeEnum.PROTOCOL:
+                case PayerDocTypeEnum.RESOLUTION:
 				{
 					return Convert.ToInt32(payerDocType);
 				}

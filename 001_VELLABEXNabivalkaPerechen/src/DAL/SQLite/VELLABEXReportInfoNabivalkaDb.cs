@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SQLite;
 using VELLABEX.Domain.Perechen.DAL;
 
@@ -40,6 +41,60 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
         {
             //not needed here
             return false;
+        }
+
+        /// <summary>
+        /// -1 when the payer has no report.
+        /// </summary>
+        public int GetMaxReportId(int payerId)
+        {
+            return GetMaxId("select ifnull(max(vellabexReportID), -1) from tblVELLABEXReport where payerID = @payerID", payerId);
+        }
+
+        /// <summary>
+        /// -1 when the payer has no row.
+        /// </summary>
+        public int GetMaxReportRowId(int payerId)
+        {
+            return GetMaxId("select ifnull(max(vellabexReportRowID), -1) from tblVELLABEXReportRow where payerID = @payerID", payerId);
+        }
+
+        private static int GetMaxId(string query, int payerId)
+        {
+            using (SQLiteCommand command = new SQLiteCommand(query, GetConnection()))
+            {
+                command.Parameters.AddWithValue("@payerID", payerId);
+                return Convert.ToInt32(command.ExecuteScalar());
+            }
+        }
+
+        /// <summary>
+        /// Mondays to Fridays after startDate up to and including endDate.
+        /// </summary>
+        public int GetWorkDays(DateTime startDate, DateTime endDate)
+        {
+            int workDays = 0;
+            for (DateTime day = startDate.Date.AddDays(1); day <= endDate.Date; day = day.AddDays(1))
+            {
+                if (day.DayOfWeek != DayOfWeek.Saturday && day.DayOfWeek != DayOfWeek.Sunday)
+                    workDays++;
+            }
+            return workDays;
+        }
+
+        public List<int> GetAllRowIdsFor(int reportPayerId)
+        {
+            var rowIds = new List<int>();
+            using (SQLiteCommand command = new SQLiteCommand("select vellabexReportRowID from tblVELLABEXReportRow where payerID = @payerID", GetConnection()))
+            {
+                command.Parameters.AddWithValue("@payerID", reportPayerId);
+                using (SQLiteDataReader reader = command.ExecuteReader())
+                {
+                    while (reader.Read())
+                        rowIds.Add(Convert.ToInt32(reader.GetValue(0)));
+                }
+            }
+            return rowIds;
         }
 
         #endregion

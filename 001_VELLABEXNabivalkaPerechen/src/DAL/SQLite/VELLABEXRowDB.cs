@@ -50,9 +50,9 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
                 // fields. Profession, reason and payer columns stay as they were inserted. The row
                 // is matched on both its id and its report id, because one row id can exist in
                 // several reports.
-                commandText = @"update tblVELLABEXReportRow set cancelDate = @cancelDate, vellabexReportID = @vellabexReportID, workplacesAmount = @workPlacesAmount,
+                commandText = @"update tblVELLABEXReportRow set cancelDate = @cancelDate, vellabexReportID = @VELLABEXReportID, workplacesAmount = @workPlacesAmount,
                                 beginDate = @beginDate, endDate = @endDate, deletedByRow = @deletedByRow, deletedByReportNum = @deletedByReportNum,
-                                parentID = @parentID, certificationOrderDate = @certificationOrderDate, certificationOrderNum = @certificationOrderNum, parentCancelDate = @parentCancelDate
+                                parentID = @parentID, certificationOrderDate = @CertificationOrderDate, certificationOrderNum = @CertificationOrderNum, parentCancelDate = @ParentCancelDate
                                 where vellabexReportRowID = " + row.ReportRowId.ToString() + " and vellabexReportID = " + row.ReportId.ToString();
                 // An update keeps the row's existing id, so callers get back the same id they
                 // passed in.
@@ -111,9 +111,8 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
                     // breaks rows that are already stored.
                     command.Parameters.Add(CreateInputParameter("@rowType", DbType.String, Enum.GetName(typeof(RowTypeEnum), row.RowType)));
                 }
-                // The parameters from here on are shared by insert and update. The update text
-                // names some of them in a different letter case, and SQLite parameter names match
-                // regardless of case.
+                // The parameters from here on are shared by insert and update, so both texts name
+                // them alike: SQLite parameter names match only in the same letter case.
                 command.Parameters.Add(CreateInputParameter("@parentID", DbType.Decimal, row.ParentRowID == BaseDTO.Int_NullValue ? null : (object)row.ParentRowID));
                 command.Parameters.Add(CreateInputParameter("@VELLABEXReportID", DbType.Decimal, row.ReportId));
                 command.Parameters.Add(CreateInputParameter("@workPlacesAmount", DbType.Decimal, row.WorkplacesAmount));
@@ -144,7 +143,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
             commandText = "update tblVELLABEXReportRow set PayerSubdivision = @PayerSubdivision where vellabexReportRowID = " + rowId.ToString();
             using (SQLiteCommand command = new SQLiteCommand(commandText, GetConnection()))
             {
-                command.Parameters.Add(CreateInputParameter("@PayerSubDivision", DbType.String, payerSubdivisionName));
+                command.Parameters.Add(CreateInputParameter("@PayerSubdivision", DbType.String, payerSubdivisionName));
                 command.ExecuteNonQuery();
             }
         }
@@ -158,7 +157,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
             commandText = "update tblVELLABEXReportRow set PayerSubdivision = @PayerSubdivision where vellabexReportRowID = " + rowId.ToString();
             using (SQLiteCommand command = new SQLiteCommand(commandText, tr.Connection, tr))
             {
-                command.Parameters.Add(CreateInputParameter("@PayerSubDivision", DbType.String, payerSubdivisionName));
+                command.Parameters.Add(CreateInputParameter("@PayerSubdivision", DbType.String, payerSubdivisionName));
                 command.ExecuteNonQuery();
             }
         }
@@ -265,10 +264,10 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
         public List<VELLABEXRowDTO> LoadAllRows(int payerId, bool ascSort = true)
         {
             List<VELLABEXRowDTO> rows = new List<VELLABEXRowDTO>();
-            // A report with no reply row counts as Editing through ifnull, so unanswered reports
-            // are included along with those in Editing status.
-            string commandText = _selectRowCommandText + " left join tblppsReply reply on reply.vellabexReportId = p.vellabexReportId " +
-                " where ifnull(vellabexStatus, " + Convert.ToInt32(ReplyStatusEnum.Editing).ToString() + ") = " + Convert.ToInt32(ReplyStatusEnum.Editing).ToString();
+            // A report with no reply row counts as OK through ifnull, so unanswered reports are
+            // included along with accepted ones; the rows of a rejected report are left out.
+            string commandText = _selectRowCommandText + " left join tblVELLABEXReply reply on reply.vellabexReportId = p.vellabexReportId " +
+                " where ifnull(vellabexStatus, " + Convert.ToInt32(ReplyStatusEnum.OK).ToString() + ") = " + Convert.ToInt32(ReplyStatusEnum.OK).ToString();
             // Without an order clause, an ascending sort relies on the order SQLite happens to
             // return.
             if (!ascSort)
@@ -296,8 +295,8 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
 		public List<VELLABEXRow> LoadAllRowsForNabivalka(SQLiteTransaction tr)
 		{
 			List<VELLABEXRowDTO> rows = new List<VELLABEXRowDTO>();
-			string commandText = _selectRowCommandText + " left join tblppsReply reply on reply.vellabexReportId = p.vellabexReportId " +
-				" where ifnull(vellabexStatus, " + Convert.ToInt32(ReplyStatusEnum.Editing).ToString() + ") = " + Convert.ToInt32(ReplyStatusEnum.Editing).ToString();
+			string commandText = _selectRowCommandText + " left join tblVELLABEXReply reply on reply.vellabexReportId = p.vellabexReportId " +
+				" where ifnull(vellabexStatus, " + Convert.ToInt32(ReplyStatusEnum.OK).ToString() + ") = " + Convert.ToInt32(ReplyStatusEnum.OK).ToString();
 			using (SQLiteCommand command = new SQLiteCommand(commandText, tr.Connection, tr))
 			{
 				using (SQLiteDataReader reader = command.ExecuteReader())
@@ -320,8 +319,8 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
 		public List<VELLABEXRow> LoadAllEditableRows()
         {
             List<VELLABEXRow> result = new List<VELLABEXRow>();
-            SQLiteCommand command = new SQLiteCommand(_selectRowCommandText + " left join tblppsReply reply on reply.vellabexReportId = p.vellabexReportId " +
-                " where ifnull(vellabexStatus, " + Convert.ToInt32(ReplyStatusEnum.Editing).ToString() + ") = " + Convert.ToInt32(ReplyStatusEnum.Editing).ToString() + " order by p.vellabexReportID desc, p.vellabexReportRowID desc", GetConnection());
+            SQLiteCommand command = new SQLiteCommand(_selectRowCommandText + " left join tblVELLABEXReply reply on reply.vellabexReportId = p.vellabexReportId " +
+                " where ifnull(vellabexStatus, " + Convert.ToInt32(ReplyStatusEnum.OK).ToString() + ") = " + Convert.ToInt32(ReplyStatusEnum.OK).ToString() + " order by p.vellabexReportID desc, p.vellabexReportRowID desc", GetConnection());
             try
             {
                 using (SQLiteDataReader reader = command.ExecuteReader())
@@ -492,13 +491,13 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
         }
 
         /// <summary>
-        /// Order numbers continue from the highest one in reports without a Commited reply. If the
+        /// Order numbers continue from the highest one in reports without a rejected (ERROR) reply. If the
         /// open rows reach order number 12, the next is 13, and with none the next is 1.
         /// </summary>
         public static int GetNextRowNum()
         {
             string commandText = @"select ifnull(max(OrderNum),0) from tblVELLABEXReportRow where not exists 
-(select * from tblVELLABEXReply where vellabexReportID = tblVELLABEXReportRow.vellabexReportID and vellabexStatus = " + Convert.ToInt32(ReplyStatusEnum.Commited).ToString() + ")";
+(select * from tblVELLABEXReply where vellabexReportID = tblVELLABEXReportRow.vellabexReportID and vellabexStatus = " + Convert.ToInt32(ReplyStatusEnum.ERROR).ToString() + ")";
             int orderNum = 0;
             using (SQLiteCommand command = new SQLiteCommand(commandText, GetConnection()))
             {

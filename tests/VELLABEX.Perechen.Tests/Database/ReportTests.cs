@@ -1,0 +1,137 @@
+using System;
+using System.Linq;
+using VELLABEX.Domain.Perechen.BLL;
+using VELLABEX.Domain.Perechen.DTO;
+using VELLABEX.Nabivalka.Perechen.BLL;
+using VELLABEX.Nabivalka.Perechen.DAL.SQLite;
+using Xunit;
+
+namespace VELLABEX.Perechen.Tests.Database
+{
+    /// <summary>
+    /// The list's rows through VELLABEXReport and the DB classes, called as the main window's
+    /// handlers call them.
+    /// </summary>
+    [Collection("Database")]
+    public class ReportTests
+    {
+        static readonly DateTime FirstStart = new DateTime(2024, 1, 1);
+        static readonly DateTime SecondStart = new DateTime(2025, 1, 1);
+
+        public ReportTests()
+        {
+            TestDatabase.AddPayer();
+            TestDatabase.ClearReports();
+        }
+
+        /// <summary>
+        /// Перечень → Создать новый перечень: the report with the data of fReportData, saved.
+        /// </summary>
+        static VELLABEXReport NewReport(DateTime startDate)
+        {
+            VELLABEXReport report = VELLABEXReportDB.GetNewReport();
+            report.StartDate = startDate;
+            report.FormDate = startDate;
+            report.PayerDocDate = startDate;
+            report.PayerDocType = PayerDocTypeEnum.ORDER;
+            report.PayerDocNum = "15-к";
+            Assert.True(report.SaveToDB(message => Assert.True(false, message)) > 0);
+            return VELLABEXReportDB.GetCurrentReport();
+        }
+
+        /// <summary>
+        /// Добавить строку: a welder (Список № 2) filled in as VELLABEXRowCreator fills a row for
+        /// the chosen profession and special mark, and added to the current report.
+        /// </summary>
+        static int AddWelderRow(VELLABEXReport report, int workplacesAmount)
+        {
+            const int reasonId = 2, professionId = 3, specialMarkId = 3;
+            var row = new VELLABEXRow { ReasonId = reasonId };
+            int orgStatusId = new VELLABEXPayerDB().GetPayer().GetStatus(report.StartDate).VELLABEXOrgStatusID;
+            row.DepartmentCode = new PayerSubdivisionDB().GetSubdivisionCode(orgStatusId);
+            row.DepartmentName = new VELLABEXPayerDB().GetPayer().ShortName;
+            row.ReportId = report.ReportId;
+            row.Reason = VELLABEXRowDB.GetReason(reasonId);
+            row.ProfessionId = professionId;
+            ProfessionDTO profession = new ProfessionDB().GetProfessionById(professionId, false);
+            row.ProfessionCode = profession.OKRBCode;
+            row.ProfessionSubCode = profession.Subcode;
+            row.IsOKRBProfession = profession.IsOKRBProfession;
+            row.VELLABEXProfessionName = profession.VELLABEXName;
+            row.SpecialMark = new SpecialMarkDB().GetSpecialMarkById(specialMarkId).SpecialMarkCode;
+            ActivityTypeCodeDTO activityType = new ActivityTypeCodeDB().GetActivityTypeCode(specialMarkId, reasonId, report.StartDate);
+            row.Tariff = activityType.Tariff;
+            row.ActivityTypeCode = activityType.ActivityTypeCodeShortName;
+            row.BeginDate = report.StartDate;
+            row.EndDate = report.StartDate.AddYears(3);
+            row.WorkplacesAmount = workplacesAmount;
+
+            Validator validator = ValidatorFactory.ForPerechen();
+            Assert.True(validator.IsRowValidFromNabivalka(row, report.StartDate, report.PayerDocNum, -1), validator.GetErrorMessage());
+            return report.AddNewRow(row, true);
+        }
+
+        [Fact]
+        public void A_row_added_to_a_new_report_is_stored_in_the_current_report()
+        {
+            VELLABEXReport report = NewReport(FirstStart);
+
+            int rowId = AddWelderRow(report, 2);
+
+            VELLABEXRow row = VELLABEXReportDB.GetCurrentReport().Rows.Single();
+            Assert.Equal(rowId, row.ReportRowId);
+            Assert.Equal(1, row.OrderNum);
+            Assert.Equal(RowTypeEnum.NEW, row.RowType);
+            Assert.Equal("19756.1", row.DisplayProfessionCode);
+            Assert.Equal("1/2/01/-/01/-/-", row.SpecialMark);
+            Assert.Equal("СП2", row.ActivityTypeCode);
+            Assert.Equal(6m, row.Tariff);
+            Assert.Equal("Список № 2", row.Reason);
+            Assert.Equal("02/-/01/01/-/xx", row.DepartmentCode);
+        }
+
+        [Fact]
+        public void Changing_the_workplaces_of_an_exported_row_adds_an_update_row_that_cancels_it()
+        {
+            int rowId = AddWelderRow(NewReport(FirstStart), 2);
+            VELLABEXReportDB.GetCurrentReport().Close();
+            VELLABEXReport current = NewReport(SecondStart);
+
+            VELLABEXRow newRow = current.WorkPlacesAmount_GetRow(rowId, 5);
+            Assert.True(current.WorkPlacesAmount_Validate(newRow, rowId, 5, message => Assert.True(false, message)));
+            int newRowId = current.WorkPlacesAmount_SaveRow(newRow, rowId);
+
+            VELLABEXRow update = VELLABEXReportDB.GetCurrentReport().Rows.Single();
+            Assert.Equal(newRowId, update.ReportRowId);
+            Assert.Equal(RowTypeEnum.UPDATE, update.RowType);
+            Assert.Equal(rowId, update.ParentRowID);
+            Assert.Equal(5, update.WorkplacesAmount);
+            VELLABEXRow old = new VELLABEXRowDB().LoadRow(rowId);
+            Assert.Equal(newRowId, old.DeletedByRow);
+            Assert.Equal(SecondStart, old.CancelDate);
+        }
+
+        [Fact]
+        public void A_deleted_exported_row_is_restored_by_cancelling_its_delete_row()
+        {
+            int rowId = AddWelderRow(NewReport(FirstStart), 2);
+            VELLABEXReportDB.GetCurrentReport().Close();
+            VELLABEXReport current = NewReport(SecondStart);
+
+            current.DeleteRow(rowId, false, true);
+
+            VELLABEXRow delete = VELLABEXReportDB.GetCurrentReport().Rows.Single();
+            Assert.Equal(RowTypeEnum.DELETE, delete.RowType);
+            Assert.Equal(rowId, delete.ParentRowID);
+            Assert.Equal(delete.ReportRowId, new VELLABEXRowDB().LoadRow(rowId).DeletedByRow);
+
+            // Отменить, on the delete row
+            VELLABEXReportDB.GetCurrentReport().RestoreRow(new VELLABEXRowDB().LoadRow(delete.ReportRowId));
+
+            Assert.Empty(VELLABEXReportDB.GetCurrentReport().Rows);
+            VELLABEXRow restored = new VELLABEXRowDB().LoadRow(rowId);
+            Assert.False(restored.HasChild);
+            Assert.Equal(new DateTime(1900, 1, 1), restored.CancelDate);
+        }
+    }
+}
