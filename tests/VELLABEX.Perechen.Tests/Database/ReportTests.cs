@@ -35,17 +35,16 @@ namespace VELLABEX.Perechen.Tests.Database
             report.PayerDocDate = startDate;
             report.PayerDocType = PayerDocTypeEnum.ORDER;
             report.PayerDocNum = "15-к";
-            Assert.True(report.SaveToDB(message => Assert.True(false, message)) > 0);
+            Assert.True(report.SaveToDB(message => Assert.Fail(message)) > 0);
             return VELLABEXReportDB.GetCurrentReport();
         }
 
         /// <summary>
-        /// Добавить строку: a welder (Список № 2) filled in as VELLABEXRowCreator fills a row for
-        /// the chosen profession and special mark, and added to the current report.
+        /// Добавить строку: the row as VELLABEXRowCreator fills it for the chosen reason,
+        /// profession and special mark.
         /// </summary>
-        static int AddWelderRow(VELLABEXReport report, int workplacesAmount)
+        static VELLABEXRow FillRow(VELLABEXReport report, int reasonId, int professionId, int specialMarkId)
         {
-            const int reasonId = 2, professionId = 3, specialMarkId = 3;
             var row = new VELLABEXRow { ReasonId = reasonId };
             int orgStatusId = new VELLABEXPayerDB().GetPayer().GetStatus(report.StartDate).VELLABEXOrgStatusID;
             row.DepartmentCode = new PayerSubdivisionDB().GetSubdivisionCode(orgStatusId);
@@ -64,8 +63,16 @@ namespace VELLABEX.Perechen.Tests.Database
             row.ActivityTypeCode = activityType.ActivityTypeCodeShortName;
             row.BeginDate = report.StartDate;
             row.EndDate = report.StartDate.AddYears(3);
-            row.WorkplacesAmount = workplacesAmount;
+            row.WorkplacesAmount = 2;
+            return row;
+        }
 
+        /// <summary>
+        /// A welder (Список № 2), validated and added to the report.
+        /// </summary>
+        static int AddWelderRow(VELLABEXReport report)
+        {
+            VELLABEXRow row = FillRow(report, 2, 3, 3);
             Validator validator = ValidatorFactory.ForPerechen();
             Assert.True(validator.IsRowValidFromNabivalka(row, report.StartDate, report.PayerDocNum, -1), validator.GetErrorMessage());
             return report.AddNewRow(row, true);
@@ -76,7 +83,7 @@ namespace VELLABEX.Perechen.Tests.Database
         {
             VELLABEXReport report = NewReport(FirstStart);
 
-            int rowId = AddWelderRow(report, 2);
+            int rowId = AddWelderRow(report);
 
             VELLABEXRow row = VELLABEXReportDB.GetCurrentReport().Rows.Single();
             Assert.Equal(rowId, row.ReportRowId);
@@ -93,12 +100,12 @@ namespace VELLABEX.Perechen.Tests.Database
         [Fact]
         public void Changing_the_workplaces_of_an_exported_row_adds_an_update_row_that_cancels_it()
         {
-            int rowId = AddWelderRow(NewReport(FirstStart), 2);
+            int rowId = AddWelderRow(NewReport(FirstStart));
             VELLABEXReportDB.GetCurrentReport().Close();
             VELLABEXReport current = NewReport(SecondStart);
 
             VELLABEXRow newRow = current.WorkPlacesAmount_GetRow(rowId, 5);
-            Assert.True(current.WorkPlacesAmount_Validate(newRow, rowId, 5, message => Assert.True(false, message)));
+            Assert.True(current.WorkPlacesAmount_Validate(newRow, rowId, 5, message => Assert.Fail(message)));
             int newRowId = current.WorkPlacesAmount_SaveRow(newRow, rowId);
 
             VELLABEXRow update = VELLABEXReportDB.GetCurrentReport().Rows.Single();
@@ -114,7 +121,7 @@ namespace VELLABEX.Perechen.Tests.Database
         [Fact]
         public void A_deleted_exported_row_is_restored_by_cancelling_its_delete_row()
         {
-            int rowId = AddWelderRow(NewReport(FirstStart), 2);
+            int rowId = AddWelderRow(NewReport(FirstStart));
             VELLABEXReportDB.GetCurrentReport().Close();
             VELLABEXReport current = NewReport(SecondStart);
 
@@ -132,6 +139,61 @@ namespace VELLABEX.Perechen.Tests.Database
             VELLABEXRow restored = new VELLABEXRowDB().LoadRow(rowId);
             Assert.False(restored.HasChild);
             Assert.Equal(new DateTime(1900, 1, 1), restored.CancelDate);
+        }
+   
+        [Fact]
+        public void Deleting_the_current_report_removes_it_with_its_rows()
+        {
+            AddWelderRow(NewReport(FirstStart));
+
+            new VELLABEXReportDB().DeleteFromDB(VELLABEXReportDB.GetCurrentReport());
+
+            Assert.Null(VELLABEXReportDB.GetCurrentReport());
+            Assert.Equal(0L, BaseDB.ExecuteScalar("select count(*) from tblVELLABEXReportRow"));
+        }
+
+        [Fact]
+        public void An_accepted_reply_makes_the_exported_rows_actual()
+        {
+            VELLABEXReport report = NewReport(FirstStart);
+            int rowId = AddWelderRow(report);
+            report.Close();
+
+            Assert.Equal(ReplyStatusEnum.OK, report.LoadXmlTestResponse(0));
+
+            Assert.Equal(ReplyStatusEnum.OK, VELLABEXReportDB.GetLastReport().Reply.Status);
+            VELLABEXReport actual = VELLABEXReportDB.LoadActualFromDB(FirstStart, FirstStart.AddMonths(1));
+            Assert.Equal(rowId, actual.Rows.Single().ReportRowId);
+        }
+
+        [Fact]
+        public void A_rejected_reply_keeps_its_messages_and_reopens_the_rows_in_a_new_report()
+        {
+            VELLABEXReport report = NewReport(FirstStart);
+            AddWelderRow(report);
+            report.Close();
+
+            Assert.Equal(ReplyStatusEnum.ERROR, report.LoadXmlTestResponse(1));
+
+            VELLABEXReport rejected = VELLABEXReportDB.LoadFromDB(report.ReportId);
+            Assert.Equal(ReplyStatusEnum.ERROR, rejected.Reply.Status);
+            Assert.Equal("Ошибка в строке №1", rejected.Reply.Messages[1]);
+            VELLABEXReport reopened = VELLABEXReportDB.GetCurrentReport();
+            Assert.NotEqual(report.ReportId, reopened.ReportId);
+            Assert.Equal("1/2/01/-/01/-/-", reopened.Rows.Single().SpecialMark);
+        }
+
+        [Fact]
+        public void The_client_validation_refuses_a_tariff_that_the_activity_type_code_has_not()
+        {
+            VELLABEXReport report = NewReport(FirstStart);
+            VELLABEXRow row = FillRow(report, 2, 3, 3);
+            row.Tariff = 9m;
+
+            Validator validator = ValidatorFactory.ForPerechen();
+
+            Assert.False(validator.IsRowValidFromNabivalka(row, report.StartDate, report.PayerDocNum, -1));
+            Assert.Equal(ValidationMessages.ActivityTypeCode_Tariff_203029.Code, validator.GetErrorMessageList().Single().Code);
         }
     }
 }
