@@ -248,7 +248,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
         /// </summary>
         public bool IsSpecialMark_ProfessionCode(string specialMarkCode, bool isOKRBProfession, int okrbCode, int subCode)
         {
-            const string cmdText = "SELECT count(*) FROM tblVELLABEXProfession_SpecialMark AS psm INNER JOIN tblVELLABEXProfession AS p ON p.professionId = psm.professionId WHERE psm.specialMarkCode = @SpecialMarkCode AND p.okrbCode = @OKRBCode AND p.isOKRBProfession = @IsOKRBProfession AND (p.isOKRBProfession = 1 OR ifnull(p.subcode, -1) = ifnull(@Subcode, -1))";
+            const string cmdText = "SELECT count(*) FROM tblVELLABEXProfession_SpecialMark AS psm INNER JOIN tblVELLABEXProfession AS p ON p.professionId = psm.professionId WHERE psm.specialMarkCode = @SpecialMarkCode AND p.okrbCode = @OKRBCode AND (@IsOKRBProfession = 1 OR ifnull(p.subcode, -1) = ifnull(@Subcode, -1))";
             using (SQLiteCommand command = new SQLiteCommand(cmdText, GetConnection()))
             {
                 command.Parameters.Add(CreateInputParameter("@SpecialMarkCode", DbType.String, specialMarkCode));
