@@ -5,16 +5,9 @@ using System.Linq;
 using System.Data;
 using System.Transactions;
 using System.Globalization;
-using DataGridViewAutoFilter;
 
-using VELLABEX.Diagnostics;
-using Common.Printing;
-using VELLABEX.CustomPrintInterfaces;
-using OutputParameters = VELLABEX.Nabivalka.Common.Printing.DataGridViewPrint.OutputParameters;
-using CustomReportParameters = VELLABEX.Nabivalka.Perechen.DAL.SQLite.CustomReportParameters;
 using VELLABEX.Nabivalka.Perechen.ChooseProfession;
 using VELLABEX.Nabivalka.Perechen.BLL;
-using VELLABEX.Nabivalka.Perechen.PrintReport;
 using VELLABEX.Nabivalka.Perechen.Utilities;
 using VELLABEX.Nabivalka.Perechen.DAL.SQLite;
 using VELLABEX.Domain.Perechen.BLL;
@@ -22,7 +15,6 @@ using VELLABEX.Domain.Perechen.DTO;
 using VELLABEX.Nabivalka.Perechen.DAL;
 using VELLABEX.Domain.Base;
 using VELLABEX.Domain.Perechen.Utilities;
-using VELLABEX.Domain.Perechen.Utilities.PerechenReportForming.Stages;
 using CollectionsDictionary = System.Collections.Generic.Dictionary<string, object>;
 
 namespace VELLABEX.Nabivalka.Perechen

@@ -9,26 +9,17 @@ using Ionic.Zip;
 using log4net;
 using VELLABEX.Domain.Base;
 using VELLABEX.Domain.Perechen.DTO;
-using VELLABEX.Net20.Compatibility.Base;
-using VELLABEX.Net20.Compatibility.ServiceModelTypes;
 using VELLABEX.Nabivalka.Common.VELLABEXDictionary;
 using VELLABEX.Nabivalka.Common.VELLABEXDictionary.DTO;
 using VELLABEX.Nabivalka.Common.Printing;
 using VELLABEX.Nabivalka.Common.CustomPrintModule;
 using VELLABEX.Nabivalka.Common.CustomPrintModule.DTO;
 using VELLABEX.Nabivalka.Perechen.BLL;
-using VELLABEX.Nabivalka.Perechen.DAL.Proto;
 using VELLABEX.Nabivalka.Perechen.DAL.SQLite;
-using VELLABEX.Nabivalka.Perechen.DataSet;
-using VELLABEX.Nabivalka.Perechen.DTO;
-using VELLABEX.Nabivalka.Perechen.Resources;
 using VELLABEX.Nabivalka.Perechen.Utilities;
-using VELLABEX.Nabivalka.Perechen.Perechen_ErrorsTableAdapters;
 using VELLABEX.Nabivalka.Perechen.DAL;
 using VELLABEX.Nabivalka.Helpers;
 using VELLABEX.Domain.Perechen;
-using VELLABEX.Nabivalka.Perechen.Resources.UI_Text;
-using WorksheetReader = VELLABEX.Domain.Perechen.WorksheetReader;
 
 namespace VELLABEX.Nabivalka.Perechen
 {

@@ -5,7 +5,6 @@ namespace VELLABEX.Nabivalka.Perechen
 	using System.ComponentModel;
 	using System.Drawing;
 	using System.Windows.Forms;
-	using TabControl = Net20.Compatibility.TabControl;
 
 	public partial class VELLABEXForm : Form, Utilities.IFormStateHandler
 	{

@@ -14,8 +14,6 @@ namespace VELLABEX.Nabivalka.Perechen {
 	using VELLABEX.Nabivalka.Perechen.Printing;
 	
 	using VELLABEX.Nabivalka.Perechen.DAL.SQLite;
-	using VELLABEX.Nabivalka.Perechen.ModuleLoader;
-	using VELLABEX.Nabivalka.Perechen.Dictionaries;
 	using VELLABEX.Nabivalka.Perechen.OrganizationData;
 	using VELLABEX.Nabivalka.Perechen.Utilities;
 	

@@ -2,32 +2,20 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
-using VELLABEX.Data.Common;
 using VELLABEX.Domain.Perechen.BLL;
-using VELLABEX.Domain.Perechen.BLL.Importing.File;
 using VELLABEX.Domain.Perechen.DTO;
 using VELLABEX.Nabivalka.Perechen.BLL;
-using VELLABEX.Nabivalka.Perechen.BLL.Importing.DTO;
 using VELLABEX.Nabivalka.Perechen.DAL.SQLite;
 using VELLABEX.Nabivalka.Perechen.Utilities;
 using log4net;
 using System.Text.RegularExpressions;
-using VELLABEX.Domain.Perechen.Utilities.Old;
-using VELLABEX.Net20.Compatibility;
 using System.Xml.Serialization;
-using VELLABEX.Domain.Perechen.Resources;
 
-using VELLABEX.Nabivalka.Perechen.BLL.Importing;
 using VELLABEX.Print.CustomPrintModule;
 
 using VELLABEX.Nabivalka.Common;
-using VELLABEX.Domain.Perechen.BLL.Importing;
 using VELLABEX.Domain.Perechen.Utilities;
 using VELLABEX.Print.DataGridViewPrintAll;
-using VELLABEX.Nabivalka.Perechen.Importing.XML;
-using VELLABEX.Domain.Perechen.Utils.Compression;
-using VELLABEX.Domain.Perechen.ViewModel.Filtering;
-using VELLABEX.Domain.Perechen.ViewModel;
 
 namespace VELLABEX.Nabivalka.Perechen
 {
