@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using VELLABEX.Domain.Perechen.DTO;
-using VELLABEX.Nabivalka.Perechen.BLL.Interface;
 using VELLABEX.Nabivalka.Perechen.BLL;
 using VELLABEX.Nabivalka.Perechen.DAL.SQLite;
 using VELLABEX.Nabivalka.Helpers;

@@ -8,7 +8,7 @@ namespace VELLABEX.Domain.Protobuf.ProtoModel
     public class TBLPPSREPORTROW
     {
         [ProtoMember(1)] public int VELLABEXReportRowId { get; set; }
-        [ProtoMember(2)] public int? OrderNum { get; set; }
+        [ProtoMember(2)] public int OrderNum { get; set; }
         [ProtoMember(3)] public string Reason { get; set; }
         [ProtoMember(4)] public int? OKRBCode { get; set; }
         [ProtoMember(5)] public string PayerSubDivision { get; set; }
@@ -38,7 +38,7 @@ namespace VELLABEX.Domain.Protobuf.ProtoModel
         [ProtoMember(29)] public byte? IsProfessionByUse { get; set; }
         [ProtoMember(30)] public int? DeletedByReportNum { get; set; }
         [ProtoMember(31)] public int? PayerSubDivisionId { get; set; }
-        [ProtoMember(32)] public bool? IsOKRBProfession { get; set; }
+        [ProtoMember(32)] public bool IsOKRBProfession { get; set; }
         [ProtoMember(33)] public DateTime? CertificationOrderDate { get; set; }
         [ProtoMember(34)] public string CertificationOrderNum { get; set; }
         [ProtoMember(35)] public DateTime? ParentCancelDate { get; set; }
