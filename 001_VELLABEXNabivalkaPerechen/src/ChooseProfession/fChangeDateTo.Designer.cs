@@ -1,5 +1,3 @@
-using VELLABEX.Domain.Perechen.UI;
-
 namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
 {
     partial class fChangeDateTo

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using VELLABEX.Domain.Perechen.DTO;
 
-using VELLABEX.Domain.Perechen.UI;
-
 namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
 {
     public partial class fChangeDateTo : Form
