@@ -37,7 +37,10 @@ namespace VELLABEX.Nabivalka.Perechen
         public void CloseForm()
         {
             // Closing has to run on the splash thread that owns the form, so the call goes through
-            // Invoke.
+            // Invoke, once that thread has made the form and its window (a short update can end
+            // before then).
+            while (_splashForm == null || !_splashForm.IsHandleCreated)
+                Thread.Sleep(10);
             _splashForm.Invoke(new CloseDelegate(this.CloseFormInternal));
         }
 

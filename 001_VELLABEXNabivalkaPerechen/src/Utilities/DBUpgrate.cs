@@ -185,8 +185,8 @@ namespace VELLABEX.Nabivalka.Perechen.Utilities
             {
                 // копия создается по двум условиям
                 // 1. сверка закрыта
-                // 2. ответное сообщение отправлено
-                if (report.IsClosed && report.Reply != null && report.Reply.Status == ReplyStatusEnum.Sent)
+                // 2. на нее получен отказ (ответ с ошибками)
+                if (report.IsClosed && report.Reply != null && report.Reply.Status == ReplyStatusEnum.ERROR)
                 {
                     Factories.VELLABEXReport().DublicateReport();
                 }
