@@ -459,7 +459,7 @@ namespace VELLABEX.Nabivalka.Perechen
         {
             try
             {
-                var replyStatusEnum = ReplyStatusEnum.HasError;
+                var replyStatusEnum = ReplyStatusEnum.ERROR;
 
                 // In debug mode a chosen test response is loaded instead of a file.
                 if (mode == Mode.Debug)
@@ -502,15 +502,15 @@ namespace VELLABEX.Nabivalka.Perechen
                     }
                 }
 
-                if (replyStatusEnum == ReplyStatusEnum.NoError)
+                if (replyStatusEnum == ReplyStatusEnum.OK)
                     MessageBox.Show("Файл ответа загружен.\r\nВ выгруженном перечне ошибок не обнаружено.",
                                     "Загрузка файла ответа", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                else if (replyStatusEnum == ReplyStatusEnum.HasError)
+                else if (replyStatusEnum == ReplyStatusEnum.ERROR)
                     MessageBox.Show("Файл ответа загружен.\r\nВ выгруженном перечне были обнаружены ошибки.",
                                     "Загрузка файла ответа", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
-                // UnknownError means the reply does not belong to the exported report.
-                if (replyStatusEnum == ReplyStatusEnum.UnknownError)
+                // EXCEPTION means the reply does not belong to the exported report.
+                if (replyStatusEnum == ReplyStatusEnum.EXCEPTION)
                     MessageBox.Show("Файл ответа не соответствует выгруженному перечню.",
                                     "Загрузка файла ответа", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
