@@ -322,7 +322,7 @@ namespace VELLABEX.Nabivalka.Perechen
             {
                 list = list.FindAll(delegate(VELLABEXRow rowItem)
                 {
-                    return rowItem.ProfessionCode == txtProfCodeFillter.Text;
+                    return rowItem.ProfessionCode.ToString() == txtProfCodeFillter.Text;
                 });
             }
             if ((cbActivityTypeCodeFilter.SelectedItem != null) && (!String.IsNullOrEmpty(cbActivityTypeCodeFilter.SelectedItem.ToString())))
@@ -337,7 +337,7 @@ namespace VELLABEX.Nabivalka.Perechen
             {
                 list = list.FindAll(delegate(VELLABEXRow rowItem)
                 {
-                    return rowItem.Reason.ReasonName == cbReasonFilter.SelectedItem.ToString();
+                    return rowItem.Reason == cbReasonFilter.SelectedItem.ToString();
                 });
             }
 
@@ -347,7 +347,7 @@ namespace VELLABEX.Nabivalka.Perechen
                 // For example, 12.7 and 12.2 both match as 12.
                 list = list.Where<VELLABEXRow>(delegate(VELLABEXRow rowItem)
                 {
-                    return (int)rowItem.wageInfo.Tariff == (int)GetFilterTariff(cbTariffFilter.SelectedItem.ToString());
+                    return (int)rowItem.Tariff == (int)GetFilterTariff(cbTariffFilter.SelectedItem.ToString());
                 }).ToList();
             }
 
@@ -355,7 +355,7 @@ namespace VELLABEX.Nabivalka.Perechen
             {
                 list = list.FindAll(delegate(VELLABEXRow rowItem)
                 {
-                    return rowItem.OrgSubType == cbOrgSubTypeFilter.SelectedItem.ToString();
+                    return (rowItem.IsSubdivisionRow ? rowItem.PayerSubdivisionId : 0) == ((CbDisplayItem)cbOrgSubTypeFilter.SelectedItem).Id;
                 });
             }
             if (dtStartDateFilter.IsValidDate)
@@ -476,7 +476,7 @@ namespace VELLABEX.Nabivalka.Perechen
             {
                 allRows = allRows.FindAll(delegate(VELLABEXRow rowItem)
                 {
-                    return rowItem.Reason.ReasonName == cbReasonFilterInFormation.Text;
+                    return rowItem.Reason == cbReasonFilterInFormation.Text;
                 });
             }
 
@@ -492,7 +492,7 @@ namespace VELLABEX.Nabivalka.Perechen
             {
                 allRows = allRows.FindAll(delegate(VELLABEXRow rowItem)
                 {
-                    return rowItem.ProfessionCode == txtProfCodeFilterInFormation.Text;
+                    return rowItem.ProfessionCode.ToString() == txtProfCodeFilterInFormation.Text;
                 });
             }
 

@@ -517,7 +517,7 @@ namespace VELLABEX.Nabivalka.Perechen
 				// below never processes it a second time.
 				chain.Remove(selectedINS_MOD);
 				
-				if (selectedINS_MOD.RowType != VELLABEXRow.RowTypeCodeDel)
+				if (selectedINS_MOD.RowType != RowTypeEnum.DELETE)
 				{
 					// Each row's RowType decides how it is undone: a non-DELETE row is restored
 					// through RestoreRow, and a DELETE row is removed. If RestoreRow reports a
@@ -539,7 +539,7 @@ namespace VELLABEX.Nabivalka.Perechen
 				// this fresh chain are handled.
 				chain = rowDb.LoadChain(chain[0].ReportRowId);
 				
-				List<VELLABEXRow> chainDELETE = chain.FindAll(delegate(VELLABEXRow row) { return row.RowType == VELLABEXRow.RowTypeCodeDel; });
+				List<VELLABEXRow> chainDELETE = chain.FindAll(delegate(VELLABEXRow row) { return row.RowType == RowTypeEnum.DELETE; });
 				
 				foreach (VELLABEXRow row in chainDELETE)
 				{

@@ -539,7 +539,7 @@ namespace VELLABEX.Nabivalka.Perechen
                 return;
             // The report counts as new when all its rows are canceled or it has none, which is
             // passed to the requisites dialog.
-            var foundRows = report.Rows.FindAll(r => !r.IsCanceled);
+            var foundRows = report.Rows.FindAll(r => r.RowType != RowTypeEnum.DELETE);
             bool isNew = foundRows.Count == 0;
             var dlgRes = ShowOrgDataDialog(report, isNew, true);
             if (dlgRes == DialogResult.OK)
