@@ -421,7 +421,7 @@ namespace VELLABEX.Nabivalka.Perechen
                         var reportDB = new VELLABEXReportDB();
                         var unloadDate = DateTime.Now;
                         reportDB.UpdateUnloadDate(report.ReportId, unloadDate);
-                        this.report.UnloadDate = unloadDate;
+                        report.UnloadDate = unloadDate;
                     }
 
 
@@ -429,11 +429,7 @@ namespace VELLABEX.Nabivalka.Perechen
                     // ParentRowID; if that parent row is not found, ParentCancelDate is left as it
                     // was.
                     var rowDB = new VELLABEXRowDB();
-                    // The rows iterated and the report passed to SaveToXml are this.report, the
-                    // form's current report, not the report loaded for reportId above, so the file
-                    // content follows the form's report while the checks, file name and messages
-                    // use the loaded one.
-                    foreach (VELLABEXRow row in this.report.Rows)
+                    foreach (VELLABEXRow row in report.Rows)
                     {
                         if (row.RowType == RowTypeEnum.DELETE)
                         {
@@ -445,7 +441,7 @@ namespace VELLABEX.Nabivalka.Perechen
                         }
                     }
 
-                    report.SaveToXml(path, this.report);
+                    report.SaveToXml(path, report);
                     MessageBox.Show(String.Format("Перечень №{0} успешно выгружен в файл:\r\n{1}", report.ReportId, path),
                                     "Выгрузка перечня", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
