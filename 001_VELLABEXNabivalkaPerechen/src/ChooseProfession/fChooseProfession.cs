@@ -205,7 +205,7 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
         /// </summary>
         private int GetSelectedProfessionId()
         {
-            return dgvProfession.SelectedRows[0].Cells["columnProfessionId"].Value.GetIntValue();
+            return Utils.GetIntValue(dgvProfession.SelectedRows[0].Cells["columnProfessionId"].Value);
         }
 
         private string GetSpecialMarkText()

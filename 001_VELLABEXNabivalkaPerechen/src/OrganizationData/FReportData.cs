@@ -77,7 +77,7 @@ namespace VELLABEX.Nabivalka.Perechen.OrganizationData
 
         /// <summary>
         /// Without a reply the reply date stays disabled and the status box stays empty; the errors
-        /// button stays disabled unless the status is Rejected.
+        /// button stays disabled unless the status is ERROR.
         /// </summary>
         private void ShowReply(VELLABEXReportDTO report)
         {
@@ -95,15 +95,15 @@ namespace VELLABEX.Nabivalka.Perechen.OrganizationData
                 dtReplyDate.Value = DateTime.MinValue;
 
             switch (report.Reply.Status) { 
-                case ReplyStatusEnum.Accepted :
+                case ReplyStatusEnum.OK :
                     tbReplyStatus.Text = "Принято";
                     btnShowErrors.Enabled = false;
                     break;
-                case ReplyStatusEnum.Rejected:
+                case ReplyStatusEnum.ERROR:
                     tbReplyStatus.Text = "Не принято";
                     btnShowErrors.Enabled = true;
                     break;
-                case ReplyStatusEnum.Undefined:
+                case ReplyStatusEnum.NoReply:
                     btnShowErrors.Enabled = false;
                     break;
             }

@@ -30,5 +30,20 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
             }
             return reasons;
         }
+
+        /// <summary>
+        /// Every reason, ordered by id, as "code description" under its id.
+        /// </summary>
+        public Dictionary<int, string> GetsReasons()
+        {
+            var reasons = new Dictionary<int, string>();
+            const string commandText = "SELECT vellabexReasonId, reasonCode, reasonName FROM tblVELLABEXReason ORDER BY vellabexReasonId";
+            using (var reasonCommand = new SQLiteCommand(commandText, GetConnection()))
+            using (var reasonsDataReader = reasonCommand.ExecuteReader())
+                while (reasonsDataReader.Read())
+                    reasons.Add(Convert.ToInt32(reasonsDataReader.GetValue(0)),
+                        string.Format("{0} {1}", reasonsDataReader.GetValue(1), reasonsDataReader.GetValue(2)));
+            return reasons;
+        }
 	}
 }
