@@ -27,7 +27,7 @@ namespace VELLABEX.Perechen.Tests.Database
         /// <summary>
         /// Перечень → Создать новый перечень: the report with the data of fReportData, saved.
         /// </summary>
-        static VELLABEXReport NewReport(DateTime startDate)
+        internal static VELLABEXReport NewReport(DateTime startDate)
         {
             VELLABEXReport report = VELLABEXReportDB.GetNewReport();
             report.StartDate = startDate;
@@ -70,7 +70,7 @@ namespace VELLABEX.Perechen.Tests.Database
         /// <summary>
         /// A welder (Список № 2), validated and added to the report.
         /// </summary>
-        static int AddWelderRow(VELLABEXReport report)
+        internal static int AddWelderRow(VELLABEXReport report)
         {
             VELLABEXRow row = FillRow(report, 2, 3, 3);
             Validator validator = ValidatorFactory.ForPerechen();
