@@ -47,7 +47,9 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
             this.actualDate = actualDate;
 
             dgvProfession.TopLeftHeaderCell.Value = "№ п/п";
-            dgvProfession.AutoResizeRowHeadersWidth(DataGridViewRowHeadersWidthSizeMode.AutoSizeToAllHeaders);
+            // The row headers are hidden; Mono refuses to size hidden headers below its minimum width.
+            if (dgvProfession.RowHeadersVisible)
+                dgvProfession.AutoResizeRowHeadersWidth(DataGridViewRowHeadersWidthSizeMode.AutoSizeToAllHeaders);
             TreeViewHelper.FillTree(tvDoc, reasonId, actualDate);
         }
 

@@ -12,7 +12,7 @@ namespace VELLABEX.Nabivalka.Perechen.Utilities
     {
         public static void CheckCertificationOrder(VELLABEXRow selectedRow, DateTime repStartDate)
         {
-            if (selectedRow.RowType != RowTypeEnum.Profession)
+            if (selectedRow.RowType != RowTypeEnum.DELETE)
             {
                 if (selectedRow.ActualDateTo != BaseDTO.DateTime_NullValue && selectedRow.ActivityTypeCode == "МЕДРАБ")
                 {

@@ -15,10 +15,6 @@ namespace VELLABEX.Domain.Perechen.DTO
         /// <summary>
         /// No stored row to take the type from.
         /// </summary>
-        UNDEFINED = -1,
-        /// <summary>
-        /// Carried by no stored row; CertificationChecker leaves a row of this type unchecked.
-        /// </summary>
-        Profession = 4
+        UNDEFINED = -1
     }
 }
