@@ -47,7 +47,9 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
             this.actualDate = actualDate;
 
             dgvProfession.TopLeftHeaderCell.Value = "№ п/п";
-            dgvProfession.AutoResizeRowHeadersWidth(DataGridViewRowHeadersWidthSizeMode.AutoSizeToAllHeaders);
+            // The row headers are hidden; Mono refuses to size hidden headers below its minimum width.
+            if (dgvProfession.RowHeadersVisible)
+                dgvProfession.AutoResizeRowHeadersWidth(DataGridViewRowHeadersWidthSizeMode.AutoSizeToAllHeaders);
             TreeViewHelper.FillTree(tvDoc, reasonId, actualDate);
         }
 
@@ -205,7 +207,7 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
         /// </summary>
         private int GetSelectedProfessionId()
         {
-            return dgvProfession.SelectedRows[0].Cells["columnProfessionId"].Value.GetIntValue();
+            return Utils.GetIntValue(dgvProfession.SelectedRows[0].Cells["columnProfessionId"].Value);
         }
 
         private string GetSpecialMarkText()
