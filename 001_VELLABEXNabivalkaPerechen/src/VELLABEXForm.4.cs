@@ -10,7 +10,6 @@ using log4net;
 using VELLABEX.Domain.Base;
 using VELLABEX.Domain.Perechen.DTO;
 using VELLABEX.Nabivalka.Common.VELLABEXDictionary;
-using VELLABEX.Nabivalka.Common.VELLABEXDictionary.DTO;
 using VELLABEX.Nabivalka.Common.Printing;
 using VELLABEX.Nabivalka.Common.CustomPrintModule;
 using VELLABEX.Nabivalka.Common.CustomPrintModule.DTO;

@@ -11,11 +11,9 @@ using log4net;
 using System.Text.RegularExpressions;
 using System.Xml.Serialization;
 
-using VELLABEX.Print.CustomPrintModule;
 
 using VELLABEX.Nabivalka.Common;
 using VELLABEX.Domain.Perechen.Utilities;
-using VELLABEX.Print.DataGridViewPrintAll;
 
 namespace VELLABEX.Nabivalka.Perechen
 {
