@@ -8,13 +8,9 @@ using System.Globalization;
 using DataGridViewAutoFilter;
 
 using VELLABEX.Diagnostics;
-using Common.Printing;
-using VELLABEX.CustomPrintInterfaces;
-using OutputParameters = VELLABEX.Nabivalka.Common.Printing.DataGridViewPrint.OutputParameters;
 using CustomReportParameters = VELLABEX.Nabivalka.Perechen.DAL.SQLite.CustomReportParameters;
 using VELLABEX.Nabivalka.Perechen.ChooseProfession;
 using VELLABEX.Nabivalka.Perechen.BLL;
-using VELLABEX.Nabivalka.Perechen.PrintReport;
 using VELLABEX.Nabivalka.Perechen.Utilities;
 using VELLABEX.Nabivalka.Perechen.DAL.SQLite;
 using VELLABEX.Domain.Perechen.BLL;

@@ -15,7 +15,6 @@ using VELLABEX.Nabivalka.Common.VELLABEXDictionary;
 using VELLABEX.Nabivalka.Common.VELLABEXDictionary.DTO;
 using VELLABEX.Nabivalka.Common.Printing;
 using VELLABEX.Nabivalka.Common.CustomPrintModule;
-using VELLABEX.Nabivalka.Common.CustomPrintModule.DTO;
 using VELLABEX.Nabivalka.Perechen.BLL;
 using VELLABEX.Nabivalka.Perechen.DAL.Proto;
 using VELLABEX.Nabivalka.Perechen.DAL.SQLite;

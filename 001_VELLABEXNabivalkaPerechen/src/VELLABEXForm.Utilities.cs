@@ -399,7 +399,7 @@ namespace VELLABEX.Nabivalka.Perechen {
 				VELLABEXReport printReport = VELLABEXReportDB.LoadFromDB(reportId);
 				printDataGrid = printData.GetDataGridViewForPrinting(dgvReport, printReport, isPrintSelected);
 				titleBlock = printData.GetHeader(printReport, payerOrgName,peyerOrgShortName);
-				footer = printData.GetFooter();
+				footer = printData.GettActualReportFooter();
 				footerTemp = new VELLABEX.Nabivalka.Common.CustomPrintModule.PrintBlocks.FooterPrintBlock();
 			}
 			if (printType == PrintType.Selected) {

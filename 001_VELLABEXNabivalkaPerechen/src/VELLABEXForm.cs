@@ -18,12 +18,10 @@ using System.Xml.Serialization;
 using VELLABEX.Domain.Perechen.Resources;
 
 using VELLABEX.Nabivalka.Perechen.BLL.Importing;
-using VELLABEX.Print.CustomPrintModule;
 
 using VELLABEX.Nabivalka.Common;
 using VELLABEX.Domain.Perechen.BLL.Importing;
 using VELLABEX.Domain.Perechen.Utilities;
-using VELLABEX.Print.DataGridViewPrintAll;
 using VELLABEX.Nabivalka.Perechen.Importing.XML;
 using VELLABEX.Domain.Perechen.Utils.Compression;
 using VELLABEX.Domain.Perechen.ViewModel.Filtering;
