@@ -12,7 +12,6 @@ using VELLABEX.Domain.Perechen.DTO;
 using VELLABEX.Nabivalka.Common.VELLABEXDictionary;
 using VELLABEX.Nabivalka.Common.Printing;
 using VELLABEX.Nabivalka.Common.CustomPrintModule;
-using VELLABEX.Nabivalka.Common.CustomPrintModule.DTO;
 using VELLABEX.Nabivalka.Perechen.BLL;
 using VELLABEX.Nabivalka.Perechen.DAL.SQLite;
 using VELLABEX.Nabivalka.Perechen.Utilities;
