@@ -11,6 +11,7 @@ using VELLABEX.Domain.Base;
 using VELLABEX.Domain.Perechen.DTO;
 using VELLABEX.Nabivalka.Common.VELLABEXDictionary;
 using VELLABEX.Nabivalka.Common.Printing;
+using VELLABEX.Nabivalka.Common.Printing.DataGridViewPrint.DotNet2.Tools;
 using VELLABEX.Nabivalka.Common.CustomPrintModule;
 using VELLABEX.Nabivalka.Perechen.BLL;
 using VELLABEX.Nabivalka.Perechen.DAL.SQLite;

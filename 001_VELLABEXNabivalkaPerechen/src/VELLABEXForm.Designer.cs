@@ -2020,5 +2020,7 @@ namespace VELLABEX.Nabivalka.Perechen
 		private System.Windows.Forms.DataGridViewTextBoxColumn ParentID;
 		private System.Windows.Forms.DataGridViewTextBoxColumn ReportStartDate;
 		private System.Windows.Forms.DataGridViewTextBoxColumn CertificationOrder;
+		private System.Windows.Forms.ToolStripMenuItem файлToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem страховательToolStripMenuItem;
 	}
 }

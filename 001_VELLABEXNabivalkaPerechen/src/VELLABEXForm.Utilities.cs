@@ -17,6 +17,7 @@ namespace VELLABEX.Nabivalka.Perechen {
 	using VELLABEX.Nabivalka.Perechen.OrganizationData;
 	using VELLABEX.Nabivalka.Perechen.Utilities;
 	
+	using VELLABEX.Domain.Perechen.BLL;
 	using VELLABEX.Domain.Perechen.DTO;
 	
 	using VELLABEX.Nabivalka.Perechen.BLL;
