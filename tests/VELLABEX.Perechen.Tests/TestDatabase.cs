@@ -22,6 +22,11 @@ namespace VELLABEX.Perechen.Tests
             Directory.CreateDirectory(WorkingDirectory);
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "perechen_install.sqlite3"),
                 Path.Combine(WorkingDirectory, "perechen.sqlite3"));
+            // The program also loads its images from the working directory.
+            string images = Path.Combine(WorkingDirectory, "Images");
+            Directory.CreateDirectory(images);
+            foreach (string image in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Images")))
+                File.Copy(image, Path.Combine(images, Path.GetFileName(image)));
             Environment.CurrentDirectory = WorkingDirectory;
         }
 
