@@ -513,7 +513,7 @@ namespace VELLABEX.Nabivalka.Perechen
             }
 
 
-            if (dtFilterActualPeriodStart.IsValidDate && dtFilterActualPeriodEnd.Value.ToString() == string.Empty)
+            if (dtFilterActualPeriodStart.IsValidDate && !dtFilterActualPeriodEnd.IsValidDate)
             {
                 allRows = allRows.FindAll(delegate(VELLABEXRow rowItem)
                 {
@@ -521,7 +521,7 @@ namespace VELLABEX.Nabivalka.Perechen
                 });
             }
 
-            if (dtFilterActualPeriodEnd.IsValidDate && dtFilterActualPeriodStart.Value.ToString() == string.Empty)
+            if (dtFilterActualPeriodEnd.IsValidDate && !dtFilterActualPeriodStart.IsValidDate)
             {
                 allRows = allRows.FindAll(delegate(VELLABEXRow rowItem)
                 {
