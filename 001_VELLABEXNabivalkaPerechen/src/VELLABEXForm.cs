@@ -337,12 +337,11 @@ namespace VELLABEX.Nabivalka.Perechen
 
         private void mnItmDeleteReport_Click(object sender, EventArgs e)
         {
+            // The report deleted is the current one loaded afresh, whichever report the selector shows.
+            var report = VELLABEXReportDB.GetCurrentReport();
             var res = MessageBox.Show(string.Format("Вы действительно хотите удалить перечень № {0}?",report.ReportId), "", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (res == DialogResult.Yes)
             {
-                // The report deleted is the current one loaded afresh, while the confirmation text
-                // shows the number of the form's report field.
-                var report = VELLABEXReportDB.GetCurrentReport();
                 new VELLABEXReportDB().DeleteFromDB(report);
                 SetDGVReportDataSource(new SortableBindingList<DgvDisplayItem>());
                 // Re-running the Shown handler rebuilds the title, scenario, report selector and
