@@ -386,7 +386,7 @@ namespace VELLABEX.Nabivalka.Perechen.Printing
             DataGridViewRow row = new DataGridViewRow();
             foreach (DataGridViewColumn column in dgvSource.Columns)
             {
-                dgvPrint.Columns.Add(column.Clone() as DataGridViewColumn);
+                dgvPrint.Columns.Add(CloneColumn(column));
             }
 
             for (int i = 0; i < dgvSource.Columns.Count; i++)

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace VELLABEX.Nabivalka.Common.CustomPrintModule
@@ -39,6 +40,20 @@ namespace VELLABEX.Nabivalka.Common.CustomPrintModule
         }
 
         /// <summary>
+        /// Mono workaround: Mono's DataGridViewColumn.Clone is a MemberwiseClone, so the copy shares the
+        /// header cell of the column on screen (whose grid then fails to repaint with Invalid
+        /// "ColumnIndex.") and stays marked data-bound (Sort of the copy then looks for a data source).
+        /// As .NET's Clone does, the copy is given a header cell of its own and is not data-bound.
+        /// </summary>
+        protected static DataGridViewColumn CloneColumn(DataGridViewColumn column)
+        {
+            var copy = (DataGridViewColumn)column.Clone();
+            copy.HeaderCell = (DataGridViewColumnHeaderCell)column.HeaderCell.Clone();
+            typeof(DataGridViewColumn).GetField("isDataBound", BindingFlags.NonPublic | BindingFlags.Instance)?.SetValue(copy, false);
+            return copy;
+        }
+
+        /// <summary>
         /// A new grid with the named columns of dgvSource, in the order given: first a row of the
         /// column numbers 1..N, then the rows of dgvSource (only the selected ones when
         /// isPrintSelected).
@@ -47,7 +62,7 @@ namespace VELLABEX.Nabivalka.Common.CustomPrintModule
         {
             DataGridView dgvPrint = new DataGridView { AllowUserToAddRows = false };
             foreach (string name in columns)
-                dgvPrint.Columns.Add((DataGridViewColumn)dgvSource.Columns[name].Clone());
+                dgvPrint.Columns.Add(CloneColumn(dgvSource.Columns[name]));
 
             dgvPrint.Rows.Add(columns.Select((name, i) => (object)(i + 1).ToString()).ToArray());
 
