@@ -17,6 +17,8 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
         private int reasonId;
         private DateTime actualDate;
         private List<ProfessionDTO> professionList = null;
+        // Mono drops the tree's handle when the dialog closes, and with it SelectedNode.
+        private TreeNode selectedNode;
 
         public int ProfessionId
         {
@@ -59,6 +61,7 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
             // Clearing the row count before reloading stops the virtual grid from asking
             // CellValueNeeded for rows of the previous category while professionList changes.
             dgvProfession.RowCount = 0;
+            selectedNode = e.Node;
             if (e.Node.Tag != null)
             {
                 SpecialMarkDTO _specialmark = e.Node.Tag as SpecialMarkDTO;
@@ -212,18 +215,18 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
 
         private string GetSpecialMarkText()
         {
-            SpecialMarkDTO _dto = (SpecialMarkDTO)tvDoc.SelectedNode.Tag;
+            SpecialMarkDTO _dto = (SpecialMarkDTO)selectedNode.Tag;
             return _dto.SpecialMarkCode;
         }
 
         private int GetSelectedSpecialMarkId()
         {
-            return (tvDoc.SelectedNode.Tag as SpecialMarkDTO).SpecialMarkId;
+            return (selectedNode.Tag as SpecialMarkDTO).SpecialMarkId;
         }
 
         private bool IsOKRBSpecialMark()
         {
-            return (tvDoc.SelectedNode.Tag as SpecialMarkDTO).IsOKRBSpecialMark;
+            return (selectedNode.Tag as SpecialMarkDTO).IsOKRBSpecialMark;
         }
 
         private void dgvProfession_CellToolTipTextNeeded(object sender, DataGridViewCellToolTipTextNeededEventArgs e)

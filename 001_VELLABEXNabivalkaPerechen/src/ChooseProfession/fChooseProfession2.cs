@@ -47,7 +47,7 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
         {
             // Requires a selected tree node whose Tag is a SpecialMarkDTO; otherwise dto is null
             // and the next line throws.
-            SpecialMarkDTO dto = tvDoc.SelectedNode.Tag as SpecialMarkDTO;
+            SpecialMarkDTO dto = selectedNode.Tag as SpecialMarkDTO;
             return dto.SpecialMarkId;
         }
         
@@ -61,7 +61,7 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
         
         private bool IsOKRBSpecialMark()
         {
-            SpecialMarkDTO dto = tvDoc.SelectedNode.Tag as SpecialMarkDTO;
+            SpecialMarkDTO dto = selectedNode.Tag as SpecialMarkDTO;
             return dto.IsOKRBSpecialMark;
         }
        

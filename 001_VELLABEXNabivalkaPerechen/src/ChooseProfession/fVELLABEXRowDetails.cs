@@ -21,14 +21,13 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
             set { nudWorkPlacesAmount.Value = value; }
         }
 
+        private readonly VELLABEXRowDTO row;
+
         public fVELLABEXRowDetails(VELLABEXRowDTO row, DateTime reportStartDate)
         {
             InitializeComponent();
 
-            lblReason.Text = row.Reason;
-            lblProfession.Text = string.Format("{0} {1}", row.ProfessionCode == BaseDTO.Int_NullValue ? String.Empty : row.ProfessionCode.ToString(), row.VELLABEXProfessionName);
-            lblSpecialMark.Text = row.SpecialMark;
-            lblSubdivision.Text = row.DepartmentName;
+            this.row = row;
             lblReportStartDate.Text = reportStartDate.ToShortDateString();
             if (row.BeginDate != BaseDTO.DateTime_NullValue)
                 dtDateFrom.Value = row.BeginDate;
@@ -36,6 +35,19 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
                 dtDateTo.Value = row.EndDate;
             if (row.WorkplacesAmount != BaseDTO.Int_NullValue)
                 WorkplacesAmount = row.WorkplacesAmount;
+        }
+
+        /// <summary>
+        /// The choices are shown as the row holds them when the dialog opens: Добавить строку makes
+        /// the dialog before it sets the reason, profession and mark on the row.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            lblReason.Text = row.Reason;
+            lblProfession.Text = string.Format("{0} {1}", row.ProfessionCode == BaseDTO.Int_NullValue ? String.Empty : row.ProfessionCode.ToString(), row.VELLABEXProfessionName);
+            lblSpecialMark.Text = row.SpecialMark;
+            lblSubdivision.Text = row.DepartmentName;
         }
 
         /// <summary>
