@@ -123,6 +123,27 @@ namespace VELLABEX.Perechen.Tests.Dialogs
         }
 
         [Fact]
+        public void Profession_and_mark_chosen_are_read_after_the_dialog_has_closed()
+        {
+            // Добавить строку reads the choice once ShowDialog has returned and the tree's handle is gone.
+            using (var form = new fChooseProfession(2, ReportStart))
+            {
+                form.Shown += (sender, e) =>
+                {
+                    var tree = Find<TreeView>(form, "tvDoc");
+                    tree.ExpandAll();
+                    tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[0];
+                    Find<DataGridView>(form, "dgvProfession").Rows[1].Selected = true;
+                    Find<Button>(form, "btnAdd").PerformClick();
+                };
+                Assert.Equal(DialogResult.OK, form.ShowDialog());
+                Assert.Equal(3, form.SpecialMarkId);
+                Assert.Equal(3, form.ProfessionId);
+                Assert.False(form.IsOKRBProfession);
+            }
+        }
+
+        [Fact]
         public void Every_dictionary_of_the_menu_opens_with_its_rows()
         {
             TestDatabase.AddPayer();
