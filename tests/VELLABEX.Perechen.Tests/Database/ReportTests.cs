@@ -119,6 +119,25 @@ namespace VELLABEX.Perechen.Tests.Database
         }
 
         [Fact]
+        public void Deleting_the_old_link_of_a_chain_cancels_it_from_its_own_start_by_a_delete_row()
+        {
+            int rowId = AddWelderRow(NewReport(FirstStart));
+            VELLABEXReportDB.GetCurrentReport().Close();
+            VELLABEXReport current = NewReport(SecondStart);
+            VELLABEXRow newRow = current.WorkPlacesAmount_GetRow(rowId, 5);
+            current.WorkPlacesAmount_SaveRow(newRow, rowId);
+
+            // Удалить строку в цепочке, on the old row
+            VELLABEXReportDB.GetCurrentReport().DeleteChainLink(new VELLABEXRowDB().LoadRow(rowId));
+
+            VELLABEXRow delete = VELLABEXReportDB.GetCurrentReport().Rows.Single(r => r.RowType == RowTypeEnum.DELETE);
+            Assert.Equal(rowId, delete.ParentRowID);
+            VELLABEXRow old = new VELLABEXRowDB().LoadRow(rowId);
+            Assert.Equal(delete.ReportRowId, old.DeletedByRow);
+            Assert.Equal(FirstStart, old.CancelDate);
+        }
+
+        [Fact]
         public void A_deleted_exported_row_is_restored_by_cancelling_its_delete_row()
         {
             int rowId = AddWelderRow(NewReport(FirstStart));
