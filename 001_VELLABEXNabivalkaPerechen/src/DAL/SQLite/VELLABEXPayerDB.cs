@@ -157,6 +157,11 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite {
         {
             VELLABEXPayerDB payerDb = new VELLABEXPayerDB();
             VELLABEXPayerDTO payer = payerDb.GetPayer();
+            return GetOrgStatusBeginDate(payer, actualDate);
+        }
+
+        private static DateTime GetOrgStatusBeginDate(VELLABEXPayerDTO payer, DateTime actualDate)
+        {
             int vellabexOrgStatusId = payer.GetStatus(actualDate).VELLABEXOrgStatusID;
             return GetDate("SELECT beginDate FROM tblVELLABEXOrgStatus WHERE vellabexOrgStatusId = @VELLABEXOrgStatusId",
                 "@VELLABEXOrgStatusId", DbType.Int32, vellabexOrgStatusId);
@@ -169,6 +174,11 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite {
         {
             VELLABEXPayerDB payerDb = new VELLABEXPayerDB();
             VELLABEXPayerDTO payer = payerDb.GetPayer();
+            return GetOrgStatusEndDate(payer, actualDate);
+        }
+
+        private static DateTime GetOrgStatusEndDate(VELLABEXPayerDTO payer, DateTime actualDate)
+        {
             int vellabexOrgStatusId = payer.GetStatus(actualDate).VELLABEXOrgStatusID;
             return GetDate("SELECT expireDate FROM tblVELLABEXOrgStatus WHERE vellabexOrgStatusId = @VELLABEXOrgStatusId",
                 "@VELLABEXOrgStatusId", DbType.Int32, vellabexOrgStatusId);
@@ -182,6 +192,11 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite {
         {
             VELLABEXPayerDB payerDb = new VELLABEXPayerDB();
             VELLABEXPayerDTO payer = payerDb.GetPayer();
+            return GetPayerStatusBeginDate(payer, actualDate);
+        }
+
+        private static DateTime GetPayerStatusBeginDate(VELLABEXPayerDTO payer, DateTime actualDate)
+        {
             var payerStatus = payer.GetStatus(actualDate);
             if (payerStatus != null)
                 return payerStatus.BeginDate;
@@ -192,6 +207,11 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite {
         {
             VELLABEXPayerDB payerDb = new VELLABEXPayerDB();
             VELLABEXPayerDTO payer = payerDb.GetPayer();
+            return GetPayerStatusEndDate(payer, actualDate, pCombineStatus);
+        }
+
+        private static DateTime GetPayerStatusEndDate(VELLABEXPayerDTO payer, DateTime actualDate, OrgStatusPeriodType pCombineStatus)
+        {
             // Single takes the single status period covering the date; any other value takes
             // the merged period, so the end date can lie later.
             var payerStatus = pCombineStatus == OrgStatusPeriodType.Single ? payer.GetStatus(actualDate) : payer.GetMergedStatus(actualDate);
@@ -224,33 +244,22 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite {
         
         public DateTime GetOrgStatusBeginDate(DateTime actualDate, int payerId)
         {
-            int vellabexOrgStatusId = GetPayer(payerId).GetStatus(actualDate).VELLABEXOrgStatusID;
-            return GetDate("SELECT beginDate FROM tblVELLABEXOrgStatus WHERE vellabexOrgStatusId = @VELLABEXOrgStatusId",
-                "@VELLABEXOrgStatusId", DbType.Int32, vellabexOrgStatusId);
+            return GetOrgStatusBeginDate(GetPayer(payerId), actualDate);
         }
 
         public DateTime GetOrgStatusEndDate(DateTime actualDate, int payerId)
         {
-            int vellabexOrgStatusId = GetPayer(payerId).GetStatus(actualDate).VELLABEXOrgStatusID;
-            return GetDate("SELECT expireDate FROM tblVELLABEXOrgStatus WHERE vellabexOrgStatusId = @VELLABEXOrgStatusId",
-                "@VELLABEXOrgStatusId", DbType.Int32, vellabexOrgStatusId);
+            return GetOrgStatusEndDate(GetPayer(payerId), actualDate);
         }
 
         public DateTime GetPayerStatusBeginDate(DateTime actualDate, int payerId)
         {
-            var payerStatus = GetPayer(payerId).GetStatus(actualDate);
-            if (payerStatus != null)
-                return payerStatus.BeginDate;
-            return BaseDTO.DateTime_NullValue;
+            return GetPayerStatusBeginDate(GetPayer(payerId), actualDate);
         }
 
         public DateTime GetPayerStatusEndDate(DateTime actualDate, int payerId, OrgStatusPeriodType pCombineStatus)
         {
-            VELLABEXPayerDTO payer = GetPayer(payerId);
-            var payerStatus = pCombineStatus == OrgStatusPeriodType.Single ? payer.GetStatus(actualDate) : payer.GetMergedStatus(actualDate);
-            if (payerStatus != null)
-                return payerStatus.ExpireDate;
-            return BaseDTO.DateTime_NullValue;
+            return GetPayerStatusEndDate(GetPayer(payerId), actualDate, pCombineStatus);
         }
 
         public VELLABEXPayerDTO GetPayer(int payerId)
