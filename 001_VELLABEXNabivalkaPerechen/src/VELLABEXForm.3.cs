@@ -508,9 +508,10 @@ namespace VELLABEX.Nabivalka.Perechen
 
 		    List<VELLABEXRow> chain = rowDb.LoadChain(selectedRowId);
 
-			// The selected row may be missing from the loaded chain. In that case only the
-			// remaining chain members are processed.
-			VELLABEXRow selectedINS_MOD = chain.Find(delegate(VELLABEXRow row) { return row.ReportRowId == selectedRowId; });
+			// The button is enabled on sent rows only, so the row undone first is the chain's row
+			// of the current report, which is not sent yet; without one only the sent rows are
+			// processed.
+			VELLABEXRow selectedINS_MOD = chain.Find(delegate(VELLABEXRow row) { return row.ReportId == currentReport.ReportId; });
 			if (selectedINS_MOD != null)
 			{
 				// The selected row is handled on its own and taken out of the list, so the loop
@@ -535,11 +536,11 @@ namespace VELLABEX.Nabivalka.Perechen
 		    if (chain.Count > 0 && IsStatusСhangesCorrect)
 			{
 				// The chain is loaded again from the database using a remaining member, because
-				// the restore or delete above may have changed its rows. Only the DELETE rows of
-				// this fresh chain are handled.
+				// the restore or delete above may have changed its rows. Each row of this fresh
+				// chain that is not a DELETE row gets a DELETE row of its own.
 				chain = rowDb.LoadChain(chain[0].ReportRowId);
 				
-				List<VELLABEXRow> chainDELETE = chain.FindAll(delegate(VELLABEXRow row) { return row.RowType == RowTypeEnum.DELETE; });
+				List<VELLABEXRow> chainDELETE = chain.FindAll(delegate(VELLABEXRow row) { return row.RowType != RowTypeEnum.DELETE; });
 				
 				foreach (VELLABEXRow row in chainDELETE)
 				{

@@ -38,7 +38,7 @@ namespace VELLABEX.Perechen.Tests.MainWindow
             }
         }
 
-        static T Field<T>(Form form, string name)
+        internal static T Field<T>(Form form, string name)
         {
             return (T)typeof(VELLABEXForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
         }
