@@ -514,7 +514,7 @@ namespace VELLABEX.Nabivalka.Perechen
 			VELLABEXRow selectedINS_MOD = chain.Find(delegate(VELLABEXRow row) { return row.ReportId == currentReport.ReportId; });
 			if (selectedINS_MOD != null)
 			{
-				// The selected row is handled on its own and taken out of the list, so the loop
+				// This row is handled on its own and taken out of the list, so the loop
 				// below never processes it a second time.
 				chain.Remove(selectedINS_MOD);
 				
@@ -531,7 +531,7 @@ namespace VELLABEX.Nabivalka.Perechen
 					currentReport.DeleteRow(selectedINS_MOD.ReportRowId, false, false);
 				}
 			}
-		    // When the chain held only the selected row, nothing is left in it, and the "not
+		    // When the chain held only this row, nothing is left in it, and the "not
 		    // deleted" message is shown even if the restore succeeded.
 		    if (chain.Count > 0 && IsStatusСhangesCorrect)
 			{
