@@ -209,6 +209,10 @@ namespace VELLABEX.Nabivalka.Perechen
 
 		private void Form1_Load(object sender, EventArgs e)
 		{
+			// Загрузить архив данных calls this again while the grid holds the report's rows; they are
+			// unbound first, or re-adding the columns rebinds them and a selected row's SelectionChanged
+			// reads a column not added yet.
+			dgvReport.DataSource = null;
 			InitReportGridView();
 		}
 

@@ -1,7 +1,10 @@
+using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using VELLABEX.Nabivalka.Perechen;
 using VELLABEX.Nabivalka.Perechen.DAL.SQLite;
+using VELLABEX.Perechen.Tests.Database;
 using Xunit;
 
 namespace VELLABEX.Perechen.Tests.MainWindow
@@ -54,6 +57,31 @@ namespace VELLABEX.Perechen.Tests.MainWindow
             finally
             {
                 TestDatabase.AddPayer();
+            }
+        }
+
+        [Fact]
+        public void Initialising_the_form_again_with_a_row_selected_on_the_edit_tab_rebuilds_the_grid()
+        {
+            TestDatabase.AddPayer();
+            TestDatabase.ClearReports();
+            ReportTests.AddWelderRow(ReportTests.NewReport(new DateTime(2024, 1, 1)));
+
+            using (var form = new VELLABEXForm())
+            {
+                form.Show();
+                Application.DoEvents();
+                EditFilterTests.Field<TabControl>(form, "tabMain").SelectedTab = EditFilterTests.Field<TabPage>(form, "tabEditPage");
+                Application.DoEvents();
+                DataGridView grid = EditFilterTests.Field<DataGridView>(form, "dgvReport");
+                grid.Rows[0].Selected = true;
+
+                // Файл → Загрузить архив данных initialises the form this way before it restarts.
+                typeof(VELLABEXForm).GetMethod("Form1_Load", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(form, new object[] { form, null });
+
+                Assert.True(grid.Columns.Contains("RowType"));
+                form.Close();
             }
         }
 
