@@ -1,4 +1,5 @@
 using System;
+using VELLABEX.Domain.Base;
 using VELLABEX.Domain.Perechen.DTO;
 using VELLABEX.Domain.Perechen.DAL;
 
@@ -81,6 +82,7 @@ namespace VELLABEX.Domain.Perechen.Monitoring
             // ProfessionCode and OKRBCode both take the same DTO code as text.
             result.ProfessionCode = vellabexRowDTO.ProfessionCode.ToString();
             result.OKRBCode = vellabexRowDTO.ProfessionCode.ToString();
+            if (!BaseDTO.IsNullValue(vellabexRowDTO.ProfessionSubCode)) result.SubCode = vellabexRowDTO.ProfessionSubCode.ToString();
             result.SpecialMark = vellabexRowDTO.SpecialMark;
             result.SpecialMark2 = vellabexRowDTO.SpecialMark2;
 

@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using VELLABEX.Domain.Perechen.BLL;
+using VELLABEX.Domain.Perechen.BLL.Validation.Rules.Monitoring;
+using VELLABEX.Domain.Perechen.DAL;
+using VELLABEX.Domain.Perechen.DTO;
 using VELLABEX.Domain.Perechen.Monitoring;
 using Xunit;
 
@@ -76,6 +80,41 @@ namespace VELLABEX.Perechen.Tests.Domain
             var matched = Assert.Single(result, r => r.vellabexReportRowId == 7);
             Assert.Equal("01.01.2015", matched.mon_start);
             Assert.Equal("31.12.2020", matched.mon_end);
+        }
+
+        [Fact]
+        public void IsRowValid_names_a_medical_20425_row_by_its_sub_code_and_matches_the_fitting_record()
+        {
+            var record = Remote("20425", null, "Рентгеновский кабинет", "01.01.2015", "31.12.2030");
+            record.mon_jobtitle = "Врач-рентгенолог";
+            record.mon_class = "3.1";
+            record.listType = 4;
+            var row = new VELLABEXRowDTO
+            {
+                ReportRowId = 7, ProfessionCode = 20425, ProfessionSubCode = 1, VELLABEXProfessionName = "Врач-специалист",
+                ActivityTypeCode = "МЕДРАБ", ReportStartDate = new DateTime(2024, 1, 1),
+                BeginDate = new DateTime(2024, 1, 1), EndDate = new DateTime(2026, 12, 31)
+            };
+
+            MonitoringControlResult result = new MonitoringControl(_remote, _db, new FakePayerDb(), null).IsRowValid(row, 100);
+
+            Assert.False(result.HasErrors());
+            Assert.Equal(record.monRowGUID, Assert.Single(result.MatchedMonRows).monRowGUID);
+        }
+
+        private class FakePayerDb : IPPSPayerDB
+        {
+            public VELLABEXPayerDTO GetPayer(int payerId) => new VELLABEXPayerDTO { UNP = 100200300 };
+            public VELLABEXPayerDTO GetPayer() => throw new NotSupportedException();
+            public DateTime GetOrgStatusBeginDate(DateTime actualDate) => throw new NotSupportedException();
+            public DateTime GetOrgStatusEndDate(DateTime actualDate) => throw new NotSupportedException();
+            public DateTime GetPayerStatusBeginDate(DateTime actualDate) => throw new NotSupportedException();
+            public DateTime GetPayerStatusEndDate(DateTime actualDate, OrgStatusPeriodType pCombineStatus) => throw new NotSupportedException();
+            public DateTime GetOrgStatusBeginDate(DateTime actualDate, int payerId) => throw new NotSupportedException();
+            public DateTime GetOrgStatusEndDate(DateTime actualDate, int payerId) => throw new NotSupportedException();
+            public DateTime GetPayerStatusBeginDate(DateTime actualDate, int payerId) => throw new NotSupportedException();
+            public DateTime GetPayerStatusEndDate(DateTime actualDate, int payerId, OrgStatusPeriodType pCombineStatus) =>
+                throw new NotSupportedException();
         }
 
         private class FakeDbRepo : IMonitoringDbRepo
