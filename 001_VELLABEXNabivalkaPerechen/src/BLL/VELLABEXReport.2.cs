@@ -221,6 +221,8 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
             if (newRow != null)//если строка найдена в неактуальном отчете, то изменяем её
             {
                 newRow.EndDate = endDate;
+                newRow.Save();
+                newRowID = newRow.ReportRowId;
             }
             else //иначе ищем по ИД полную строку и дублируем её
             {
@@ -281,14 +283,14 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
                 //идет при создании строки
                 rowToDeleted.DeletedByReportNum = BaseDTO.Int_NullValue;
                 rowToDeleted.DeletedByRow = BaseDTO.Int_NullValue;
-                //делаем независимо от того, создастся строка или нет, чтобы была цепочка
-                int newRowID = curReport.AddNewRow(rowToDeleted);
-
                 DateTime parentEndDate = curReport.StartDate;
                 // DeleteChainLink passes true so the old row is cancelled from its own start date
                 // rather than from the report start.
                 if (useDeletedRowStartDate) parentEndDate = row.StartDate;
                 rowToDeleted.ParentCancelDate = parentEndDate;
+                //делаем независимо от того, создастся строка или нет, чтобы была цепочка
+                int newRowID = curReport.AddNewRow(rowToDeleted);
+
                 row.CancelDate = parentEndDate;
 
                 row.DeletedByRow = newRowID;

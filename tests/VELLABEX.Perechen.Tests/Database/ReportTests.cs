@@ -135,6 +135,61 @@ namespace VELLABEX.Perechen.Tests.Database
             VELLABEXRow old = new VELLABEXRowDB().LoadRow(rowId);
             Assert.Equal(delete.ReportRowId, old.DeletedByRow);
             Assert.Equal(FirstStart, old.CancelDate);
+            Assert.Equal(FirstStart, delete.ParentCancelDate);
+        }
+
+        [Fact]
+        public void Deleting_a_new_row_ahead_of_a_delete_row_keeps_the_row_ids_apart_and_the_delete_link()
+        {
+            int sentId = AddWelderRow(NewReport(FirstStart));
+            VELLABEXReportDB.GetCurrentReport().Close();
+            VELLABEXReport current = NewReport(SecondStart);
+            VELLABEXRow sent = new VELLABEXRowDB().LoadRow(sentId);
+            int newId = current.AddNewRow(sent.DublicateRow());
+            current.DeleteRow(sentId);
+            current.AddNewRow(sent.DublicateRow());
+
+            VELLABEXReportDB.GetCurrentReport().DeleteRow(newId);
+
+            var rows = VELLABEXReportDB.GetCurrentReport().Rows;
+            Assert.Equal(2, rows.Select(r => r.ReportRowId).Distinct().Count());
+            Assert.Equal(rows.Single(r => r.RowType == RowTypeEnum.DELETE).ReportRowId, new VELLABEXRowDB().LoadRow(sentId).DeletedByRow);
+        }
+
+        [Fact]
+        public void A_row_cancelled_in_two_reports_loads_as_its_latest_version()
+        {
+            int rowId = AddWelderRow(NewReport(FirstStart));
+            VELLABEXReportDB.GetCurrentReport().Close();
+            int secondId = NewReport(SecondStart).ReportId;
+            // The row's version of the first report is cancelled, and a copy of it in the second as well.
+            BaseDB.ExecuteNonQuery("update tblVELLABEXReportRow set cancelDate = '2024-06-01'");
+            BaseDB.ExecuteNonQuery("insert into tblVELLABEXReportRow select * from tblVELLABEXReportRow");
+            BaseDB.ExecuteNonQuery("update tblVELLABEXReportRow set vellabexReportId = " + secondId + ", cancelDate = '2025-06-01' where rowid = (select max(rowid) from tblVELLABEXReportRow)");
+
+            VELLABEXRow row = new VELLABEXRowDB().LoadRow(rowId);
+
+            Assert.Equal(secondId, row.ReportId);
+            Assert.Equal(new DateTime(2025, 6, 1), row.CancelDate);
+        }
+
+        [Fact]
+        public void Extending_a_row_of_the_current_report_stores_its_new_end_date()
+        {
+            int rowId = AddWelderRow(NewReport(FirstStart));
+            DateTime endDate = FirstStart.AddYears(4);
+
+            Assert.Equal(rowId, VELLABEXReportDB.GetCurrentReport().RenewPeriod(rowId, endDate));
+
+            Assert.Equal(endDate, new VELLABEXRowDB().LoadRow(rowId).EndDate);
+        }
+
+        [Fact]
+        public void A_cancel_date_of_the_minimum_date_leaves_the_row_actual_to_its_end()
+        {
+            DateTime endDate = SecondStart.AddYears(3);
+
+            Assert.Equal(endDate, new VELLABEXRow { EndDate = endDate, CancelDate = DateTime.MinValue }.ActualDateTo);
         }
 
         [Fact]

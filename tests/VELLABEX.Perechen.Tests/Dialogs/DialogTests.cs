@@ -123,6 +123,21 @@ namespace VELLABEX.Perechen.Tests.Dialogs
         }
 
         [Fact]
+        public void Complex_doctor_post_and_a_department_without_a_code_for_them_give_code_0()
+        {
+            using (var form = new fComplexDoctor())
+            {
+                form.Show();
+                Find<ComboBox>(form, "cbDoctorPosts").SelectedItem = "Врач-хирург";
+                Find<ComboBox>(form, "cbDoctorDepartments").SelectedItem = "Терапевтическое отделение";
+                Find<Button>(form, "btnSubmit").PerformClick();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.Equal(0, form.ComplexDoctorCode);
+                Assert.Equal("Терапевтическое отделение", form.DoctorDepartment);
+            }
+        }
+
+        [Fact]
         public void Profession_and_mark_chosen_are_read_after_the_dialog_has_closed()
         {
             // Добавить строку reads the choice once ShowDialog has returned and the tree's handle is gone.

@@ -58,8 +58,8 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
         }
 
         /// <summary>
-        /// Returns 0 when the stored code is not a whole number, because TryParse leaves the out
-        /// value at 0 on failure.
+        /// Returns 0 when no row matches the pair or the stored code is not a whole number, because
+        /// TryParse leaves the out value at 0 on failure.
         /// </summary>
         public int GetComplexDoctorCode(string post, string department)
         {
@@ -69,9 +69,9 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
             {
                 command.Parameters.Add(CreateInputParameter("@doctorPost",DbType.String,post));
                 command.Parameters.Add(CreateInputParameter("@departmentName", DbType.String, department));
-                // ExecuteScalar returns null when no row matches the pair, so ToString throws here
-                // rather than yielding 0; if several rows match, only the first is used.
-                int.TryParse(command.ExecuteScalar().ToString(),NumberStyles.Number, CultureInfo.InvariantCulture, out list);
+                // ExecuteScalar returns null when no row matches the pair, which Convert.ToString
+                // turns into ""; if several rows match, only the first is used.
+                int.TryParse(Convert.ToString(command.ExecuteScalar(), CultureInfo.InvariantCulture),NumberStyles.Number, CultureInfo.InvariantCulture, out list);
             }
 
             return list;
@@ -88,7 +88,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
             using (SQLiteCommand command = new SQLiteCommand(cmd, GetConnection()))
             {
                 command.Parameters.Add(CreateInputParameter("@complexDoctorCode", DbType.Int32, complexDoctorCode));
-                SQLiteDataReader reader = command.ExecuteReader();
+                using (SQLiteDataReader reader = command.ExecuteReader())
                 if (reader.Read())
                 {
                     doctorDTO = new ComplexDoctorDTO();

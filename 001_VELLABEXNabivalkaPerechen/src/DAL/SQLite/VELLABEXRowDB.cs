@@ -188,9 +188,9 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
 
         public VELLABEXRow LoadRowWithCancelDate(int rowId)
         {
-            // ExecuteLoadRowSQL keeps the last row read. With this descending order that is the
-            // match with the lowest vellabexReportID, and within it the lowest row id.
-            string commandText = _selectRowCommandText + " where vellabexReportRowId = " + rowId.ToString() + " and date(cancelDate) is not null order by p.vellabexReportID desc, vellabexReportRowID desc";
+            // ExecuteLoadRowSQL keeps the last row read. With this ascending order that is the
+            // match with the highest vellabexReportID, the latest version.
+            string commandText = _selectRowCommandText + " where vellabexReportRowId = " + rowId.ToString() + " and date(cancelDate) is not null order by p.vellabexReportID, vellabexReportRowID";
             VELLABEXRow vellabex_row = ExecuteLoadRowSQL(commandText);
             return vellabex_row;
         }
@@ -515,21 +515,25 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
             {
                 SQLiteParameter param = new SQLiteParameter("@ReasonId", reasonId);
                 command.Parameters.Add(param);
-                result = command.ExecuteScalar().ToString();
+                object reason = command.ExecuteScalar();
+                if (reason != null) result = reason.ToString();
             }
             return result;
         }
 
         /// <summary>
-        /// This shifts the id, order number and row number down by one for every later row in
-        /// reports that are not closed, and DELETE rows are left unchanged. For example, deleting
+        /// This shifts the id and row number down by one for every later row in reports that are
+        /// not closed, and the order number too unless it is a DELETE row, which keeps the order
+        /// number of the row it removes; links to the shifted rows follow. For example, deleting
         /// row 7 turns rows 8 and 9 into 7 and 8.
         /// </summary>
         public static void ReformatUnloadedRowNums(int deletedRowID)
         {
-            String commandText = @"update tblVELLABEXReportRow set vellabexReportRowId = vellabexReportRowID - 1, orderNum = orderNum-1, vellabexReportRowNum = vellabexReportRowNum - 1 " +
-                " where vellabexReportRowID > " + deletedRowID.ToString() + " and vellabexReportID in (select vellabexReportID from tblVELLABEXReport where coalesce(isClosed,0) = 0) and rowType <> 'DELETE'";
+            String commandText = @"update tblVELLABEXReportRow set vellabexReportRowId = vellabexReportRowID - 1, orderNum = case when rowType = 'DELETE' then orderNum else orderNum-1 end, vellabexReportRowNum = vellabexReportRowNum - 1 " +
+                " where vellabexReportRowID > " + deletedRowID.ToString() + " and vellabexReportID in (select vellabexReportID from tblVELLABEXReport where coalesce(isClosed,0) = 0)";
             BaseDB.ExecuteNonQuery(commandText);
+            BaseDB.ExecuteNonQuery("update tblVELLABEXReportRow set deletedByRow = deletedByRow - 1 where deletedByRow > " + deletedRowID.ToString() +
+                " and deletedByReportNum in (select vellabexReportID from tblVELLABEXReport where coalesce(isClosed,0) = 0)");
         }
 
         /// <summary>
