@@ -64,6 +64,10 @@ namespace VELLABEX.Nabivalka.Perechen.Utilities
             catch(Exception e)
             {
                 _log.Error("Update from old database to new database", e);
+                // The live database goes back to its place, so the next start upgrades it again.
+                if (!File.Exists(dbLive) && File.Exists(dbOld))
+                    File.Move(dbOld, dbLive);
+                splash.CloseForm();
                 return;
             }
 
