@@ -382,7 +382,7 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
 
                     if (isComplexProfs.Contains(rowData.ProfessionCode))
                     {
-                        fComplexDoctor f2 = new fComplexDoctor();
+                        using (fComplexDoctor f2 = new fComplexDoctor())
                         if (f2.ShowDialog() == DialogResult.OK)
                         {
                             rowData.ComplexDoctorCode = f2.ComplexDoctorCode;
@@ -392,7 +392,7 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
 
                     if (countDeps > 0)
                     {
-                        fProfDepartments f1 = new fProfDepartments(countDeps, rowData, specialMark.SpecialMarkId);
+                        using (fProfDepartments f1 = new fProfDepartments(countDeps, rowData, specialMark.SpecialMarkId))
                         if (f1.ShowDialog() == DialogResult.OK)
                         {
                             // Int32.MinValue means no department was picked; the code and name

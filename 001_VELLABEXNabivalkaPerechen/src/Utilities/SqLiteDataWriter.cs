@@ -19,13 +19,15 @@ namespace VELLABEX.Nabivalka.Perechen.Utilities
         public void WriteDataToSqlite()
         {
             var sqLiteConnection = BaseDB.GetConnection();
-            SQLiteCommand sQLiteCommand = sqLiteConnection.CreateCommand();
-            sQLiteCommand.CommandType = CommandType.Text;
-            // Switching the journal off speeds up the bulk load, but the database has no rollback
-            // journal, so a failure midway may not be fully undone and can leave tables partly
-            // filled.
-            sQLiteCommand.CommandText = "PRAGMA journal_mode = OFF;";
-            sQLiteCommand.ExecuteNonQuery();
+            using (SQLiteCommand sQLiteCommand = sqLiteConnection.CreateCommand())
+            {
+                sQLiteCommand.CommandType = CommandType.Text;
+                // Switching the journal off speeds up the bulk load, but the database has no
+                // rollback journal, so a failure midway may not be fully undone and can leave
+                // tables partly filled.
+                sQLiteCommand.CommandText = "PRAGMA journal_mode = OFF;";
+                sQLiteCommand.ExecuteNonQuery();
+            }
             // All steps share one transaction, committed only after every table is loaded and
             // processed. An exception skips the commit and the using block disposes the
             // transaction.
@@ -92,7 +94,7 @@ namespace VELLABEX.Nabivalka.Perechen.Utilities
         {
             // One command is reused for every row. The parameters are positional, so their order
             // must match the column list exactly.
-            SQLiteCommand cmd = new SQLiteCommand("insert into tblPayer (payerId, unp, cShortName, FSZNREGDATE, CREGDATE, DONOTCHECKREGANDLIQDATES, LiqSolutionDate, CPAYERSTATECODE,HQName, HQUNP, DDCode, LADate, NBeginDate, cFullName, IsVELLABEX, VELLABEXDate, Address,SourcePayerId, DestPayerId, VELLABEXOrgStatusId) VALUES (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)", BaseDB.GetConnection());
+            using (SQLiteCommand cmd = new SQLiteCommand("insert into tblPayer (payerId, unp, cShortName, FSZNREGDATE, CREGDATE, DONOTCHECKREGANDLIQDATES, LiqSolutionDate, CPAYERSTATECODE,HQName, HQUNP, DDCode, LADate, NBeginDate, cFullName, IsVELLABEX, VELLABEXDate, Address,SourcePayerId, DestPayerId, VELLABEXOrgStatusId) VALUES (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)", BaseDB.GetConnection()))
             foreach(var item in payerData)
             {
                 // Parameters are rebuilt per row because they are added positionally; keeping old
@@ -126,7 +128,7 @@ namespace VELLABEX.Nabivalka.Perechen.Utilities
         private void WriteTblPayerStatusHist(List<TblPayerStatusHist> payerStatusHistData)
         {
             // Five positional parameters, in the column order given here.
-            SQLiteCommand cmd = new SQLiteCommand("Insert into tblPayerStatusHist (ID, PayerId, VELLABEXOrgStatusId, BeginDate, EndDate) values (?,?,?,?,?)", BaseDB.GetConnection());
+            using (SQLiteCommand cmd = new SQLiteCommand("Insert into tblPayerStatusHist (ID, PayerId, VELLABEXOrgStatusId, BeginDate, EndDate) values (?,?,?,?,?)", BaseDB.GetConnection()))
             foreach (var item in payerStatusHistData)
             {
                 cmd.Parameters.Clear();
@@ -143,7 +145,7 @@ namespace VELLABEX.Nabivalka.Perechen.Utilities
         {
             // Twenty-nine positional parameters follow in this column order; adding a column means
             // changing both the list and the Add calls in step.
-            SQLiteCommand cmd = new SQLiteCommand("Insert into VGPAYERSUBDIVISION (PAYERSUBDIVISIONID, PAYERID, PAYERNAME, PAYERSUBDIVISIONDICTNAME, PAYERSUBDIVISIONNAME, SHORTPAYERSUBDIVISIONNAME, ADDRESS, REGDATE, REGDOCDATE, REGREASON, REGREASONTYPEID,REGREASONTYPENAME, REGREASONNUM, LIQUIDATIONDATE, LIQUIDATIONDOCDATE, LIQUIDATIONREASON, LIQUIDATIONREASONTYPEID, LIQUIDATIONREASONTYPENAME, LIQUIDATIONREASONNUM, SUBDIVISIONSTATENAME,SUBDIVISIONCODE, ORGDEPARTMENTKINDID, PAYERSUBDIVISIONDICTID, RECEXPIREDATE, ORGTYPEID, ORGSUBKINDID, ISEDIT, VELLABEXORGSTATUSID, SUBDIVISIONNUM) values (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)", BaseDB.GetConnection());
+            using (SQLiteCommand cmd = new SQLiteCommand("Insert into VGPAYERSUBDIVISION (PAYERSUBDIVISIONID, PAYERID, PAYERNAME, PAYERSUBDIVISIONDICTNAME, PAYERSUBDIVISIONNAME, SHORTPAYERSUBDIVISIONNAME, ADDRESS, REGDATE, REGDOCDATE, REGREASON, REGREASONTYPEID,REGREASONTYPENAME, REGREASONNUM, LIQUIDATIONDATE, LIQUIDATIONDOCDATE, LIQUIDATIONREASON, LIQUIDATIONREASONTYPEID, LIQUIDATIONREASONTYPENAME, LIQUIDATIONREASONNUM, SUBDIVISIONSTATENAME,SUBDIVISIONCODE, ORGDEPARTMENTKINDID, PAYERSUBDIVISIONDICTID, RECEXPIREDATE, ORGTYPEID, ORGSUBKINDID, ISEDIT, VELLABEXORGSTATUSID, SUBDIVISIONNUM) values (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)", BaseDB.GetConnection()))
             foreach (var item in payerSubDivisionData)
             {
                 cmd.Parameters.Clear();
@@ -184,7 +186,7 @@ namespace VELLABEX.Nabivalka.Perechen.Utilities
         {
             // Thirty-five positional parameters; order must match the column list. The tariff is
             // stored raw here and rounded afterwards by RoundTariffs.
-            SQLiteCommand cmd = new SQLiteCommand("insert into tblVELLABEXReportRow (VELLABEXREPORTROWID, ORDERNUM, REASON, OKRBCODE, PAYERSUBDIVISION, SPECIALMARK, ACTIVITYTYPECODE, tariff, VELLABEXPROFESSIONID, PROFESSIONID, PROFESSIONDETAILID, VELLABEXREPORTID, VELLABEXPROFESSIONNAME, VELLABEXREPORTNUM, VELLABEXREPORTROWNUM, PAYERID, REASONID, SUBDIVISIONCODE, SUBCODE, SPECIALMARK2, WORKPLACESAMOUNT, BEGINDATE, ENDDATE, ROWTYPE, CANCELDATE, PARENTID, DELETEDBYROW, COMPLEXDOCTORCODE, isProfessionByUse, DeletedByReportNum, payerSubdivisionId, isOKRBProfession, CertificationOrderDate, CertificationOrderNum, ParentCancelDate) VALUES (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)", BaseDB.GetConnection());
+            using (SQLiteCommand cmd = new SQLiteCommand("insert into tblVELLABEXReportRow (VELLABEXREPORTROWID, ORDERNUM, REASON, OKRBCODE, PAYERSUBDIVISION, SPECIALMARK, ACTIVITYTYPECODE, tariff, VELLABEXPROFESSIONID, PROFESSIONID, PROFESSIONDETAILID, VELLABEXREPORTID, VELLABEXPROFESSIONNAME, VELLABEXREPORTNUM, VELLABEXREPORTROWNUM, PAYERID, REASONID, SUBDIVISIONCODE, SUBCODE, SPECIALMARK2, WORKPLACESAMOUNT, BEGINDATE, ENDDATE, ROWTYPE, CANCELDATE, PARENTID, DELETEDBYROW, COMPLEXDOCTORCODE, isProfessionByUse, DeletedByReportNum, payerSubdivisionId, isOKRBProfession, CertificationOrderDate, CertificationOrderNum, ParentCancelDate) VALUES (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)", BaseDB.GetConnection()))
             foreach (var item in vellabexReportRowData)
             {
                 cmd.Parameters.Clear();
@@ -230,7 +232,7 @@ namespace VELLABEX.Nabivalka.Perechen.Utilities
         private void WriteTblVELLABEXReport(List<TBLPPSREPORT> vellabexReportData)
         {
             // Fourteen positional parameters in the order of the column list.
-            SQLiteCommand cmd = new SQLiteCommand("insert into tblVELLABEXReport (VELLABEXREPORTID, PAYERID, VELLABEXREPORTFORMDATE, FILENUM, VELLABEXPAYERREPORTFILEID, REPORTTYPE, XMLVERSION, PAYERDOCNUM, STARTDATE, VELLABEXREPORTNUM, ISCLOSED, PAYERDOCTYPEID, PAYERDOCDATE, VELLABEXREPORTUNLOADDATE) VALUES (?,?,?,?,?,?,?,?,?,?,?,?,?,?)", BaseDB.GetConnection());
+            using (SQLiteCommand cmd = new SQLiteCommand("insert into tblVELLABEXReport (VELLABEXREPORTID, PAYERID, VELLABEXREPORTFORMDATE, FILENUM, VELLABEXPAYERREPORTFILEID, REPORTTYPE, XMLVERSION, PAYERDOCNUM, STARTDATE, VELLABEXREPORTNUM, ISCLOSED, PAYERDOCTYPEID, PAYERDOCDATE, VELLABEXREPORTUNLOADDATE) VALUES (?,?,?,?,?,?,?,?,?,?,?,?,?,?)", BaseDB.GetConnection()))
             foreach (var item in vellabexReportData)
             {
                 cmd.Parameters.Clear();
@@ -254,7 +256,7 @@ namespace VELLABEX.Nabivalka.Perechen.Utilities
 
         private void WriteTblVELLABEXReply(List<TblVELLABEXReply> vellabexReplyData)
         {
-            SQLiteCommand cmd = new SQLiteCommand("insert into tblVELLABEXReply (VELLABEXREPLYID, VELLABEXREPORTID, VELLABEXSTATUS, PAYERID, FORMDATE) VALUES (?,?,?,?,?)", BaseDB.GetConnection());
+            using (SQLiteCommand cmd = new SQLiteCommand("insert into tblVELLABEXReply (VELLABEXREPLYID, VELLABEXREPORTID, VELLABEXSTATUS, PAYERID, FORMDATE) VALUES (?,?,?,?,?)", BaseDB.GetConnection()))
             foreach (var item in vellabexReplyData)
             {
                 cmd.Parameters.Clear();
@@ -269,7 +271,7 @@ namespace VELLABEX.Nabivalka.Perechen.Utilities
 
         private void WriteTblVELLABEXReplyMessage(List<TBLPPSREPLYMESSAGE> vellabexReplyMessageData)
         {
-            SQLiteCommand cmd = new SQLiteCommand("insert into tblVELLABEXReplyMessage (VELLABEXREPLYID, VELLABEXROWID, MESSAGE) VALUES (?,?,?)", BaseDB.GetConnection());
+            using (SQLiteCommand cmd = new SQLiteCommand("insert into tblVELLABEXReplyMessage (VELLABEXREPLYID, VELLABEXROWID, MESSAGE) VALUES (?,?,?)", BaseDB.GetConnection()))
             foreach (var item in vellabexReplyMessageData)
             {
                 cmd.Parameters.Clear();
@@ -283,20 +285,24 @@ namespace VELLABEX.Nabivalka.Perechen.Utilities
 
         private void RoundTariffs(string destTable)
         {
-            SQLiteCommand cmd = BaseDB.GetConnection().CreateCommand();
-            // The table name is spliced into the SQL text, so only fixed internal names may be
-            // passed.
-            cmd.CommandText = String.Format("update {0} set tariff = round(tariff, 1);",destTable);
-            cmd.ExecuteNonQuery();
+            using (SQLiteCommand cmd = BaseDB.GetConnection().CreateCommand())
+            {
+                // The table name is spliced into the SQL text, so only fixed internal names may be
+                // passed.
+                cmd.CommandText = String.Format("update {0} set tariff = round(tariff, 1);",destTable);
+                cmd.ExecuteNonQuery();
+            }
         }
 
         private void ClearTable(string tblName)
         {
-            SQLiteCommand cmd = BaseDB.GetConnection().CreateCommand();
-            // Removes every row but keeps the table. The name is spliced into the SQL, so only
-            // fixed internal names may be passed.
-            cmd.CommandText = String.Format("delete from {0};", tblName);
-            cmd.ExecuteNonQuery();
+            using (SQLiteCommand cmd = BaseDB.GetConnection().CreateCommand())
+            {
+                // Removes every row but keeps the table. The name is spliced into the SQL, so only
+                // fixed internal names may be passed.
+                cmd.CommandText = String.Format("delete from {0};", tblName);
+                cmd.ExecuteNonQuery();
+            }
         }
 
         /// <summary>

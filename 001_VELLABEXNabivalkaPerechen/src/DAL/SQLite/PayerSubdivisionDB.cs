@@ -213,7 +213,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
             {
                 command.Parameters.Add(CreateInputParameter("@ProfessionID", DbType.Int32, professionId));
                 command.Parameters.Add(CreateInputParameter("@specialMarkId", DbType.Int32, speialMarkId));
-                SQLiteDataReader reader = command.ExecuteReader();         
+                using (SQLiteDataReader reader = command.ExecuteReader())
                 while (reader.Read())
                 {
                     var depart = new OrganizationDepartmentDTO();
@@ -232,7 +232,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
             using (SQLiteCommand command = new SQLiteCommand(cmd, GetConnection()))
             {
                 command.Parameters.Add(CreateInputParameter("@DepartmentId", DbType.Int32, departmentId));
-                SQLiteDataReader reader = command.ExecuteReader();
+                using (SQLiteDataReader reader = command.ExecuteReader())
                 // Returns the first matching name, or the shared null marker when the id is not
                 // found.
                 while (reader.Read())
@@ -254,7 +254,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
             using (SQLiteCommand command = new SQLiteCommand(cmd, tr.Connection, tr))
             {
                 command.Parameters.Add(CreateInputParameter("@DepartmentId", DbType.Int32, departmentId));
-                SQLiteDataReader reader = command.ExecuteReader();
+                using (SQLiteDataReader reader = command.ExecuteReader())
                 while (reader.Read())
                 {
                     String result = reader.IsDBNull(0) ? BaseDTO.String_NullValue : reader.GetString(0);

@@ -146,6 +146,8 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite {
                 GetConnection());
             DataTable dTable = new DataTable();
             da.Fill(dTable);
+            da.SelectCommand.Dispose();
+            da.Dispose();
             return dTable;
         }
 

@@ -386,7 +386,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
             using (SQLiteCommand command = new SQLiteCommand(cmdText, GetConnection()))
             {
                 // The left join gives one line per reply; only the first line read is used.
-                SQLiteDataReader reader = command.ExecuteReader();
+                using (SQLiteDataReader reader = command.ExecuteReader())
                 if (reader.Read())
                 {
                     report.ReportNum = reader.IsDBNull(0) ? BaseDTO.Int_NullValue : Convert.ToInt32(reader.GetInt64(0));
@@ -452,33 +452,34 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
             }
 
 
-            SQLiteCommand command = new SQLiteCommand(cmdText, GetConnection());
-
-            // PayerID is bound only for insert; an update never changes the stored payer.
-            if (report.ReportId < 0)
+            using (SQLiteCommand command = new SQLiteCommand(cmdText, GetConnection()))
             {
-                command.Parameters.Add(CreateInputParameter("@PayerID", System.Data.DbType.Int32, report.PayerId));
-            }
-            command.Parameters.Add(CreateInputParameter("@ReportID", System.Data.DbType.Int32, id));
-            command.Parameters.Add(CreateInputParameter("@VELLABEXReportUnloadDate", System.Data.DbType.DateTime, report.UnloadDate == DateTime.MinValue ? BaseDTO.DateTime_NullValue : report.UnloadDate));
-            command.Parameters.Add(CreateInputParameter("@VELLABEXReportFormDate", System.Data.DbType.DateTime, report.FormDate));
-            command.Parameters.Add(CreateInputParameter("@ReportType", System.Data.DbType.String, report.ReportType));
-            command.Parameters.Add(CreateInputParameter("@XMLVersion", System.Data.DbType.String, report.XMLVersion));
-            command.Parameters.Add(CreateInputParameter("@PayerDocNum", System.Data.DbType.String, report.PayerDocNum));
-            command.Parameters.Add(CreateInputParameter("@PayerDocDate", System.Data.DbType.DateTime, report.PayerDocDate));
-            command.Parameters.Add(CreateInputParameter("@StartDate", System.Data.DbType.DateTime, report.StartDate));
-            command.Parameters.Add(CreateInputParameter("@VELLABEXReportNum", System.Data.DbType.Int32, report.ReportNum));
-            command.Parameters.Add(CreateInputParameter("@IsClosed", System.Data.DbType.Int32, Convert.ToInt32(report.IsClosed)));
-            int payerDocType = PayerDocTypeToDB(report.PayerDocType);
-            command.Parameters.Add(CreateInputParameter("@payerDocTypeId", System.Data.DbType.Int32, payerDocType));           
-            // A null parameter value is swapped for DBNull so that SQLite stores NULL.
-            foreach (SQLiteParameter par in command.Parameters)
-            {
-                if (par.Value == null)
-                    par.Value = DBNull.Value;
-            }
+                // PayerID is bound only for insert; an update never changes the stored payer.
+                if (report.ReportId < 0)
+                {
+                    command.Parameters.Add(CreateInputParameter("@PayerID", System.Data.DbType.Int32, report.PayerId));
+                }
+                command.Parameters.Add(CreateInputParameter("@ReportID", System.Data.DbType.Int32, id));
+                command.Parameters.Add(CreateInputParameter("@VELLABEXReportUnloadDate", System.Data.DbType.DateTime, report.UnloadDate == DateTime.MinValue ? BaseDTO.DateTime_NullValue : report.UnloadDate));
+                command.Parameters.Add(CreateInputParameter("@VELLABEXReportFormDate", System.Data.DbType.DateTime, report.FormDate));
+                command.Parameters.Add(CreateInputParameter("@ReportType", System.Data.DbType.String, report.ReportType));
+                command.Parameters.Add(CreateInputParameter("@XMLVersion", System.Data.DbType.String, report.XMLVersion));
+                command.Parameters.Add(CreateInputParameter("@PayerDocNum", System.Data.DbType.String, report.PayerDocNum));
+                command.Parameters.Add(CreateInputParameter("@PayerDocDate", System.Data.DbType.DateTime, report.PayerDocDate));
+                command.Parameters.Add(CreateInputParameter("@StartDate", System.Data.DbType.DateTime, report.StartDate));
+                command.Parameters.Add(CreateInputParameter("@VELLABEXReportNum", System.Data.DbType.Int32, report.ReportNum));
+                command.Parameters.Add(CreateInputParameter("@IsClosed", System.Data.DbType.Int32, Convert.ToInt32(report.IsClosed)));
+                int payerDocType = PayerDocTypeToDB(report.PayerDocType);
+                command.Parameters.Add(CreateInputParameter("@payerDocTypeId", System.Data.DbType.Int32, payerDocType));           
+                // A null parameter value is swapped for DBNull so that SQLite stores NULL.
+                foreach (SQLiteParameter par in command.Parameters)
+                {
+                    if (par.Value == null)
+                        par.Value = DBNull.Value;
+                }
 
-            command.ExecuteNonQuery();
+                command.ExecuteNonQuery();
+            }
             // Marks the cache stale after every save, even updates that leave the max id
             // unchanged.
             CachedMaxReportID.isActual = false;
@@ -502,7 +503,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
             string cmdText = @"select PayerDocTypeId, PayerDocTypeName from TBLPAYERDOCTYPE";
             using (SQLiteCommand command = new SQLiteCommand(cmdText, GetConnection()))
             {
-                SQLiteDataReader reader = command.ExecuteReader();
+                using (SQLiteDataReader reader = command.ExecuteReader())
                 while (reader.Read())
                 {
                     int payerDocTypeId = reader.IsDBNull(0) ? BaseDTO.Int_NullValue : reader.GetInt32(0);
