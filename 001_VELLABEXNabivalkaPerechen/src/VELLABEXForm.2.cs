@@ -343,11 +343,9 @@ namespace VELLABEX.Nabivalka.Perechen
 
             if (cbTariffFilter.SelectedItem != null && !String.IsNullOrEmpty(cbTariffFilter.SelectedItem.ToString()))
             {
-                // Both tariffs are cast to int before comparing, so fractional parts are ignored.
-                // For example, 12.7 and 12.2 both match as 12.
                 list = list.Where<VELLABEXRow>(delegate(VELLABEXRow rowItem)
                 {
-                    return (int)rowItem.Tariff == (int)GetFilterTariff(cbTariffFilter.SelectedItem.ToString());
+                    return rowItem.Tariff == GetFilterTariff(cbTariffFilter.SelectedItem.ToString());
                 }).ToList();
             }
 

@@ -298,6 +298,7 @@ namespace VELLABEX.Nabivalka.Perechen {
 			PrintReport(true);
 		}
 		private void CreatePrintPreviewDialog() {
+			printPreviewDialog.Dispose();
 			printPreviewDialog = new PrintPreviewDialog();
 			
 			printPreviewDialog.AutoScrollMargin = new Size(0, 0);
@@ -306,8 +307,8 @@ namespace VELLABEX.Nabivalka.Perechen {
 			printPreviewDialog.Document = printDocument;
 			printPreviewDialog.Enabled = true;
 			
-			Bitmap icoPrint = (Bitmap)Image.FromFile("Images/printPreviewDialog.Ico");
-			printPreviewDialog.Icon = System.Drawing.Icon.FromHandle(icoPrint.GetHicon());
+			using (Bitmap icoPrint = (Bitmap)Image.FromFile("Images/printPreviewDialog.Ico"))
+				printPreviewDialog.Icon = System.Drawing.Icon.FromHandle(icoPrint.GetHicon());
 			printPreviewDialog.Name = "printPreviewDialog";
 			printPreviewDialog.Visible = false;
 		}
@@ -643,13 +644,13 @@ namespace VELLABEX.Nabivalka.Perechen {
 			if (tabMain.SelectedTab.Name == "tabEditPage") { 
 				resetFilterInFormationTab();
 				formState.TabState = TabState.Edit;
-				var eRowsList = GetEditableRows();
-				RefreshReportGridView(eRowsList);
 				var currRep = VELLABEXReportDB.GetCurrentReport();
 				if (currRep != null && !currRep.IsClosed) {
 					report = currRep;
 					lbReportStartDate.Text = currRep.StartDate.ToShortDateString();
 				}
+				var eRowsList = GetEditableRows();
+				RefreshReportGridView(eRowsList);
 				
 				rdbAllRec.Checked = true;
 				dgvReport.MultiSelect = false;

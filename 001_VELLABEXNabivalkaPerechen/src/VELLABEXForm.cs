@@ -233,9 +233,9 @@ namespace VELLABEX.Nabivalka.Perechen
 
         public string GetFormName(string formName)
         {
-            // Matches a title that already carries a version and a 9-digit payer id, so that
+            // Matches a title that already carries a version and a payer id, so that
             // repeated calls replace those parts instead of appending them again.
-            var formNumPattern = @"(?<PreText>Формирование Перечня ППС) (?<Version>\d{1}\.\d{1})  \((?<PayerId>\d{9})\)";
+            var formNumPattern = @"(?<PreText>Формирование Перечня ППС) (?<Version>\d{1}\.\d{1})  \((?<PayerId>\d+)\)";
             var payerId = new VELLABEXPayerDB().GetPayer().PayerId;
             var version = new PerechenVersion();
             var versionString = version.CodeVersion + "." + version.DictionariesVersion;

@@ -205,8 +205,10 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
             }
 
             // Add stays disabled until a tree node with a Tag is selected, because SpecialMarkId
-            // and IsOKRBProfession read the selected node's Tag.
+            // and IsOKRBProfession read the selected node's Tag; the node of the tree before is
+            // forgotten.
             btnAdd.Enabled = false;
+            selectedNode = null;
         }
         #endregion
         #region fChooseProfession_Shown

@@ -173,9 +173,12 @@ namespace VELLABEX.Nabivalka.Perechen.Printing
             // set only when present.
             if (dgvPrint.Columns["ReportID"] != null) dgvPrint.Columns["ReportID"].Width = 55;
 
-            // Sorting by OrderNum ascending keeps the number row first only if its OrderNum cell
-            // sorts before the data rows; that cell now holds the column's position number.
+            // The number row is taken out while the data rows are sorted by OrderNum, since its
+            // OrderNum cell holds the column's position number, so it stays first.
+            DataGridViewRow numberRow = dgvPrint.Rows[0];
+            dgvPrint.Rows.RemoveAt(0);
             dgvPrint.Sort(dgvPrint.Columns["OrderNum"], ListSortDirection.Ascending);
+            dgvPrint.Rows.Insert(0, numberRow);
         }
 
         

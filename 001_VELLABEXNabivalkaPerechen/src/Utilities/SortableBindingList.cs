@@ -48,6 +48,7 @@ namespace VELLABEX.Nabivalka.Perechen.Utilities
         protected override void RemoveSortCore()
         {
             _priorityOrderSort.Clear();
+            _isSorted = false;
             _sortDirection = ListSortDirection.Ascending;
             _sortProperty = null;
         }
