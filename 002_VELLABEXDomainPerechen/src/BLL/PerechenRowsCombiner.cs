@@ -12,8 +12,8 @@ namespace VELLABEX.Domain.Perechen.BLL {
         private static readonly ILog _log = LogManager.GetLogger(typeof(PerechenRowsCombiner));
 
         public static List<VELLABEXRowDTO> CombineRows(VELLABEXReportDTO reportToCheck, IPPSRowDB VELLABEXRowDb) {
-            List<VELLABEXRowDTO> dbRows = null;
-            List<VELLABEXRowDTO> rowsToCheck = null;
+            List<VELLABEXRowDTO> dbRows = new List<VELLABEXRowDTO>();
+            List<VELLABEXRowDTO> rowsToCheck = new List<VELLABEXRowDTO>();
 
             try {
                 dbRows = VELLABEXRowDb.LoadAllRows(reportToCheck.PayerId, true);

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using VELLABEX.Domain.Base;
 using VELLABEX.Domain.Perechen.BLL;
+using VELLABEX.Domain.Perechen.DAL;
+using VELLABEX.Domain.Perechen.DTO;
 using Xunit;
 
 namespace VELLABEX.Perechen.Tests.Domain
@@ -44,6 +46,21 @@ namespace VELLABEX.Perechen.Tests.Domain
             Assert.Equal(new DateTime(2009, 1, 1), merged[1].BeginDate);
             Assert.Equal(DateTime.MaxValue, merged[1].ExpireDate);
             Assert.All(merged, s => Assert.Equal(-1, s.VELLABEXOrgStatusID));
+        }
+
+        [Fact]
+        public void CombineRows_passes_on_the_failure_to_load_the_stored_rows()
+        {
+            var error = Assert.Throws<InvalidOperationException>(() =>
+                PerechenRowsCombiner.CombineRows(new VELLABEXReportDTO { PayerId = 100 }, new FailingRowDb()));
+
+            Assert.Equal("нет связи с БД", error.Message);
+        }
+
+        private class FailingRowDb : IPPSRowDB
+        {
+            public List<VELLABEXRowDTO> LoadAllRows(int payerId, bool ascSort = true) =>
+                throw new InvalidOperationException("нет связи с БД");
         }
     }
 }
