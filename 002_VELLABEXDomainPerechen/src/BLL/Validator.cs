@@ -1986,7 +1986,7 @@ namespace VELLABEX.Domain.Perechen.BLL
         #region CheckGosRegDateAndPayerOrgStatus
 
         [ValidationRule]
-        public void CheckGosRegDateAndPayerOrgStatus()
+        private void CheckGosRegDateAndPayerOrgStatus()
         {
             if (Payer.DoNotCheckRegAndLiqDates)
                 return;

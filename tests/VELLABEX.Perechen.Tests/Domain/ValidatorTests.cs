@@ -37,13 +37,24 @@ namespace VELLABEX.Perechen.Tests.Domain
             Assert.Contains(ValidationMessages.Rule_201002.Code, validator.GetErrorMessageList().Select(m => m.Code));
         }
 
+        [Fact]
+        public void Client_validation_refuses_a_payer_whose_first_status_is_not_at_its_state_registration()
+        {
+            var db = new FakeDb { GosRegDate = new DateTime(2010, 5, 1) };
+            var validator = new Validator(db, null, db, null, db, db, null, ValidationLocation.CLIENT);
+
+            Assert.False(validator.IsRowValidFromNabivalka(Row(new DateTime(2016, 12, 31)), ReportStart, "1", -1));
+            Assert.Contains(ValidationMessages.Message_203031.Code, validator.GetErrorMessageList().Select(m => m.Code));
+        }
+
         /// <summary>
-        /// Dictionaries and payer as open since 2000; the payer-id (server) lookups are not for the client path.
+        /// Dictionaries and payer as open since 2009; the payer-id (server) lookups are not for the client path.
         /// </summary>
         private class FakeDb : IProfessionDB, IPPSPayerDB, IPPSRowDB, IActivityTypeCodeDB
         {
-            private static readonly DateTime Since = new DateTime(2000, 1, 1);
+            private static readonly DateTime Since = new DateTime(2009, 1, 1);
             private static readonly DateTime Open = BaseDTO.DateTime_NullValue;
+            public DateTime GosRegDate = Since;
 
             public DateTime GetProfessionBeginDate(int professionId, bool isOKRB) => Since;
             public DateTime GetProfessionEndDate(int professionId, bool isOKRB) => Open;
@@ -55,7 +66,7 @@ namespace VELLABEX.Perechen.Tests.Domain
             public DateTime GetPayerStatusEndDate(DateTime actualDate, OrgStatusPeriodType type) => Open;
             public VELLABEXPayerDTO GetPayer() => new VELLABEXPayerDTO
             {
-                PayerId = 100, GosRegDate = Since, Statuses = new List<PayerStatus> { new PayerStatus(1, Since, Open, "1") }
+                PayerId = 100, GosRegDate = GosRegDate, Statuses = new List<PayerStatus> { new PayerStatus(1, Since, Open, "1") }
             };
             public DateTime GetOrgStatusBeginDate(DateTime actualDate, int payerId) => throw new NotSupportedException();
             public DateTime GetOrgStatusEndDate(DateTime actualDate, int payerId) => throw new NotSupportedException();
