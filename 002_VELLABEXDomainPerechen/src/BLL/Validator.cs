@@ -1816,7 +1816,7 @@ namespace VELLABEX.Domain.Perechen.BLL
                     
                     if ((row.IsSubdivisionRow) && ((lock1.SubDivisionId != int.MinValue) || (!String.IsNullOrEmpty(lock1.SubDivisionCode))))
                     {
-                        if (row.PayerSubdivisionId != int.MinValue)
+                        if (row.PayerSubdivisionId != int.MinValue && !String.IsNullOrEmpty(lock1.SubDivisionCode))
                         {
                             if (row.DepartmentCode != lock1.SubDivisionCode) continue;
                         }
@@ -1828,10 +1828,11 @@ namespace VELLABEX.Domain.Perechen.BLL
                         }
 
                         // The last "/"-separated part of the lock's subdivision code chooses
-                        // whether the department name is looked up. For "xx" no name is added to
-                        // the message. Any other value requires the row's department code to end
-                        // in an integer after its last "/", or Convert.ToInt32 throws.
-                        string lockDeptCode = lock1.SubDivisionCode.Split(new char[] { '/' }).Last();
+                        // whether the department name is looked up. For "xx", or a lock with no
+                        // subdivision code, no name is added to the message. Any other value
+                        // requires the row's department code to end in an integer after its last
+                        // "/", or Convert.ToInt32 throws.
+                        string lockDeptCode = String.IsNullOrEmpty(lock1.SubDivisionCode) ? "xx" : lock1.SubDivisionCode.Split(new char[] { '/' }).Last();
 
                         if (lockDeptCode != "xx")
                         {

@@ -47,6 +47,37 @@ namespace VELLABEX.Perechen.Tests.Domain
             Assert.Contains(ValidationMessages.Message_203031.Code, validator.GetErrorMessageList().Select(m => m.Code));
         }
 
+        [Fact]
+        public void CheckReportRowLocks_applies_a_lock_given_by_subdivision_id_alone_to_that_subdivision_row()
+        {
+            var row = Row(new DateTime(2016, 12, 31));
+            row.PayerSubdivisionId = 9;
+            var locks = new FakeLocks();
+
+            foreach (string departmentCode in new[] { "1/2/3/4/5/17", null })
+            {
+                row.DepartmentCode = departmentCode;
+                ErrorMessageList result = new Validator().CheckReportRowLocks(row, ReportStart, new DateTime(2016, 12, 31),
+                    100, ValidationLocation.SERVER, locks, locks);
+
+                Assert.Equal(ValidationMessages.RuleReportRowLocks_205001.Code, Assert.Single(result.ErrorList).Code);
+            }
+        }
+
+        private class FakeLocks : IReportRowLockDB, IPayerSubDivisionDbServer
+        {
+            public List<ReportRowLock> GetReportRowLocks(int payerId) => new List<ReportRowLock>
+            {
+                new ReportRowLock { FullProfessionCode = "12345", SubDivisionId = 9, DateFrom = ReportStart, DateTo = new DateTime(2016, 12, 31) }
+            };
+
+            public PayerSubdivisionDTO GetPayerSubdivisionById(int subdivisionId) =>
+                new PayerSubdivisionDTO { PayerSubdivisionShortName = "Филиал" };
+            public string GetDepartmentNameById(int departmentId) => throw new NotSupportedException();
+            public DateTime GetOrgStatusBeginDate(int subdivisionId) => throw new NotSupportedException();
+            public DateTime GetOrgStatusEndDate(int subdivisionId) => throw new NotSupportedException();
+        }
+
         /// <summary>
         /// Dictionaries and payer as open since 2009; the payer-id (server) lookups are not for the client path.
         /// </summary>
