@@ -26,7 +26,7 @@ namespace VELLABEX.Domain.Perechen.Utilities
 
         public static bool IsLeapDay(DateTime dateToCheck)
         {
-            return DateTime.IsLeapYear(dateToCheck.Year) && dateToCheck.Day == 29;
+            return DateTime.IsLeapYear(dateToCheck.Year) && dateToCheck.Month == 2 && dateToCheck.Day == 29;
         }
     }
 

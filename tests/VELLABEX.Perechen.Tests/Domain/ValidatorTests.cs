@@ -6,6 +6,7 @@ using VELLABEX.Domain.Perechen.BLL;
 using VELLABEX.Domain.Perechen.BLL.Validation;
 using VELLABEX.Domain.Perechen.DAL;
 using VELLABEX.Domain.Perechen.DTO;
+using VELLABEX.Domain.Perechen.Utilities;
 using Xunit;
 
 namespace VELLABEX.Perechen.Tests.Domain
@@ -62,6 +63,13 @@ namespace VELLABEX.Perechen.Tests.Domain
 
                 Assert.Equal(ValidationMessages.RuleReportRowLocks_205001.Code, Assert.Single(result.ErrorList).Code);
             }
+        }
+
+        [Fact]
+        public void Control5Years_shifts_a_29th_back_a_day_unless_it_is_29_february()
+        {
+            Assert.Equal(new DateTime(2021, 3, 28), Certification5YearsChecker.Control5Years(new DateTime(2016, 3, 29), ReportStart).TargetDate);
+            Assert.Equal(new DateTime(2021, 2, 28), Certification5YearsChecker.Control5Years(new DateTime(2016, 2, 29), ReportStart).TargetDate);
         }
 
         private class FakeLocks : IReportRowLockDB, IPayerSubDivisionDbServer
