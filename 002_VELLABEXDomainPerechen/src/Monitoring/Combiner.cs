@@ -63,11 +63,10 @@ namespace VELLABEX.Domain.Perechen.Monitoring
 
             var medrabListTypes = new MonitoringListTypeResolver().Resolve(vellabexParams);
             // List types are tried in resolver order, and the loop stops after the first type
-            // where the last report row got a match. For medical workers the order is 4, 6, 5, 2.
+            // where any report row got a match. For medical workers the order is 4, 6, 5, 2.
             foreach (int listtype in medrabListTypes)
             {
-                // Reset for each list type but overwritten for every report row, so only the last
-                // row's result decides whether the loop stops.
+                // Reset for each list type and set once any report row finds a match.
                 bool resFound = false;
 
                 var monitoringRemoteData = _monService.GetRemoteJsonData(vellabexParams, listtype);
@@ -88,7 +87,7 @@ namespace VELLABEX.Domain.Perechen.Monitoring
                     // Clones are taken before FillRows writes report fields, so the shared remote
                     // records stay unchanged for the next report row.
                     rows = rows.Select(x => (MonitoringResultRow)x.Clone()).ToList();
-                    resFound = rows.Count > 0;
+                    resFound |= rows.Count > 0;
                     FillRows(vellabexRow, rows);
                     combinedRows.AddRange(rows);
                 }

@@ -6,6 +6,8 @@ using VELLABEX.Domain.Perechen.BLL.Validation.Rules.Monitoring;
 using VELLABEX.Domain.Perechen.DAL;
 using VELLABEX.Domain.Perechen.DTO;
 using VELLABEX.Domain.Perechen.Monitoring;
+using VELLABEX.Domain.Perechen.Monitoring.Filters;
+using VELLABEX.Domain.Perechen.Monitoring.MonitoringDataFilters;
 using Xunit;
 
 namespace VELLABEX.Perechen.Tests.Domain
@@ -100,6 +102,33 @@ namespace VELLABEX.Perechen.Tests.Domain
 
             Assert.False(result.HasErrors());
             Assert.Equal(record.monRowGUID, Assert.Single(result.MatchedMonRows).monRowGUID);
+        }
+
+        [Fact]
+        public void CombineVer1_stops_at_the_first_list_type_where_a_row_matched_though_the_last_row_did_not()
+        {
+            _row.OrigActivityTypeCode = "МЕДРАБ";
+            _row.OKRBCode = "20425";
+            _row.SubCode = "1";
+            _row.SpecialMark = _row.SubDivisionName = null;
+            var unmatched = new VELLABEXReportRowForMonitoring
+            {
+                VELLABEXReportRowId = 8, OKRBCode = "54321", OrigActivityTypeCode = "МЕДРАБ",
+                ActualDateFrom = _row.ActualDateFrom, ActualDateTo = _row.ActualDateTo
+            };
+            foreach (int listType in new[] { 4, 6 })
+            {
+                var record = Remote("20425", null, "Кабинет " + listType, "01.01.2015", "31.12.2030");
+                record.mon_jobtitle = "Врач-рентгенолог";
+                record.mon_class = "3.1";
+                record.listType = listType;
+            }
+
+            List<MonitoringResultRow> result = new Combiner(_db, _remote).CombineVer1(
+                new MonitoringVELLABEXParams { payerId = 100, activityTypeCode = "МЕДРАБ" },
+                new List<VELLABEXReportRowForMonitoring> { _row, unmatched }, new FilterByPeriodsUI(), new CommonMonitoringDataFilter(), "");
+
+            Assert.Equal(_remote.Records[0].monRowGUID, Assert.Single(result, r => r.vellabexReportRowId == 7).monRowGUID);
         }
 
         private class FakePayerDb : IPPSPayerDB
