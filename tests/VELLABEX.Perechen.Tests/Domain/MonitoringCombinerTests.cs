@@ -131,6 +131,14 @@ namespace VELLABEX.Perechen.Tests.Domain
             Assert.Equal(_remote.Records[0].monRowGUID, Assert.Single(result, r => r.vellabexReportRowId == 7).monRowGUID);
         }
 
+        [Fact]
+        public void FilterVELLABEXByListType_checks_every_requested_list_type()
+        {
+            _row.OrigActivityTypeCode = "МЕДРАБ";
+
+            Assert.True(new FilterVELLABEXByListType(new List<int> { 1, 3, 4 }).Filter(_row));
+        }
+
         private class FakePayerDb : IPPSPayerDB
         {
             public VELLABEXPayerDTO GetPayer(int payerId) => new VELLABEXPayerDTO { UNP = 100200300 };

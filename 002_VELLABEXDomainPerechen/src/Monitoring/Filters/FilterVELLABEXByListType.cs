@@ -19,8 +19,8 @@ namespace VELLABEX.Domain.Perechen.Monitoring.Filters
 
         public bool Filter(VELLABEXReportRowForMonitoring vellabexRow)
         {
-            // Only the first recognised list type in the list is ever checked, because each case
-            // returns. Unrecognised values are skipped, and an empty list rejects every row.
+            // Each requested list type is checked in turn until one accepts the row. Unrecognised
+            // values are skipped, and an empty list rejects every row.
             foreach (int listType in _listTypes)
             {
                 switch (listType)
@@ -32,14 +32,18 @@ namespace VELLABEX.Domain.Perechen.Monitoring.Filters
                             "СП2",
                             "ВОДОЛАЗ"
                         };
-                        return codes.Contains(vellabexRow.OrigActivityTypeCode);
+                        if (codes.Contains(vellabexRow.OrigActivityTypeCode))
+                            return true;
+                        break;
 
                     case 3:
                         List<string> textileCodes = new List<string>()
                         {
                             "ТЕКСТИЛЬ"
                         };
-                        return textileCodes.Contains(vellabexRow.OrigActivityTypeCode);
+                        if (textileCodes.Contains(vellabexRow.OrigActivityTypeCode))
+                            return true;
+                        break;
 
                     // List types 2, 4, 5 and 6 all share the same code group.
                     case 2:
@@ -50,7 +54,9 @@ namespace VELLABEX.Domain.Perechen.Monitoring.Filters
                         {
                             "МЕДРАБ"
                         };
-                        return medicalWorkersCodes.Contains(vellabexRow.OrigActivityTypeCode);
+                        if (medicalWorkersCodes.Contains(vellabexRow.OrigActivityTypeCode))
+                            return true;
+                        break;
                 }
             }
 
