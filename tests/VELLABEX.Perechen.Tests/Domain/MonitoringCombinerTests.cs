@@ -7,6 +7,7 @@ using VELLABEX.Domain.Perechen.DAL;
 using VELLABEX.Domain.Perechen.DTO;
 using VELLABEX.Domain.Perechen.Monitoring;
 using VELLABEX.Domain.Perechen.Monitoring.Filters;
+using VELLABEX.Domain.Perechen.Monitoring.Matchers;
 using VELLABEX.Domain.Perechen.Monitoring.MonitoringDataFilters;
 using Xunit;
 
@@ -137,6 +138,15 @@ namespace VELLABEX.Perechen.Tests.Domain
             _row.OrigActivityTypeCode = "МЕДРАБ";
 
             Assert.True(new FilterVELLABEXByListType(new List<int> { 1, 3, 4 }).Filter(_row));
+        }
+
+        [Fact]
+        public void MatcherMonBySpecialMark_keeps_a_two_digit_section_and_passes_a_blank_list_text()
+        {
+            var matcher = new MatcherMonBySpecialMark("1/1/12/-/-/-/-");
+
+            Assert.Equal("1/1/12/", matcher.ConvertMonSpecMarkToVELLABEX("Список 1, раздел 12"));
+            Assert.True(matcher.Match(new MonitoringResultRow { mon_spisok = " , № " }));
         }
 
         private class FakePayerDb : IPPSPayerDB

@@ -22,14 +22,14 @@ namespace VELLABEX.Domain.Perechen.Monitoring.Matchers
             if (string.IsNullOrEmpty(_specialMark1)) return true;
 
             var monConvertedSpecMark = ConvertMonSpecMarkToVELLABEX(monRow.mon_spisok);
-            // An empty converted mark is a prefix of any string, so rows without a list text
-            // always pass.
+            // An empty converted mark is a prefix of any string, so rows without a list text, or
+            // with one holding only separators, always pass.
             return _specialMark1.StartsWith(monConvertedSpecMark);
         }
 
         public string ConvertMonSpecMarkToVELLABEX(string monSpecMark)
         {
-            if(string.IsNullOrEmpty(monSpecMark)) return "";
+            if(string.IsNullOrEmpty(monSpecMark) || ExplodeSpecMark(monSpecMark).Count == 0) return "";
             var vellabexSpecMark = GetSpisok(monSpecMark);
             var razdel = GetRazdel(monSpecMark);
             vellabexSpecMark += razdel;
@@ -61,9 +61,8 @@ namespace VELLABEX.Domain.Perechen.Monitoring.Matchers
             if (parts.Count < 2) return "";
             var partRazdel = parts[1];
             if (!partRazdel.ToLower().StartsWith("раздел")) return "";
-            // Only the last character of the section part is kept, so sections numbered above 9
-            // lose digits.
-            var result = partRazdel.Substring(partRazdel.Length - 1);
+            // The section number is whatever follows the word "раздел".
+            var result = partRazdel.Substring("раздел".Length);
                 
             result = "/" + result;
             return result;
