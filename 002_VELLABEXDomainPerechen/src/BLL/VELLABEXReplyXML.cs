@@ -113,11 +113,11 @@ namespace VELLABEX.Domain.Perechen.BLL
         {
             VELLABEXReply reply = new VELLABEXReply();
             XmlDocument doc = null;
-            // The reader is never disposed, so the file stays open until finalisation.
             XmlReader reader = XmlReader.Create(FileName);
 
             doc = new XmlDocument();
-            doc.Load(reader);
+            using (reader)
+                doc.Load(reader);
             if (doc != null)
             {
                 XmlElement el = doc.DocumentElement;
@@ -192,9 +192,8 @@ namespace VELLABEX.Domain.Perechen.BLL
 
                     foreach (XmlNode node in RowMessages)
                     {
-                        // A message with no RowId is stored under key 0. A second such message, or
-                        // any repeated RowId, makes Add throw ArgumentException instead of
-                        // XMLValidateException.
+                        // A message with no RowId is stored under key 0. A repeated key keeps the
+                        // last message, so the collected errors still end in XMLValidateException.
                         int rowID = 0;
                         string message = "";
                         if (node.Attributes["RowId"] != null)
@@ -206,7 +205,7 @@ namespace VELLABEX.Domain.Perechen.BLL
                         {
                             strMessage += "строка RowMessage " + x.ToString() + " не содержит поля 'RowId' \n";
                         }
-                        reply.Messages.Add(rowID, message);
+                        reply.Messages[rowID] = message;
                         x++;
                     }
                 }

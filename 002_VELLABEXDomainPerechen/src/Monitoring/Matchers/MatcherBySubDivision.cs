@@ -64,9 +64,8 @@ namespace VELLABEX.Domain.Perechen.Monitoring.Matchers
             var dist = LevenshteinDistance.Calculate(vellabexRow.SubDivisionName, monRow.mon_dept);
             var percent = 100 - 100 * dist / vellabexRow.SubDivisionName.Length;
 
-            // The full name is tried only when the short name scores below 78; exactly 78 still
-            // fails the final test.
-            if (percent < 78 && !string.IsNullOrEmpty(vellabexRow.SubDivisionNameFull)) 
+            // The full name is tried whenever the short name does not pass, 78 included.
+            if (percent <= 78 && !string.IsNullOrEmpty(vellabexRow.SubDivisionNameFull)) 
             {
                 dist = LevenshteinDistance.Calculate(vellabexRow.SubDivisionNameFull, monRow.mon_dept);
                 percent = 100 - 100 * dist / vellabexRow.SubDivisionNameFull.Length;

@@ -17,7 +17,7 @@ namespace VELLABEX.Domain.Perechen.BLL.Validation.Rules
             {
                 var err = new ErrorMessage(0,
                     string.Format("Для УНПФ {0} уже загружен Перечень с номером {1}.",
-                    report.PayerId, report.ReportId), PerechenErrorMessageType.Critical);
+                    report.PayerId, report.ReportNum), PerechenErrorMessageType.Critical);
                 result.Add(new VELLABEXRowDTO { ReportRowId = 0, OrderNum = 0 }, err);
             }
             return result;
