@@ -33,8 +33,7 @@ namespace VELLABEX.Domain.Perechen.Utilities
             // The epoch is built without a Kind and Kind is ignored when subtracting, so local and
             // UTC values give different results. The cast to int overflows for dates after January
             // 2038.
-            int unixtime = (int)(dateTime - new DateTime(1970, 1, 1, 0, 0, 0)).TotalSeconds;
-            return unixtime;
+            return (int)(dateTime - new DateTime(1970, 1, 1, 0, 0, 0)).TotalSeconds;
         }
 
         public static DateTime GetDateTimeFromUnixTime(int unixTime)
