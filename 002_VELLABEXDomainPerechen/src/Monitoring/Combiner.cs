@@ -51,9 +51,8 @@ namespace VELLABEX.Domain.Perechen.Monitoring
         {
             // Control mode checks a single row. It passes an empty guid and glues control periods
             // together before the period filter runs.
-            var result = CombineVer1(vellabexParams, new List<VELLABEXReportRowForMonitoring>() { vellabexReportRow }, 
+            return CombineVer1(vellabexParams, new List<VELLABEXReportRowForMonitoring>() { vellabexReportRow }, 
                 new FilterByPeriodsControl(), new CommonMonitoringDataFilter(), "", true);
-            return result;
         }
 
         public List<MonitoringResultRow> CombineVer1(MonitoringVELLABEXParams vellabexParams, List<VELLABEXReportRowForMonitoring> vellabexReportRows,
