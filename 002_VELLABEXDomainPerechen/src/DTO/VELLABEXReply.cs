@@ -49,10 +49,9 @@ namespace VELLABEX.Domain.Perechen.DTO
                     {
                         overAllErrorStr.AppendLine(message.Text);
                     }
-                    string rawString = overAllErrorStr.ToString().Trim();
                     // Add throws if two keys share a ReportRowId, because VELLABEXRowDTO equality is
                     // based on that id.
-                    reply.Messages.Add(kvp.Key.ReportRowId, rawString);
+                    reply.Messages.Add(kvp.Key.ReportRowId, overAllErrorStr.ToString().Trim());
                 }
             }
 
