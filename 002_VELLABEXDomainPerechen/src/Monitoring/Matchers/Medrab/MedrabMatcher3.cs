@@ -64,12 +64,12 @@ namespace VELLABEX.Domain.Perechen.Monitoring.Matchers.Medrab
             }
             // The first digit chooses the suffix: 1 adds " начальник", 2 adds " заведующий"; any
             // other digit throws.
-            var cd = Convert.ToInt32(vellabexRow.ComplexDoctorCode.Substring(0, 1));
-            if (cd == 1)
+            var firstDigit = Convert.ToInt32(vellabexRow.ComplexDoctorCode.Substring(0, 1));
+            if (firstDigit == 1)
             {
                 return " начальник";
             }
-            if (cd == 2)
+            if (firstDigit == 2)
             {
                 return " заведующий";
             }
