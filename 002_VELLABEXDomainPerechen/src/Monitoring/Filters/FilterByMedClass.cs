@@ -13,9 +13,9 @@ namespace VELLABEX.Domain.Perechen.Monitoring.Filters
             var medClassFilteredLists = new List<int> { 4, 5, 6 };
             if (!medClassFilteredLists.Contains(monRow.listType)) return true;
             if (monRow.mon_class.Length == 0) return false;
-            var num = 0;
-            int.TryParse(monRow.mon_class.Substring(0, 1), out num);
-            if (num < 3) return false;
+            var classFirstDigit = 0;
+            int.TryParse(monRow.mon_class.Substring(0, 1), out classFirstDigit);
+            if (classFirstDigit < 3) return false;
             return true;
         }
     }
