@@ -113,9 +113,9 @@ namespace VELLABEX.Domain.Perechen.Monitoring
             result.DepartmentCode = vellabexRowDTO.DepartmentCode;
 	        // Both names are built from the same subdivision id and department code, so they
 	        // differ only in which DTO field is selected.
-	        var subdivisionNameComopser = new SubDivisionNameComposer(subDivisionDb);
-            result.SubDivisionName = subdivisionNameComopser.GetShortName(result.SubDivisionId, result.DepartmentCode);
-            result.SubDivisionNameFull = subdivisionNameComopser.GetFullName(result.SubDivisionId, result.DepartmentCode);
+	        var subdivisionNameComposer = new SubDivisionNameComposer(subDivisionDb);
+            result.SubDivisionName = subdivisionNameComposer.GetShortName(result.SubDivisionId, result.DepartmentCode);
+            result.SubDivisionNameFull = subdivisionNameComposer.GetFullName(result.SubDivisionId, result.DepartmentCode);
 
 
             return result;
