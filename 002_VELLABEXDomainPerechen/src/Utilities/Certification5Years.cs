@@ -10,18 +10,18 @@ namespace VELLABEX.Domain.Perechen.Utilities
         /// </summary>
         public static ControlCertification5YearResult Control5Years(DateTime certificationOrderDate, DateTime rowEndDate)
         {
-            DateTime targetCetificationDate;
+            DateTime targetCertificationDate;
             // A 29 February order is not shifted back a day, because AddYears already lands on 28
             // February in a non-leap target year.
             if (IsLeapDay(certificationOrderDate))
-                targetCetificationDate = certificationOrderDate.AddYears(5);
+                targetCertificationDate = certificationOrderDate.AddYears(5);
             else
-                targetCetificationDate = certificationOrderDate.AddYears(5).AddDays(-1);
+                targetCertificationDate = certificationOrderDate.AddYears(5).AddDays(-1);
 
-            if (rowEndDate > targetCetificationDate)
-                return new ControlCertification5YearResult(false, targetCetificationDate);
+            if (rowEndDate > targetCertificationDate)
+                return new ControlCertification5YearResult(false, targetCertificationDate);
 
-            return new ControlCertification5YearResult(true, targetCetificationDate);
+            return new ControlCertification5YearResult(true, targetCertificationDate);
         }
 
         public static bool IsLeapDay(DateTime dateToCheck)
