@@ -61,15 +61,15 @@ namespace VELLABEX.Domain.Perechen.Monitoring
         int? GetSubTypeId(string departmentCode)
         {
             if (string.IsNullOrEmpty(departmentCode)) return null;
-            var str = departmentCode.Split('/').Last();
+            var lastSegment = departmentCode.Split('/').Last();
             // A last segment of "xx" means no department; any other non-numeric segment makes
             // Convert.ToInt32 throw.
-            if (str == "xx")
+            if (lastSegment == "xx")
             {
                 return null;
             }
 
-            return Convert.ToInt32(str);
+            return Convert.ToInt32(lastSegment);
         }
     }
 }
