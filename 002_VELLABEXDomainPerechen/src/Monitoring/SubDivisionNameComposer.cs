@@ -32,7 +32,7 @@ namespace VELLABEX.Domain.Perechen.Monitoring
         string Get(int subDivisionId, string departmentCode, Func<PayerSubdivisionDTO, string> fieldSelector)
         {
             // если department_code != null -> конкатенируем с name
-            var orgSubTypeIndex = GetSubTypeId(departmentCode);
+            var orgSubTypeId = GetSubTypeId(departmentCode);
 
             // если payer_subdivision_id != null -> берем из PayerSubdivisionDTO
             if (subDivisionId != BaseDTO.Int_NullValue)
@@ -40,13 +40,13 @@ namespace VELLABEX.Domain.Perechen.Monitoring
                 var payerSubdivision = _subDivisionDb.GetPayerSubdivisionById(subDivisionId);
                 // With both a subdivision and a department, the result is "subdivision
                 // (department)"; with only a department, just the department name.
-                if (orgSubTypeIndex != null)
-                    return fieldSelector(payerSubdivision) + " (" + GetDepartmentName(orgSubTypeIndex.Value) + ")";
+                if (orgSubTypeId != null)
+                    return fieldSelector(payerSubdivision) + " (" + GetDepartmentName(orgSubTypeId.Value) + ")";
                 return fieldSelector(payerSubdivision) ?? "";
             }
 
             // если payer_subdivision_id == null, то берем из словаря с department_code
-            if (orgSubTypeIndex != null) return GetDepartmentName(orgSubTypeIndex.Value);
+            if (orgSubTypeId != null) return GetDepartmentName(orgSubTypeId.Value);
 
             // Null, not an empty string, when neither a subdivision id nor a usable department
             // code is present.
