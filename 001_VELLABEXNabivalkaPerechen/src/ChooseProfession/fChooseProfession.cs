@@ -64,15 +64,15 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
             selectedNode = e.Node;
             if (e.Node.Tag != null)
             {
-                SpecialMarkDTO _specialmark = e.Node.Tag as SpecialMarkDTO;
-                ProfessionDB _db = new ProfessionDB();
-                professionList = _db.GetProfessions(_specialmark.SpecialMarkId, reasonId, _specialmark.IsLeader, actualDate);
+                SpecialMarkDTO specialMark = e.Node.Tag as SpecialMarkDTO;
+                ProfessionDB professionDB = new ProfessionDB();
+                professionList = professionDB.GetProfessions(specialMark.SpecialMarkId, reasonId, specialMark.IsLeader, actualDate);
                 dgvProfession.RowCount = professionList.Count;
                 
                 // The OKRB-only layout is used only for OKRB marks dated before 1 January 2018;
                 // from that date every category shows the VELLABEX name and the 2017 classifier
                 // columns.
-                if (_specialmark.IsOKRBSpecialMark && actualDate<new DateTime(2018,1,1))
+                if (specialMark.IsOKRBSpecialMark && actualDate<new DateTime(2018,1,1))
                     SetupOKRBView();
                 else
                     SetupVELLABEXView();
@@ -123,8 +123,8 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
             if (tvDoc.SelectedNode == null || tvDoc.SelectedNode.Tag == null)
                 return;
 
-            ProfessionDB _db = new ProfessionDB();
-            SpecialMarkDTO _specialmark = tvDoc.SelectedNode.Tag as SpecialMarkDTO;
+            ProfessionDB professionDB = new ProfessionDB();
+            SpecialMarkDTO specialMark = tvDoc.SelectedNode.Tag as SpecialMarkDTO;
             
             // The 2017 search box is enabled only in the VELLABEX view, so its state picks which name
             // field the first search term is matched against.
@@ -132,7 +132,7 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
             {
             // Both filters must match. An empty search string is contained in every string, so a
             // blank box lets every row through.
-            professionList = _db.GetProfessions(_specialmark.SpecialMarkId, reasonId, _specialmark.IsLeader, actualDate)
+            professionList = professionDB.GetProfessions(specialMark.SpecialMarkId, reasonId, specialMark.IsLeader, actualDate)
                                 .Where(elt => elt.OKRBCode.ToString().Contains(sString2009) ||
                                               elt.VELLABEXName.ToLower().Contains(sString2009.ToLower()))
                                 .Where(elt => elt.Code2018.Contains(sString2018.ToLower()) ||
@@ -140,7 +140,7 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
             }
             else
             {
-                professionList = _db.GetProfessions(_specialmark.SpecialMarkId, reasonId, _specialmark.IsLeader, actualDate)
+                professionList = professionDB.GetProfessions(specialMark.SpecialMarkId, reasonId, specialMark.IsLeader, actualDate)
                                 .Where(elt => elt.OKRBCode.ToString().Contains(sString2009) ||
                                               elt.OKRBName.ToLower().Contains(sString2009.ToLower())).ToList();
             }
@@ -168,37 +168,37 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
                 // CellValueNeeded maps column indexes 0..6 to the designer's column order (Id,
                 // OKRBCode, Subcode, OKRBName, VELLABEXName, Code_2018, Prof_2018); reordering the
                 // designer columns silently shifts every value.
-                ProfessionDTO _profession = professionList[e.RowIndex];
+                ProfessionDTO profession = professionList[e.RowIndex];
                 switch (e.ColumnIndex)
                 {
                     case 0:
                         (sender as DataGridView).Rows[e.RowIndex].HeaderCell.Value = (e.RowIndex + 1).ToString();
-                        e.Value = _profession.ProfessionID;
+                        e.Value = profession.ProfessionID;
                         break;
                     case 1:
-                        e.Value = _profession.OKRBCode;
+                        e.Value = profession.OKRBCode;
                         break;
                     case 2:
-                        object _subcode = null;
+                        object subcode = null;
                         // Int_NullValue marks a missing subcode; passing null leaves the cell
                         // blank instead of showing the marker number.
-                        if (_profession.Subcode != BaseDTO.Int_NullValue)
+                        if (profession.Subcode != BaseDTO.Int_NullValue)
                         {
-                            _subcode = _profession.Subcode;
+                            subcode = profession.Subcode;
                         }
-                        e.Value = _subcode;
+                        e.Value = subcode;
                         break;
                     case 3:
-                        e.Value = _profession.OKRBName;
+                        e.Value = profession.OKRBName;
                         break;
                     case 4:
-                        e.Value = _profession.VELLABEXName;
+                        e.Value = profession.VELLABEXName;
                         break;
                     case 5:
-                        e.Value = _profession.Code2018;
+                        e.Value = profession.Code2018;
                         break;
                     case 6:
-                        e.Value = _profession.Prof2018;
+                        e.Value = profession.Prof2018;
                         break;
                 }
             }
@@ -215,8 +215,8 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
 
         private string GetSpecialMarkText()
         {
-            SpecialMarkDTO _dto = (SpecialMarkDTO)selectedNode.Tag;
-            return _dto.SpecialMarkCode;
+            SpecialMarkDTO specialMark = (SpecialMarkDTO)selectedNode.Tag;
+            return specialMark.SpecialMarkCode;
         }
 
         private int GetSelectedSpecialMarkId()
@@ -235,12 +235,12 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
             // (index -1) is skipped.
             if (e.RowIndex >= 0 && e.ColumnIndex >= 3)
             {
-                object _value = ((DataGridView)sender).Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
-                string _s = _value == null ? "" : _value.ToString();
+                object value = ((DataGridView)sender).Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+                string text = value == null ? "" : value.ToString();
 
                 // A line break goes after each 50 characters that end in whitespace. For example,
                 // a 120-character name with spaces breaks after roughly 51 and 102 characters.
-                e.ToolTipText = Regex.Replace(_s,"(.{50}\\s)", "$1\r\n");
+                e.ToolTipText = Regex.Replace(text,"(.{50}\\s)", "$1\r\n");
             }
         }
 
@@ -257,11 +257,11 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
         {
             // The form is sized to 90% of the primary screen and placed 4% from its top left
             // corner; StartPosition is Manual so these values apply.
-            Size _screenSize = Screen.PrimaryScreen.Bounds.Size;
-            Width = Convert.ToInt32(_screenSize.Width * 0.9);
-            Height = Convert.ToInt32(_screenSize.Height * 0.9);
-            Top = Convert.ToInt32(_screenSize.Height * 0.04);
-            Left = Convert.ToInt32(_screenSize.Width * 0.04);
+            Size screenSize = Screen.PrimaryScreen.Bounds.Size;
+            Width = Convert.ToInt32(screenSize.Width * 0.9);
+            Height = Convert.ToInt32(screenSize.Height * 0.9);
+            Top = Convert.ToInt32(screenSize.Height * 0.04);
+            Left = Convert.ToInt32(screenSize.Width * 0.04);
         }
 
         private void dgvProfession_MouseDoubleClick(object sender, MouseEventArgs e)
