@@ -117,8 +117,8 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
 
         private void btnProfessionSearch_Click(object sender, EventArgs e)
         {
-            string sString2009 = tbProfessionSearch.Text.Trim();
-            string sString2018 = tbProf2018Search.Text.Trim();
+            string searchText2009 = tbProfessionSearch.Text.Trim();
+            string searchText2018 = tbProf2018Search.Text.Trim();
 
             if (tvDoc.SelectedNode == null || tvDoc.SelectedNode.Tag == null)
                 return;
@@ -133,16 +133,16 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
             // Both filters must match. An empty search string is contained in every string, so a
             // blank box lets every row through.
             professionList = professionDB.GetProfessions(specialMark.SpecialMarkId, reasonId, specialMark.IsLeader, actualDate)
-                                .Where(elt => elt.OKRBCode.ToString().Contains(sString2009) ||
-                                              elt.VELLABEXName.ToLower().Contains(sString2009.ToLower()))
-                                .Where(elt => elt.Code2018.Contains(sString2018.ToLower()) ||
-                                              elt.Prof2018.ToLower().Contains(sString2018.ToLower())).ToList();
+                                .Where(elt => elt.OKRBCode.ToString().Contains(searchText2009) ||
+                                              elt.VELLABEXName.ToLower().Contains(searchText2009.ToLower()))
+                                .Where(elt => elt.Code2018.Contains(searchText2018.ToLower()) ||
+                                              elt.Prof2018.ToLower().Contains(searchText2018.ToLower())).ToList();
             }
             else
             {
                 professionList = professionDB.GetProfessions(specialMark.SpecialMarkId, reasonId, specialMark.IsLeader, actualDate)
-                                .Where(elt => elt.OKRBCode.ToString().Contains(sString2009) ||
-                                              elt.OKRBName.ToLower().Contains(sString2009.ToLower())).ToList();
+                                .Where(elt => elt.OKRBCode.ToString().Contains(searchText2009) ||
+                                              elt.OKRBName.ToLower().Contains(searchText2009.ToLower())).ToList();
             }
 
             // In virtual mode the grid holds no data, so only the row count changes and Refresh

@@ -129,14 +129,14 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
             dgvProfession.ClearSelection();
             dgvProfession.CurrentCell = null;
 
-            string sString2009 = tbProfessionSearch.Text.Trim();
-            string sString2018 = tbProf2018Search.Text.Trim();
+            string searchText2009 = tbProfessionSearch.Text.Trim();
+            string searchText2018 = tbProf2018Search.Text.Trim();
 
             // Both filters apply together, so a row must match both search boxes. An empty box
             // matches every row, because every string contains the empty string.
             professionList = new ProfessionDB().GetVELLABEXProfessions(_reasonId, actualDate)
-                .Where(elt => elt.OKRBCode.ToString().Contains(sString2009) || elt.VELLABEXName.ToLower().Contains(sString2009.ToLower()))
-                .Where(elt => elt.Code2018.ToLower().Contains(sString2018.ToLower()) || elt.Prof2018.ToLower().Contains(sString2018.ToLower()))
+                .Where(elt => elt.OKRBCode.ToString().Contains(searchText2009) || elt.VELLABEXName.ToLower().Contains(searchText2009.ToLower()))
+                .Where(elt => elt.Code2018.ToLower().Contains(searchText2018.ToLower()) || elt.Prof2018.ToLower().Contains(searchText2018.ToLower()))
                 .ToList();
             dgvProfession.Columns["columnVELLABEXName"].Visible = (tbProfession.SelectedIndex == 0) ? true : false;
 
