@@ -129,7 +129,7 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
             vellabexRowData.DepartmentName = (new VELLABEXPayerDB()).GetPayer().ShortName;
             vellabexRowData.ReportId = _report.ReportId;
 
-            using (fVELLABEXRowDetails f = new fVELLABEXRowDetails(vellabexRowData, _report.StartDate))
+            using (fVELLABEXRowDetails rowDetailsForm = new fVELLABEXRowDetails(vellabexRowData, _report.StartDate))
             {
                 ProfessionDB professionDB = new ProfessionDB();
                 ProfessionDetailDB professionDetailDB = new ProfessionDetailDB();
@@ -217,11 +217,11 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
 
                 // The dates and workplace count dialog comes last, so the earlier choices are
                 // already on the row it receives.
-                if (f.ShowDialog() == DialogResult.OK)
+                if (rowDetailsForm.ShowDialog() == DialogResult.OK)
                 {
-                    vellabexRowData.BeginDate = f.DateFrom;
-                    vellabexRowData.EndDate = f.DateTo;
-                    vellabexRowData.WorkplacesAmount = f.WorkplacesAmount;
+                    vellabexRowData.BeginDate = rowDetailsForm.DateFrom;
+                    vellabexRowData.EndDate = rowDetailsForm.DateTo;
+                    vellabexRowData.WorkplacesAmount = rowDetailsForm.WorkplacesAmount;
                 }
                 else
                     return null;
@@ -382,28 +382,28 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
 
                     if (isComplexProfs.Contains(rowData.ProfessionCode))
                     {
-                        using (fComplexDoctor f2 = new fComplexDoctor())
-                        if (f2.ShowDialog() == DialogResult.OK)
+                        using (fComplexDoctor complexDoctorForm = new fComplexDoctor())
+                        if (complexDoctorForm.ShowDialog() == DialogResult.OK)
                         {
-                            rowData.ComplexDoctorCode = f2.ComplexDoctorCode;
+                            rowData.ComplexDoctorCode = complexDoctorForm.ComplexDoctorCode;
                         }
                         else return null;
                     }
 
                     if (countDeps > 0)
                     {
-                        using (fProfDepartments f1 = new fProfDepartments(countDeps, rowData, specialMark.SpecialMarkId))
-                        if (f1.ShowDialog() == DialogResult.OK)
+                        using (fProfDepartments departmentsForm = new fProfDepartments(countDeps, rowData, specialMark.SpecialMarkId))
+                        if (departmentsForm.ShowDialog() == DialogResult.OK)
                         {
                             // Int32.MinValue means no department was picked; the code and name
                             // then stay at the subdivision level.
-                            if (f1.DepartmentId != Int32.MinValue)
+                            if (departmentsForm.DepartmentId != Int32.MinValue)
                             {
                                 // Adds the department id to the subdivision code and appends its
                                 // text in parentheses to the name, e.g. "Hospital" becomes
                                 // "Hospital (Surgery)".
-                                rowData.DepartmentCode = Factories.SpecialMark().ParseDepartmentCode(rowData.DepartmentCode, f1.DepartmentId.ToString(CultureInfo.InvariantCulture));
-                                rowData.DepartmentName += " (" + f1.DepartmentText + ")";
+                                rowData.DepartmentCode = Factories.SpecialMark().ParseDepartmentCode(rowData.DepartmentCode, departmentsForm.DepartmentId.ToString(CultureInfo.InvariantCulture));
+                                rowData.DepartmentName += " (" + departmentsForm.DepartmentText + ")";
                             }
                         }
                         else return null;
@@ -414,13 +414,13 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
             }
 
             rowData.ReportId = _report.ReportId;
-            using (fVELLABEXRowDetails f = new fVELLABEXRowDetails(rowData, _report.StartDate))
+            using (fVELLABEXRowDetails rowDetailsForm = new fVELLABEXRowDetails(rowData, _report.StartDate))
             {
-                if (f.ShowDialog() == DialogResult.OK)
+                if (rowDetailsForm.ShowDialog() == DialogResult.OK)
                 {
-                    rowData.BeginDate = f.DateFrom;
-                    rowData.EndDate = f.DateTo;
-                    rowData.WorkplacesAmount = f.WorkplacesAmount;
+                    rowData.BeginDate = rowDetailsForm.DateFrom;
+                    rowData.EndDate = rowDetailsForm.DateTo;
+                    rowData.WorkplacesAmount = rowDetailsForm.WorkplacesAmount;
                 }
                 else return null;
             }
@@ -431,12 +431,12 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
             {
                 if (rowData.ActualDateFrom >= Validator.CertificateOrderDateForMEDRAB)
                 {
-                    using (fUnlockReason f = new fUnlockReason(rowData, _report.StartDate, null))
+                    using (fUnlockReason unlockReasonForm = new fUnlockReason(rowData, _report.StartDate, null))
                     {
-                        if (f.ShowDialog() == DialogResult.OK)
+                        if (unlockReasonForm.ShowDialog() == DialogResult.OK)
                         {
-                            rowData.CertificationOrderDate = f.CertificationOrderDate;
-                            rowData.CertificationOrderNum = f.CertficationOrderNum;
+                            rowData.CertificationOrderDate = unlockReasonForm.CertificationOrderDate;
+                            rowData.CertificationOrderNum = unlockReasonForm.CertficationOrderNum;
                         }
                         else
                         {
