@@ -20,11 +20,11 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
         private readonly int _reasonId;
         private readonly int _mode;
 
-        public VELLABEXRowCreator(int reasonid, VELLABEXReportDTO report, int mode)
+        public VELLABEXRowCreator(int reasonId, VELLABEXReportDTO report, int mode)
         {
             _report = report;
             _mode = mode;
-            _reasonId = reasonid;
+            _reasonId = reasonId;
         }
 
         public VELLABEXRow CreateVELLABEXRow()
@@ -312,9 +312,9 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
         {
             // Profession codes that need a complex-doctor code in addition; compared with the
             // row's OKRB code, not its id.
-            List<int> isComplexProfs = new List<int>(); 
-            isComplexProfs .Add(20425);
-            isComplexProfs.Add(21127);
+            List<int> complexDoctorProfCodes = new List<int>(); 
+            complexDoctorProfCodes.Add(20425);
+            complexDoctorProfCodes.Add(21127);
             VELLABEXRow rowData = new VELLABEXRow { ReasonId = _reasonId };
 
             var profDB = new ProfessionDB();
@@ -380,7 +380,7 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
                     // is handed to that dialog.
                     int countDeps = profDB.CheckIsDepartmentNeccesary(rowData.ProfessionId, specialMark.SpecialMarkId);
 
-                    if (isComplexProfs.Contains(rowData.ProfessionCode))
+                    if (complexDoctorProfCodes.Contains(rowData.ProfessionCode))
                     {
                         using (fComplexDoctor complexDoctorForm = new fComplexDoctor())
                         if (complexDoctorForm.ShowDialog() == DialogResult.OK)
@@ -453,9 +453,9 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
 
             // The report is reloaded by id for the payer document number used in validation; a
             // failed check shows the validator's message and drops the row.
-            VELLABEXReport vellaBexReport = VELLABEXReportDB.LoadFromDB(rowData.ReportId);
+            VELLABEXReport vellabexReport = VELLABEXReportDB.LoadFromDB(rowData.ReportId);
             Validator validator = ValidatorFactory.ForPerechen();
-            if (!validator.IsRowValidFromNabivalka(rowData, _report.StartDate, vellaBexReport.PayerDocNum, -1))
+            if (!validator.IsRowValidFromNabivalka(rowData, _report.StartDate, vellabexReport.PayerDocNum, -1))
             {
                 MessageBox.Show(validator.GetErrorMessage(), "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
