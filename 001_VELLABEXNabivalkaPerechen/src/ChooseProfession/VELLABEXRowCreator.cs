@@ -123,8 +123,8 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
         /// </summary>
         private VELLABEXRow FillProfessionData(int professionId, bool isOKRBProfession, int specialMarkId, VELLABEXRow vellabexRowData)
         {
-            PayerSubdivisionDB payerSubdivision = new PayerSubdivisionDB();
-            string deptCode = payerSubdivision.GetSubdivisionCode(GetCurrentOrgStatusID());
+            PayerSubdivisionDB payerSubdivisionDB = new PayerSubdivisionDB();
+            string deptCode = payerSubdivisionDB.GetSubdivisionCode(GetCurrentOrgStatusID());
             vellabexRowData.DepartmentCode = deptCode;
             vellabexRowData.DepartmentName = (new VELLABEXPayerDB()).GetPayer().ShortName;
             vellabexRowData.ReportId = _report.ReportId;
