@@ -124,8 +124,7 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
         private VELLABEXRow FillProfessionData(int professionId, bool isOKRBProfession, int specialMarkId, VELLABEXRow vellabexRowData)
         {
             PayerSubdivisionDB payerSubdivisionDB = new PayerSubdivisionDB();
-            string deptCode = payerSubdivisionDB.GetSubdivisionCode(GetCurrentOrgStatusID());
-            vellabexRowData.DepartmentCode = deptCode;
+            vellabexRowData.DepartmentCode = payerSubdivisionDB.GetSubdivisionCode(GetCurrentOrgStatusID());
             vellabexRowData.DepartmentName = (new VELLABEXPayerDB()).GetPayer().ShortName;
             vellabexRowData.ReportId = _report.ReportId;
 
