@@ -22,8 +22,6 @@ namespace VELLABEX.Nabivalka.Perechen.Printing
         {
             List<StringBlock> headerBlocks = new List<StringBlock>();
 
-            StringBlock str1 = new StringBlock { Font = Font };
-
             var docNum = report.PayerDocNum ?? "";
             var docType = "";
             // An unknown document type code leaves the type line empty rather than failing.
@@ -274,8 +272,6 @@ namespace VELLABEX.Nabivalka.Perechen.Printing
         {
             List<StringBlock> headerBlocks = new List<StringBlock>();
 
-            StringBlock str1 = new StringBlock { Font = Font };
-
             // Each header line is placed relative to this base offset: 0, 20, 40, 70 and 90. The
             // extra 10 before the organisation name leaves room for its larger underlined font.
             int deltaY = 0;
@@ -332,8 +328,6 @@ namespace VELLABEX.Nabivalka.Perechen.Printing
         {
             List<StringBlock> footerBolcks = new List<StringBlock>();
 
-            StringBlock str1 = new StringBlock { Font = Font };
-            
             // Footer lines start 30 below the table: signature line at 30, caption at 50, date
             // line at 90, caption at 110.
             int deltaY = 30;
