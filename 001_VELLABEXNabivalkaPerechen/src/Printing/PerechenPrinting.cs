@@ -25,22 +25,22 @@ namespace VELLABEX.Nabivalka.Perechen.Printing
             var docNum = report.PayerDocNum ?? "";
             var docType = "";
             // An unknown document type code leaves the type line empty rather than failing.
-            var d = VELLABEXReportDB.GetPayerDocTypes();
-            if (d.ContainsKey(Convert.ToInt32(report.PayerDocType)))
+            var docTypes = VELLABEXReportDB.GetPayerDocTypes();
+            if (docTypes.ContainsKey(Convert.ToInt32(report.PayerDocType)))
             {
-                docType = d[Convert.ToInt32(report.PayerDocType)];
+                docType = docTypes[Convert.ToInt32(report.PayerDocType)];
             }
 
             // Inserts a line break at the first whitespace after every run of 30 characters, so a
             // long short name wraps inside the approval block. A 30-character run followed by a
             // space, then more text, becomes two lines.
             Regex rgx = new Regex(@"(.{30})\s");
-            var shortName2 = rgx.Replace(shortName, "$1\r\n");
+            var wrappedShortName = rgx.Replace(shortName, "$1\r\n");
 
             headerBlocks.Add(new StringBlock
             {
                 Format = new StringFormat() { Alignment = StringAlignment.Near, LineAlignment = StringAlignment.Near },
-                Title = "УТВЕРЖДЕНО\n" + docType + "\n" + shortName2 + "\n" +
+                Title = "УТВЕРЖДЕНО\n" + docType + "\n" + wrappedShortName + "\n" +
                 report.PayerDocDate.ToString("dd MMMM yyyy") + " № " + docNum,
                 DeltaX = 760,
                 DeltaY = -50,
@@ -188,7 +188,7 @@ namespace VELLABEX.Nabivalka.Perechen.Printing
         private static void ReplaceValuesInDGV(VELLABEXReport report, DataGridView dgvPrint)
         {
             var specMark = VELLABEX.Nabivalka.Perechen.BLL.Factories.SpecialMark();
-            var subDiv = new PayerSubdivisionDB();
+            var subdivisionDB = new PayerSubdivisionDB();
             foreach (DataGridViewRow row in dgvPrint.Rows)
             {
                 // Ставим специнбок
@@ -206,24 +206,24 @@ namespace VELLABEX.Nabivalka.Perechen.Printing
                 int rowID = Convert.ToInt32(row.Cells["RowId"].Value);
                 // Rows without a matching report row, including the column number row, keep their
                 // subdivision cell unchanged.
-                VELLABEXRow rep = report.Rows.Find(it => it.ReportRowId == rowID);
-                if (rep == null)
+                VELLABEXRow reportRow = report.Rows.Find(it => it.ReportRowId == rowID);
+                if (reportRow == null)
                     continue;
                 // Subdivision rows keep their own name; only ordinary rows get the name of their
                 // department looked up.
-                if (!rep.IsSubdivisionRow)
+                if (!reportRow.IsSubdivisionRow)
                 {
-                    int id = specMark.GetDepartmentId(rep.DepartmentCode);
+                    int departmentId = specMark.GetDepartmentId(reportRow.DepartmentCode);
 
                     // A negative id means the department code was not found, so the cell is
                     // printed blank.
-                    if (id < 0)
+                    if (departmentId < 0)
                     {
                         row.Cells["SubDivName"].Value = "";
                     }
                     else
                     {
-                        row.Cells["SubDivName"].Value = subDiv.GetDepartmentNameById(id);
+                        row.Cells["SubDivName"].Value = subdivisionDB.GetDepartmentNameById(departmentId);
                     }
                 }
             }
@@ -326,13 +326,13 @@ namespace VELLABEX.Nabivalka.Perechen.Printing
 
         public TitleEndPrintBlock GettActualReportFooter()
         {
-            List<StringBlock> footerBolcks = new List<StringBlock>();
+            List<StringBlock> footerBlocks = new List<StringBlock>();
 
             // Footer lines start 30 below the table: signature line at 30, caption at 50, date
             // line at 90, caption at 110.
             int deltaY = 30;
 
-            footerBolcks.Add(new StringBlock
+            footerBlocks.Add(new StringBlock
             {
                 Format = new StringFormat() { Alignment = StringAlignment.Near, LineAlignment = StringAlignment.Near },
                 Title = "____________________________________________________",
@@ -341,7 +341,7 @@ namespace VELLABEX.Nabivalka.Perechen.Printing
                 Font = Font
             });
 
-            footerBolcks.Add(new StringBlock
+            footerBlocks.Add(new StringBlock
             {
                 Format = new StringFormat() { Alignment = StringAlignment.Near, LineAlignment = StringAlignment.Near },
                 Title = "(фамилия исполнителя, номер служебного телефона)",
@@ -350,7 +350,7 @@ namespace VELLABEX.Nabivalka.Perechen.Printing
                 Font = Font
             });
 
-            footerBolcks.Add(new StringBlock
+            footerBlocks.Add(new StringBlock
             {
                 Format = new StringFormat() { Alignment = StringAlignment.Near, LineAlignment = StringAlignment.Near },
                 Title = "_________________",
@@ -359,7 +359,7 @@ namespace VELLABEX.Nabivalka.Perechen.Printing
                 Font = Font
             });
 
-            footerBolcks.Add(new StringBlock
+            footerBlocks.Add(new StringBlock
             {
                 Format = new StringFormat() { Alignment = StringAlignment.Near, LineAlignment = StringAlignment.Near },
                 Title = "    (дата)",
@@ -368,7 +368,7 @@ namespace VELLABEX.Nabivalka.Perechen.Printing
                 Font = Font
             });
 
-            return new TitleEndPrintBlock(footerBolcks);
+            return new TitleEndPrintBlock(footerBlocks);
         }
 
         /// <summary>
