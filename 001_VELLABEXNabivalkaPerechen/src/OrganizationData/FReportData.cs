@@ -140,9 +140,9 @@ namespace VELLABEX.Nabivalka.Perechen.OrganizationData
             if (!RequiredFieldsFilled()) return;
             // A null status means the payer code is not in force on the start date, which blocks
             // saving.
-            var payer = new VELLABEXPayerDB().GetPayer().GetStatus(dtStartDate.Value);
+            var payerStatus = new VELLABEXPayerDB().GetPayer().GetStatus(dtStartDate.Value);
 
-            if (payer != null)
+            if (payerStatus != null)
             {
                 // The name is matched exactly; duplicate names would leave the last matching key.
                 foreach (KeyValuePair<int, string> legalAct in legalActNames)
