@@ -33,11 +33,11 @@ namespace VELLABEX.Nabivalka.Perechen.OrganizationData
         /// The two dates bound the allowed start date on Save; they are compared by date part only,
         /// so times of day are ignored.
         /// </summary>
-        public fReportData(VELLABEXReportDTO report, DateTime beginProfdate, DateTime endProfDate)
+        public fReportData(VELLABEXReportDTO report, DateTime beginProfDate, DateTime endProfDate)
         {
             InitializeComponent();
             // Must run after InitializeComponent, since it walks the controls that call creates.
-            InitializateEnterAsTab();
+            InitializeEnterAsTab();
             legalActNames = VELLABEXReportDB.GetPayerDocTypes();
             foreach (string legalActName in legalActNames.Values)
             {
@@ -70,7 +70,7 @@ namespace VELLABEX.Nabivalka.Perechen.OrganizationData
             _report.PayerDocDate = _report.PayerDocDate != BaseDTO.DateTime_NullValue ? _report.PayerDocDate : DateTime.Now;
             // An unset number shows as "ПЕРЕЧЕНЬ №" with nothing after it.
             grpBxSign.Text = "ПЕРЕЧЕНЬ №" + (report.ReportNum == BaseDTO.Int_NullValue ? "" : report.ReportNum.ToString());
-            _beginProfDate = beginProfdate;
+            _beginProfDate = beginProfDate;
             _endProfDate = endProfDate;
             ShowReply(report);
         }
@@ -265,11 +265,11 @@ namespace VELLABEX.Nabivalka.Perechen.OrganizationData
         /// <summary>
         /// Makes Enter move focus like Tab in every control, nested ones included.
         /// </summary>
-        private void InitializateEnterAsTab()
+        private void InitializeEnterAsTab()
         {
-            foreach (Control cntrl in Controls)
+            foreach (Control control in Controls)
             {
-                AddKeyDownEvent(cntrl);
+                AddKeyDownEvent(control);
             }
         }
 
@@ -278,9 +278,9 @@ namespace VELLABEX.Nabivalka.Perechen.OrganizationData
             control.KeyDown += control_KeyDown;
             if (control.HasChildren)
             {
-                foreach (Control cntrl in control.Controls)
+                foreach (Control child in control.Controls)
                 {
-                    AddKeyDownEvent(cntrl);
+                    AddKeyDownEvent(child);
                 }
             }
         }
