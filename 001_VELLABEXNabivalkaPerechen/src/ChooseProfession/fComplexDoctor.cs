@@ -16,16 +16,16 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
         /// </summary>
         private void FillComplexDoctor()
         {
-            ComplexDoctorDB cd = new ComplexDoctorDB();
+            ComplexDoctorDB complexDoctorDB = new ComplexDoctorDB();
             cbDoctorPosts.Items.Add("не указывать");
-            foreach (var post in cd.GetDoctorPosts())
+            foreach (var post in complexDoctorDB.GetDoctorPosts())
             {
                 cbDoctorPosts.Items.Add(post);
             }
             
             // Setting the department list before choosing post index 0 lets the change handler run
             // against a filled list.
-            cbDoctorDepartments.DataSource = cd.GetDoctorDepartments();
+            cbDoctorDepartments.DataSource = complexDoctorDB.GetDoctorDepartments();
             cbDoctorPosts.SelectedIndex = 0;
         }
 
@@ -50,8 +50,8 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
                 // otherwise all three outputs are reset so earlier values are not returned.
                 if (cbDoctorPosts.SelectedIndex > 0)
                 {
-                    ComplexDoctorDB cd = new ComplexDoctorDB();
-                    ComplexDoctorCode = cd.GetComplexDoctorCode(cbDoctorPosts.SelectedItem.ToString(), cbDoctorDepartments.SelectedItem.ToString());
+                    ComplexDoctorDB complexDoctorDB = new ComplexDoctorDB();
+                    ComplexDoctorCode = complexDoctorDB.GetComplexDoctorCode(cbDoctorPosts.SelectedItem.ToString(), cbDoctorDepartments.SelectedItem.ToString());
                     DoctorPost = cbDoctorPosts.SelectedItem.ToString();
                     DoctorDepartment = cbDoctorDepartments.SelectedItem.ToString();
                 }
