@@ -20,21 +20,21 @@ namespace VELLABEX.Nabivalka.Perechen
         #region Handlers
         void btnGetActualReport_Click(object sender, EventArgs e)
         {
-            DateTime _fromDate = dtStartFormPeriod.Value;
-			DateTime _toDate = dtEndFormPeriod.Value;
+            DateTime fromDate = dtStartFormPeriod.Value;
+			DateTime toDate = dtEndFormPeriod.Value;
 			// A start date equal to DateTime.MinValue means no date has been entered, so the click
 			// is ignored without showing any message.
-			if (_fromDate == DateTime.MinValue)
+			if (fromDate == DateTime.MinValue)
             {
                 return;
             }
 			
 			// The comparison uses only the date part, so a start and end on the same day count as
 			// a valid period.
-			if (_fromDate.Date <= _toDate.Date)
+			if (fromDate.Date <= toDate.Date)
 			{
 				// load the report
-				report = VELLABEXReportDB.LoadActualFromDB(_fromDate,_toDate);
+				report = VELLABEXReportDB.LoadActualFromDB(fromDate,toDate);
 				// The filters are reset after loading, so the new report's rows are shown in full
 				// and not through the previous filter values.
 				reportResetFilter();
@@ -57,16 +57,16 @@ namespace VELLABEX.Nabivalka.Perechen
 
 		private void btnCutPeriod_Click(object sender, EventArgs e)
 		{
-		    int _sideSelectedRowId = GetSelectedRowId();
+		    int selectedRowId = GetSelectedRowId();
 		    
-			if (_sideSelectedRowId<0)
+			if (selectedRowId<0)
 			{
 				MessageBox.Show("Необходимо выбрать строку перечня.");
 				return;
 			}
 			
 			VELLABEXRowDB rowDb = new VELLABEXRowDB();
-			VELLABEXRow selectedRow = rowDb.LoadRow(_sideSelectedRowId);
+			VELLABEXRow selectedRow = rowDb.LoadRow(selectedRowId);
 
             if (selectedRow.ActivityTypeCode == "МЕДРАБ")
             {
@@ -151,7 +151,7 @@ namespace VELLABEX.Nabivalka.Perechen
 
 		    // DeleteRow is called on the selected id; the two false arguments are passed exactly
 		    // as they are in btnDeleteAllChain_Click.
-		    report.DeleteRow(_sideSelectedRowId, false, false);
+		    report.DeleteRow(selectedRowId, false, false);
 
 			btnEditFilter_Click(sender, e);
 		}
@@ -410,11 +410,11 @@ namespace VELLABEX.Nabivalka.Perechen
         /// </summary>
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            fAbout _form = new fAbout();
-            _form.ShowDialog();
+            fAbout aboutForm = new fAbout();
+            aboutForm.ShowDialog();
 
             // The form is disposed by hand here, since it is not created inside a using block.
-            _form.Dispose();
+            aboutForm.Dispose();
         }
 
         /// <summary>
@@ -424,11 +424,11 @@ namespace VELLABEX.Nabivalka.Perechen
         {
             try
             {
-                System.Diagnostics.ProcessStartInfo _pi = new System.Diagnostics.ProcessStartInfo("help.doc");
+                System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo("help.doc");
                 // The shell opens help.doc with the program associated to that file type. Any
                 // failure here is reported as a missing viewer.
-                _pi.UseShellExecute = true;
-                System.Diagnostics.Process.Start(_pi);
+                startInfo.UseShellExecute = true;
+                System.Diagnostics.Process.Start(startInfo);
             }
             catch (Exception)
             {
