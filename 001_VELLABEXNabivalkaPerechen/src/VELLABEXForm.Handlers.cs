@@ -384,8 +384,8 @@ namespace VELLABEX.Nabivalka.Perechen
                 if (rdbChainRec.Checked)
                 {
                     formState.EditChainMode = EditChainMode.Chain;
-                    int SelectedRowId = GetSelectedRowId();
-                    displayList = GetDisplayList(rowDb.LoadChain(SelectedRowId));
+                    int selectedRowId = GetSelectedRowId();
+                    displayList = GetDisplayList(rowDb.LoadChain(selectedRowId));
                 }
                 else
                 {
@@ -487,7 +487,7 @@ namespace VELLABEX.Nabivalka.Perechen
 		/// </summary>
 		private void btnDeleteAllChain_Click(object sender, EventArgs e)
 		{
-		    bool IsStatusСhangesCorrect = true;
+		    bool isStatusChangesCorrect = true;
 			
 		    int selectedRowId = GetSelectedRowId();
 		    if (selectedRowId < 0)
@@ -523,7 +523,7 @@ namespace VELLABEX.Nabivalka.Perechen
 					// Each row's RowType decides how it is undone: a non-DELETE row is restored
 					// through RestoreRow, and a DELETE row is removed. If RestoreRow reports a
 					// failure, the rest of the chain is left as it is.
-					IsStatusСhangesCorrect = currentReport
+					isStatusChangesCorrect = currentReport
 					.RestoreRow(selectedINS_MOD, ShowMessageOnInvalidRow);
 				}
 				else
@@ -533,7 +533,7 @@ namespace VELLABEX.Nabivalka.Perechen
 			}
 		    // When the chain held only this row, nothing is left in it, and the "not
 		    // deleted" message is shown even if the restore succeeded.
-		    if (chain.Count > 0 && IsStatusСhangesCorrect)
+		    if (chain.Count > 0 && isStatusChangesCorrect)
 			{
 				// The chain is loaded again from the database using a remaining member, because
 				// the restore or delete above may have changed its rows. Each row of this fresh
