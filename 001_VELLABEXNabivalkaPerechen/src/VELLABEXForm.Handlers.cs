@@ -110,10 +110,9 @@ namespace VELLABEX.Nabivalka.Perechen
             // those of the report currently open in the form.
             VELLABEXReport reportForValidate = VELLABEXReportDB.LoadFromDB(selectedRow.ReportId);
 
-			DateTime rowCancelDate = report.StartDate.Date;
 			// CancelDate is set on the loaded row before the checks below, because
 			// IsCrossingCertOrderDateForMEDRAB and the validator both read the shortened period.
-			selectedRow.CancelDate = rowCancelDate;
+			selectedRow.CancelDate = report.StartDate.Date;
 
             if (selectedRow.ActivityTypeCode == "МЕДРАБ" && IsCrossingCertOrderDateForMEDRAB(selectedRow))
             {

@@ -338,9 +338,7 @@ namespace VELLABEX.Nabivalka.Perechen {
 				System.Drawing.Printing.PrinterSettings settings = doc.PrinterSettings;
 				List<System.Drawing.Printing.PaperSize> sizes =
 					settings.PaperSizes.Cast<System.Drawing.Printing.PaperSize>().ToList();
-				System.Drawing.Printing.PaperSize paper =
-					sizes.First(p => p.Kind == System.Drawing.Printing.PaperKind.A4);
-				return paper;
+				return sizes.First(p => p.Kind == System.Drawing.Printing.PaperKind.A4);
 			} catch (Exception) {
 				return new System.Drawing.Printing.PaperSize("PaperA4", 840, 1180);
 			}
@@ -661,8 +659,7 @@ namespace VELLABEX.Nabivalka.Perechen {
 		private SortableBindingList<DgvDisplayItem> GetEditableRows() {
 			var pRowDb = new VELLABEXRowDB();
 			var activeRowsList = pRowDb.LoadAllEditableRows();
-			SortableBindingList<DgvDisplayItem> displayList = GetDisplayList(activeRowsList);
-			return displayList;
+			return GetDisplayList(activeRowsList);
 		}
 		/// <summary>
 		/// The filter combos are filled before the grid is bound, as the original comment in

@@ -263,9 +263,7 @@ namespace VELLABEX.Nabivalka.Perechen
                     item.Enabled = false; 
                 }
             }
-            string message;
-            message = "Для работы с \"ПО Перечень для целей ППС\" необходимо загрузить файл данных.";
-            MessageBox.Show(message);
+            MessageBox.Show("Для работы с \"ПО Перечень для целей ППС\" необходимо загрузить файл данных.");
         }
       
 
