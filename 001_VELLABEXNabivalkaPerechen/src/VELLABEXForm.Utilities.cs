@@ -150,11 +150,11 @@ namespace VELLABEX.Nabivalka.Perechen {
 			// On the edit tab the selection and scroll position are captured so they can be
 			// restored after rebinding. Restoring happens only if the row count is unchanged.
 			// Position 0 is never restored, since row 0 is the default selection anyway.
-			int removedRowPos = -1;
+			int selectedRowPos = -1;
 			int firstDisplayedIndex = -1;
 			int rowsCount = -1;
 			if (tabMain.SelectedIndex == 1 && dgvReport.SelectedRows.Count > 0) {
-				removedRowPos = dgvReport.SelectedRows[0].Index;
+				selectedRowPos = dgvReport.SelectedRows[0].Index;
 				firstDisplayedIndex = dgvReport.FirstDisplayedScrollingRowIndex;
 				rowsCount = dgvReport.Rows.Count;
 			}
@@ -167,8 +167,8 @@ namespace VELLABEX.Nabivalka.Perechen {
 			dgvReport.AutoResizeRows(DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders);			
 			
 			if (dgvReport.Rows.Count > 0) {
-				if (removedRowPos > 0 && rowsCount == dgvReport.Rows.Count) {
-					dgvReport.Rows[removedRowPos].Selected = true;
+				if (selectedRowPos > 0 && rowsCount == dgvReport.Rows.Count) {
+					dgvReport.Rows[selectedRowPos].Selected = true;
 					dgvReport.FirstDisplayedScrollingRowIndex = firstDisplayedIndex;
 				} else
 					dgvReport.Rows[0].Selected = true;
@@ -199,8 +199,8 @@ namespace VELLABEX.Nabivalka.Perechen {
 			if (tabMain.SelectedIndex == 0) {
 				RefreshReportsCombo();
 				if (formState.ReportSelectorState == ReportSelectorState.All) {					
-					var ppsrr = new VELLABEXRowDB();
-					displayList = GetDisplayList(ppsrr.LoadAllRowsForNabivalka(true));
+					var rowDb = new VELLABEXRowDB();
+					displayList = GetDisplayList(rowDb.LoadAllRowsForNabivalka(true));
 					RefreshForm(displayList);
 				} else {
 					if (formState.ReportSelectorState != ReportSelectorState.Actual)
@@ -373,7 +373,7 @@ namespace VELLABEX.Nabivalka.Perechen {
 			
 			VELLABEXPayerDTO payerDto = new Nabivalka.Perechen.DAL.SQLite.VELLABEXPayerDB().GetPayer();
 			var payerOrgName = payerDto.FullName;
-			var peyerOrgShortName = payerDto.ShortName;
+			var payerOrgShortName = payerDto.ShortName;
 			
 			bool showRowsFilter = false;
 			
@@ -396,7 +396,7 @@ namespace VELLABEX.Nabivalka.Perechen {
 				if (reportId == BaseDTO.Int_NullValue) return;
 				VELLABEXReport printReport = VELLABEXReportDB.LoadFromDB(reportId);
 				printDataGrid = printData.GetDataGridViewForPrinting(dgvReport, printReport, isPrintSelected);
-				titleBlock = printData.GetHeader(printReport, payerOrgName,peyerOrgShortName);
+				titleBlock = printData.GetHeader(printReport, payerOrgName,payerOrgShortName);
 				footer = printData.GettActualReportFooter();
 				footerTemp = new VELLABEX.Nabivalka.Common.CustomPrintModule.PrintBlocks.FooterPrintBlock();
 			}
@@ -558,19 +558,19 @@ namespace VELLABEX.Nabivalka.Perechen {
 			using (Pen p = new Pen(Color.Black)) {
 				int width = 2;
 				p.Width = width;
-				int downLeftX = e.RowBounds.Left + width/2;
-				int downLeftY = e.RowBounds.Top + width/2;
-				int width1 = e.RowBounds.Width - width;
+				int topLeftX = e.RowBounds.Left + width/2;
+				int topLeftY = e.RowBounds.Top + width/2;
+				int innerWidth = e.RowBounds.Width - width;
 				int height = e.RowBounds.Height - width;
 				if (!prevWasSelected) {
-					e.Graphics.DrawLine(p, downLeftX, downLeftY, downLeftX + width1+10, downLeftY);
+					e.Graphics.DrawLine(p, topLeftX, topLeftY, topLeftX + innerWidth+10, topLeftY);
 				} else {
-					e.Graphics.DrawLine(p, downLeftX, downLeftY -1, downLeftX + width1+10, downLeftY-1);
+					e.Graphics.DrawLine(p, topLeftX, topLeftY -1, topLeftX + innerWidth+10, topLeftY-1);
 				}
 				if (!nextWasSelected) {
-					e.Graphics.DrawLine(p, downLeftX, downLeftY + height, downLeftX + width1+10, downLeftY + height);
+					e.Graphics.DrawLine(p, topLeftX, topLeftY + height, topLeftX + innerWidth+10, topLeftY + height);
 				} else {
-					e.Graphics.DrawLine(p, downLeftX, downLeftY + height+1, downLeftX + width1+10, downLeftY + height+1);
+					e.Graphics.DrawLine(p, topLeftX, topLeftY + height+1, topLeftX + innerWidth+10, topLeftY + height+1);
 				}
 			}
 		}
@@ -657,8 +657,8 @@ namespace VELLABEX.Nabivalka.Perechen {
 			dgvReport_SelectionChanged(null,null);
 		}
 		private SortableBindingList<DgvDisplayItem> GetEditableRows() {
-			var pRowDb = new VELLABEXRowDB();
-			var activeRowsList = pRowDb.LoadAllEditableRows();
+			var rowDb = new VELLABEXRowDB();
+			var activeRowsList = rowDb.LoadAllEditableRows();
 			return GetDisplayList(activeRowsList);
 		}
 		/// <summary>
