@@ -193,8 +193,8 @@ namespace VELLABEX.Nabivalka.Perechen
 		private PrintingDataGridViewProvider printProvider;
 		private readonly BindingSource _bindingSource = new BindingSource();
 		private System.Drawing.Bitmap addRowIcon;
-		private System.Drawing.Bitmap white_numb2RowIcon;
-		private System.Drawing.Bitmap white_men2RowIcon;
+		private System.Drawing.Bitmap updateRowIcon;
+		private System.Drawing.Bitmap renewRowIcon;
 		private System.Drawing.Bitmap delRowIcon;
 
 		private VELLABEXReport report;

@@ -43,10 +43,10 @@ namespace VELLABEX.Nabivalka.Perechen {
 			// here.
 			if(addRowIcon==null)
 				addRowIcon = (Bitmap)Image.FromFile("Images/bot_add.png");
-			if (white_numb2RowIcon == null)
-				white_numb2RowIcon = (Bitmap)Image.FromFile("Images/bot_white_numb2.png");
-			if (white_men2RowIcon == null)
-				white_men2RowIcon = (Bitmap)Image.FromFile("Images/bot_white_men2.png");
+			if (updateRowIcon == null)
+				updateRowIcon = (Bitmap)Image.FromFile("Images/bot_white_numb2.png");
+			if (renewRowIcon == null)
+				renewRowIcon = (Bitmap)Image.FromFile("Images/bot_white_men2.png");
 			if (delRowIcon == null)
 				delRowIcon = (Bitmap)Image.FromFile("Images/page_del.png");
 			foreach (DataGridViewRow row in dgvReport.Rows) {
@@ -56,11 +56,11 @@ namespace VELLABEX.Nabivalka.Perechen {
 					if (row.Cells["RowTypeIcon"].Value != addRowIcon)
 						row.Cells["RowTypeIcon"].Value = addRowIcon;
 				} else if ((RowTypeEnum)(row.Cells["RowType"].Value) == RowTypeEnum.UPDATE) {
-					if (row.Cells["RowTypeIcon"].Value != white_numb2RowIcon)
-						row.Cells["RowTypeIcon"].Value = white_numb2RowIcon;
+					if (row.Cells["RowTypeIcon"].Value != updateRowIcon)
+						row.Cells["RowTypeIcon"].Value = updateRowIcon;
 				} else if ((RowTypeEnum)(row.Cells["RowType"].Value) == RowTypeEnum.RENEW) {
-					if (row.Cells["RowTypeIcon"].Value != white_men2RowIcon)
-						row.Cells["RowTypeIcon"].Value = white_men2RowIcon;
+					if (row.Cells["RowTypeIcon"].Value != renewRowIcon)
+						row.Cells["RowTypeIcon"].Value = renewRowIcon;
 				} else if ((RowTypeEnum)(row.Cells["RowType"].Value) == RowTypeEnum.DELETE) {
 					if (row.Cells["RowTypeIcon"].Value != delRowIcon)
 						row.Cells["RowTypeIcon"].Value = delRowIcon;
