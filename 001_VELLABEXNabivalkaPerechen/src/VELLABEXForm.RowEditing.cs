@@ -556,8 +556,8 @@ namespace VELLABEX.Nabivalka.Perechen
             if (MessageBox.Show("Удалить звено цепочки?", "", MessageBoxButtons.YesNo) != DialogResult.Yes) return;
             VELLABEXRowDB rowDB = new VELLABEXRowDB();
             VELLABEXRow selectedRow = GetSelectedRow();
-            VELLABEXReport currentReportInstace = VELLABEXReportDB.GetCurrentReport();
-            currentReportInstace.DeleteChainLink(selectedRow);
+            VELLABEXReport currentReportInstance = VELLABEXReportDB.GetCurrentReport();
+            currentReportInstance.DeleteChainLink(selectedRow);
 
             btnEditFilter_Click(sender, e);
         }

@@ -258,15 +258,15 @@ namespace VELLABEX.Nabivalka.Perechen {
 				}
 			return new VELLABEX.Domain.Base.Tuple<DateTime, DateTime>(startDate, endDate);
 		}
-		public DialogResult ShowOrgDataDialog(VELLABEXReport vellabexReport,bool EnableStartDate = true,bool EnableCancel = true) {
+		public DialogResult ShowOrgDataDialog(VELLABEXReport vellabexReport,bool enableStartDate = true,bool enableCancel = true) {
 			var dates = ProfDatePeriods(vellabexReport);
 			var dateStart = dates.Item1;
 			var dateEnd = dates.Item2;
 			var dialog = new fReportData(vellabexReport,dateStart,dateEnd);
-			dialog.isEnabledCancelButton(EnableCancel);
+			dialog.isEnabledCancelButton(enableCancel);
 			// The start date stays editable when the caller disables it if IsNewRowsTypes() is
 			// true.
-			dialog.IsEnabledStartDate(EnableStartDate || IsNewRowsTypes() );
+			dialog.IsEnabledStartDate(enableStartDate || IsNewRowsTypes() );
 			
 			if (vellabexReport.IsClosed)
 				dialog.DisableEditing();

@@ -395,9 +395,9 @@ namespace VELLABEX.Nabivalka.Perechen
                     return;
             }
 
-            using (var folderBrowserDialog1 = new FolderBrowserDialog())
+            using (var folderBrowserDialog = new FolderBrowserDialog())
             {
-                if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
+                if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
                 {
                     var payerDB = new VELLABEXPayerDB();
 
@@ -405,7 +405,7 @@ namespace VELLABEX.Nabivalka.Perechen
                     // id padded to 5 digits, e.g. payer 12345, year 2015, report 7 gives
                     // pp00001234520150007.txt; a trailing backslash is trimmed first so the
                     // separator is not doubled.
-                    String path = folderBrowserDialog1.SelectedPath.TrimEnd(new char[]{'\\'}) +
+                    String path = folderBrowserDialog.SelectedPath.TrimEnd(new char[]{'\\'}) +
                         String.Format("\\pp{0:D9}{1}{2:D5}.txt", payerDB.GetPayer().PayerId, DateTime.Now.Year,
                                     report.ReportId);
 
@@ -471,15 +471,15 @@ namespace VELLABEX.Nabivalka.Perechen
 
                 else
                 {
-                    using (var openFileDialog1 = new OpenFileDialog()) // Диалог выбора фала ответа из фонда
+                    using (var openFileDialog = new OpenFileDialog()) // Диалог выбора фала ответа из фонда
                     {
-                        openFileDialog1.RestoreDirectory = true;
-                        openFileDialog1.Filter = "Reply files(*.xml)|*.xml";
+                        openFileDialog.RestoreDirectory = true;
+                        openFileDialog.Filter = "Reply files(*.xml)|*.xml";
 
-                        if (openFileDialog1.ShowDialog() != DialogResult.OK)  // Отмена выбора
+                        if (openFileDialog.ShowDialog() != DialogResult.OK)  // Отмена выбора
                             return;
 
-                        string path = openFileDialog1.FileName;
+                        string path = openFileDialog.FileName;
                         try
                         {
                             replyStatusEnum = Factories.VELLABEXReport().LoadXmlResponse(path);
