@@ -15,7 +15,6 @@ using VELLABEX.Domain.Perechen.DTO;
 using VELLABEX.Nabivalka.Perechen.DAL;
 using VELLABEX.Domain.Base;
 using VELLABEX.Domain.Perechen.Utilities;
-using CollectionsDictionary = System.Collections.Generic.Dictionary<string, object>;
 
 namespace VELLABEX.Nabivalka.Perechen
 {
