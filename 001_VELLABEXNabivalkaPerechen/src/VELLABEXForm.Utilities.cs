@@ -515,8 +515,8 @@ namespace VELLABEX.Nabivalka.Perechen {
 				                   && selRow.Cells["DeletedByRowNum"].Value.ToString() != "");
 				switch (selRowType) {					
 					case RowTypeEnum.NEW:{
-							// This nested choice reads as: not unloaded gives NewNotUnloaded;
-							// unloaded and marked as deleted gives one of the MarkedAsDeleted
+							// This nested choice reads as: not unloaded gives NewN;
+							// unloaded and marked as deleted gives one of the Chain
 							// states; otherwise it gives the unloaded state, editable or not.
 							this.formState.SelectedRowState = isUnloaded ? (isMarkedAsDeleted ? (isEditable ? SelectedRowState.OldNChainCancelled : SelectedRowState.OldNChain) : (isEditable ? SelectedRowState.OldNCancelled : SelectedRowState.OldN)) : SelectedRowState.NewN;
 							break;
@@ -527,7 +527,7 @@ namespace VELLABEX.Nabivalka.Perechen {
 						}
 					case RowTypeEnum.UPDATE:{
 							// Update rows share the Renew unloaded states. Only the not-unloaded
-							// case has its own value, UpdateNotUnloaded.
+							// case has its own value, NewU.
 							this.formState.SelectedRowState = isUnloaded ? (isMarkedAsDeleted ? (isEditable ? SelectedRowState.OldRChainCancelled : SelectedRowState.OldRChain) : (isEditable ? SelectedRowState.OldRCancelled : SelectedRowState.OldR)) : SelectedRowState.NewU;
 							break;
 						}
@@ -662,7 +662,7 @@ namespace VELLABEX.Nabivalka.Perechen {
 			return GetDisplayList(activeRowsList);
 		}
 		/// <summary>
-		/// The filter combos are filled before the grid is bound, as the original comment in
+		/// The filter combos are filled before the grid is bound, as the comment in
 		/// RefreshReportGridView requires. Colours are reapplied after binding because rebinding
 		/// recreates the rows.
 		/// </summary>
