@@ -148,8 +148,6 @@ namespace VELLABEX.Nabivalka.Perechen
 			    report.BreakAllChain(selectedRow);
 			}
 
-		    // DeleteRow is called on the selected id; the two false arguments are passed exactly
-		    // as they are in btnDeleteAllChain_Click.
 		    report.DeleteRow(selectedRowId, false, false);
 
 			btnEditFilter_Click(sender, e);

@@ -716,7 +716,6 @@ namespace VELLABEX.Nabivalka.Perechen
                     }
 
                     Validator validator = ValidatorFactory.ForPerechen();
-                    // The -1 argument is passed as is to IsRowValidFromNabivalka.
                     if (!validator.IsRowValidFromNabivalka(selectedRow,
                         currentReportInstance.StartDate, currentReportInstance.PayerDocNum, -1))
                     {
