@@ -18,20 +18,20 @@ namespace VELLABEX.Nabivalka.Perechen.Utilities
     {
         public void WriteDataToSqlite()
         {
-            var sqLiteConnection = BaseDB.GetConnection();
-            using (SQLiteCommand sQLiteCommand = sqLiteConnection.CreateCommand())
+            var connection = BaseDB.GetConnection();
+            using (SQLiteCommand command = connection.CreateCommand())
             {
-                sQLiteCommand.CommandType = CommandType.Text;
+                command.CommandType = CommandType.Text;
                 // Switching the journal off speeds up the bulk load, but the database has no
                 // rollback journal, so a failure midway may not be fully undone and can leave
                 // tables partly filled.
-                sQLiteCommand.CommandText = "PRAGMA journal_mode = OFF;";
-                sQLiteCommand.ExecuteNonQuery();
+                command.CommandText = "PRAGMA journal_mode = OFF;";
+                command.ExecuteNonQuery();
             }
             // All steps share one transaction, committed only after every table is loaded and
             // processed. An exception skips the commit and the using block disposes the
             // transaction.
-            using (SQLiteTransaction transaction = sqLiteConnection.BeginTransaction())
+            using (SQLiteTransaction transaction = connection.BeginTransaction())
             {
                 WritePayerData();
                 WriteReportsData();
@@ -52,18 +52,18 @@ namespace VELLABEX.Nabivalka.Perechen.Utilities
         /// </summary>
         private void WritePayerData()
         {
-            var _payerData = ProtobufHelper.ReadDataFromFile<TBLPAYER>(false);
+            var payerData = ProtobufHelper.ReadDataFromFile<TBLPAYER>(false);
             ClearTable("tblPayer");
-            WriteTblPayer(_payerData);
-            _payerData = null;
-            var _payerStatusHistData = ProtobufHelper.ReadDataFromFile<TblPayerStatusHist>(false);
+            WriteTblPayer(payerData);
+            payerData = null;
+            var payerStatusHistData = ProtobufHelper.ReadDataFromFile<TblPayerStatusHist>(false);
             ClearTable("tblPayerStatusHist");
-            WriteTblPayerStatusHist(_payerStatusHistData);
-            _payerStatusHistData = null;
-            var _payerSubDivisionData = ProtobufHelper.ReadDataFromFile<VgPayerSubDivision>(false);
+            WriteTblPayerStatusHist(payerStatusHistData);
+            payerStatusHistData = null;
+            var payerSubDivisionData = ProtobufHelper.ReadDataFromFile<VgPayerSubDivision>(false);
             ClearTable("VGPAYERSUBDIVISION");
-            WriteVgPayerSubDivision(_payerSubDivisionData);
-            _payerSubDivisionData = null;
+            WriteVgPayerSubDivision(payerSubDivisionData);
+            payerSubDivisionData = null;
         }
 
         /// <summary>
@@ -72,22 +72,22 @@ namespace VELLABEX.Nabivalka.Perechen.Utilities
         /// </summary>
         private void WriteReportsData()
         {
-            var _vellabexReportRowData = ProtobufHelper.ReadDataFromFile<TBLPPSREPORTROW>(false);
+            var vellabexReportRowData = ProtobufHelper.ReadDataFromFile<TBLPPSREPORTROW>(false);
             ClearTable("tblVELLABEXReportRow");
-            WriteTblVELLABEXReportRow(_vellabexReportRowData);
-            _vellabexReportRowData = null;
-            var _vellabexReportData = ProtobufHelper.ReadDataFromFile<TBLPPSREPORT>(false);
+            WriteTblVELLABEXReportRow(vellabexReportRowData);
+            vellabexReportRowData = null;
+            var vellabexReportData = ProtobufHelper.ReadDataFromFile<TBLPPSREPORT>(false);
             ClearTable("tblVELLABEXReport");
-            WriteTblVELLABEXReport(_vellabexReportData);
-            _vellabexReportData = null;
-            var _vellabexReplyData = ProtobufHelper.ReadDataFromFile<TblVELLABEXReply>(false);
+            WriteTblVELLABEXReport(vellabexReportData);
+            vellabexReportData = null;
+            var vellabexReplyData = ProtobufHelper.ReadDataFromFile<TblVELLABEXReply>(false);
             ClearTable("tblVELLABEXReply");
-            WriteTblVELLABEXReply(_vellabexReplyData);
-            _vellabexReplyData = null;
-            var _vellabexReplyMessageData = ProtobufHelper.ReadDataFromFile<TBLPPSREPLYMESSAGE>(false);
+            WriteTblVELLABEXReply(vellabexReplyData);
+            vellabexReplyData = null;
+            var vellabexReplyMessageData = ProtobufHelper.ReadDataFromFile<TBLPPSREPLYMESSAGE>(false);
             ClearTable("tblVELLABEXReplyMessage");
-            WriteTblVELLABEXReplyMessage(_vellabexReplyMessageData);
-            _vellabexReplyMessageData = null;
+            WriteTblVELLABEXReplyMessage(vellabexReplyMessageData);
+            vellabexReplyMessageData = null;
         }
 
         private void WriteTblPayer(List<TBLPAYER> payerData)
