@@ -971,12 +971,12 @@ namespace VELLABEX.Nabivalka.Perechen.Utilities
         }
         public FormStateMenu(HasCurrentReport hasCurrentReport,
                          HasReply hasReply,
-						 ReportSelectorState selectedReportState,
+						 ReportSelectorState reportSelectorState,
 						 TabState tabState)
         {
             this.HasCurrentReport = hasCurrentReport;
             this.HasReply = hasReply;
-            this.ReportSelectorState = selectedReportState;
+            this.ReportSelectorState = reportSelectorState;
             this.TabState = tabState;
         }
         /// <summary>
