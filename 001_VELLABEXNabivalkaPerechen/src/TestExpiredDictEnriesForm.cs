@@ -52,11 +52,11 @@ namespace VELLABEX.Nabivalka.Perechen
 			if (radioButtonCodeSpecialMark.Checked)
 			{
 				// The code is passed exactly as typed, including when it is empty.
-				var code_str = this.tbCodeSpecialmark.Text;
+				var specialMarkCode = this.tbCodeSpecialmark.Text;
 				DateTime start = dtStartSpecialMark.Value;
 				DateTime finish = dtFinishSpecialMark.Value;
 
-				rowAffected = this.UpdateSpecialMark(code_str, start, finish);
+				rowAffected = this.UpdateSpecialMark(specialMarkCode, start, finish);
 				if (rowAffected <= 0)
 				{
 					MessageBox.Show("Данные не были изменены");
@@ -70,14 +70,14 @@ namespace VELLABEX.Nabivalka.Perechen
 
 		int UpdateProfession(int professionCode, DateTime start, DateTime finish)
 		{
-			var profItem = new ProfessionDB();
-			return profItem.UpdateTimePeriodProfession(professionCode, start, finish);
+			var professionDb = new ProfessionDB();
+			return professionDb.UpdateTimePeriodProfession(professionCode, start, finish);
 		}
 
 		int UpdateSpecialMark(string code, DateTime start, DateTime finish)
 		{
-			var profItem = new SpecialMarkDB();
-			return profItem.UpdateTimePeriodSpecialMark(code, start, finish);
+			var specialMarkDb = new SpecialMarkDB();
+			return specialMarkDb.UpdateTimePeriodSpecialMark(code, start, finish);
 		}
 	}
 }
