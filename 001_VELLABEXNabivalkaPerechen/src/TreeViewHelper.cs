@@ -45,8 +45,8 @@ namespace VELLABEX.Nabivalka.Perechen
 
                 if (nodeDocNum == null || nodeDocNum.Name != cKey)
                 {
-                    decimal restmp;
-                    if (Decimal.TryParse(cKey, NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowThousands | NumberStyles.AllowLeadingSign | NumberStyles.AllowTrailingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out restmp))
+                    decimal docNumValue;
+                    if (Decimal.TryParse(cKey, NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowThousands | NumberStyles.AllowLeadingSign | NumberStyles.AllowTrailingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out docNumValue))
                         nodeDocNum = treeView.Nodes.Add(cKey, m.Resolution);
                     else
                         nodeDocNum = treeView.Nodes.Add(cKey, m.DocNum);
