@@ -41,7 +41,7 @@ namespace VELLABEX.Nabivalka.Perechen
             if (isKeyPress)
             {
 
-                Message msg = Message.Create(this.Handle, 0x100, (IntPtr)0x27, IntPtr.Zero); // KeyEventArgs(Keys.Right).KeyValue  
+                Message msg = Message.Create(this.Handle, 0x100, (IntPtr)(int)Keys.Right, IntPtr.Zero);
                 this.WndProc(ref msg);
                 isKeyPress = false;
             }
