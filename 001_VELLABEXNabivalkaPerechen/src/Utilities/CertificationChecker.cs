@@ -10,7 +10,7 @@ namespace VELLABEX.Nabivalka.Perechen.Utilities
 {
     public class CertificationChecker
     {
-        public static void CheckCertificationOrder(VELLABEXRow selectedRow, DateTime repStartDate)
+        public static void CheckCertificationOrder(VELLABEXRow selectedRow, DateTime reportStartDate)
         {
             if (selectedRow.RowType != RowTypeEnum.DELETE)
             {
@@ -18,12 +18,12 @@ namespace VELLABEX.Nabivalka.Perechen.Utilities
                 {
                     if (selectedRow.ActualDateTo >= Validator.CertificateOrderDateForMEDRAB)
                     {
-                        using (fUnlockReason fur = new fUnlockReason(selectedRow, repStartDate,null))
+                        using (fUnlockReason unlockReasonForm = new fUnlockReason(selectedRow, reportStartDate,null))
                         {
-                            if (fur.ShowDialog() == DialogResult.OK)
+                            if (unlockReasonForm.ShowDialog() == DialogResult.OK)
                             {
-                                selectedRow.CertificationOrderDate = fur.CertificationOrderDate;
-                                selectedRow.CertificationOrderNum = fur.CertficationOrderNum;
+                                selectedRow.CertificationOrderDate = unlockReasonForm.CertificationOrderDate;
+                                selectedRow.CertificationOrderNum = unlockReasonForm.CertficationOrderNum;
                             }
                         }
                     }
