@@ -70,7 +70,7 @@ namespace VELLABEX.Nabivalka.Perechen
             // 
             // pictureBox1
             // 
-            this.pictureBox1.Image = ((System.Drawing.Image)(VELLABEX.Nabivalka.Helpers.BitmapUtils.Load("Images/progress.gif")));
+            this.pictureBox1.Image = VELLABEX.Nabivalka.Helpers.BitmapUtils.Load("Images/progress.gif");
             this.pictureBox1.Location = new System.Drawing.Point(171, 84);
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new System.Drawing.Size(46, 35);
