@@ -50,7 +50,7 @@ namespace VELLABEX.Nabivalka.Perechen
 
         private void btnExtendPeriod_Click(object sender, EventArgs e)
         {
-            EditPeriodInUloadedRow();
+            EditPeriodInUnloadedRow();
             // The filter is applied again so the grid shows the edited period.
             btnEditFilter_Click(sender, e);
         }

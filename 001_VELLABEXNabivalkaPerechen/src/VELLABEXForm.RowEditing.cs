@@ -209,7 +209,7 @@ namespace VELLABEX.Nabivalka.Perechen
         }
 
         /// <summary>
-        /// Period edits are always routed through the not-unloaded path; EditPeriodInUloadedRow is
+        /// Period edits are always routed through the not-unloaded path; EditPeriodInUnloadedRow is
         /// not called from here.
         /// </summary>
         private void btnEditPeriods_Click(object sender, EventArgs e)
@@ -575,7 +575,7 @@ namespace VELLABEX.Nabivalka.Perechen
         /// so the loop ends only on Cancel, on a cancelled unlock dialog, or after the
         /// validate/save attempt.
         /// </summary>
-        private void EditPeriodInUloadedRow()
+        private void EditPeriodInUnloadedRow()
         {
             VELLABEXRow selectedRow = GetSelectedRow();
             if (RowHasSpecialMarkIssue(selectedRow))
