@@ -22,13 +22,13 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
 			var doc = new XmlDocument();
 			// The root is parsed from a string so the xsi prefix and schema location are declared
 			// together; the schema path is written as given, relative to the file.
-			string loadSrting = @"<report xsi:noNamespaceSchemaLocation=""" + XSDFileName + "\" xmlns:xsi=\"" + xmlNamespace + "\"/>";
-			doc.LoadXml(loadSrting);
+			string rootXml = @"<report xsi:noNamespaceSchemaLocation=""" + XSDFileName + "\" xmlns:xsi=\"" + xmlNamespace + "\"/>";
+			doc.LoadXml(rootXml);
 			var xroot = doc.DocumentElement;
 
 			// The declaration must sit before the root element, so it is inserted, not appended.
-			var xmlDoc2 = doc.CreateXmlDeclaration("1.0", "UTF-8", null);
-			doc.InsertBefore(xmlDoc2, xroot);
+			var xmlDeclaration = doc.CreateXmlDeclaration("1.0", "UTF-8", null);
+			doc.InsertBefore(xmlDeclaration, xroot);
 
 			if (xroot != null)
 			    xroot.SetAttribute("payerNum", report.PayerId.ToString());
@@ -267,10 +267,10 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
 		    tosavestring = tosavestring.Append('>');
 
 		    // StreamWriter defaults to UTF-8 without BOM and overwrites an existing file.
-		    using (StreamWriter sr = new StreamWriter(fileName))
+		    using (StreamWriter fileWriter = new StreamWriter(fileName))
 		    {
-		        sr.Write(tosavestring);
-		        sr.Flush();
+		        fileWriter.Write(tosavestring);
+		        fileWriter.Flush();
 		    }
 		}
 	}
