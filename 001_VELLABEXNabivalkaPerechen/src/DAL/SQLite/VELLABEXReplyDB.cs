@@ -94,16 +94,16 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
         private int GetNextReplyID()
         {
             string selectMaxReplyId = "select max(ifnull(vellabexReplyID,0)) from tblVELLABEXReply";
-            int replayId;
+            int replyId;
             using (var selectCommand = new SQLiteCommand(selectMaxReplyId, GetConnection())) {
-                object replayIdObj = selectCommand.ExecuteScalar();
-                if (replayIdObj == DBNull.Value)
-                    replayId = 0;
+                object replyIdObj = selectCommand.ExecuteScalar();
+                if (replyIdObj == DBNull.Value)
+                    replyId = 0;
                 else
-                    replayId = Convert.ToInt32(selectCommand.ExecuteScalar());
-                replayId++;
+                    replyId = Convert.ToInt32(selectCommand.ExecuteScalar());
+                replyId++;
             }
-            return replayId;
+            return replyId;
         }
 
         /// <summary>
