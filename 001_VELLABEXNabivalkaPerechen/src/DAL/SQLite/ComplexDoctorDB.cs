@@ -63,7 +63,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
         /// </summary>
         public int GetComplexDoctorCode(string post, string department)
         {
-            int list;
+            int code;
             const string cmd = @" SELECT COMPLEXDOCTORCODE FROM TBLCOMPLEXDOCTOR WHERE DEPARTMENTNAME=@departmentName AND DOCTORPOST=@doctorPost";
             using (SQLiteCommand command = new SQLiteCommand(cmd, GetConnection()))
             {
@@ -71,10 +71,10 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
                 command.Parameters.Add(CreateInputParameter("@departmentName", DbType.String, department));
                 // ExecuteScalar returns null when no row matches the pair, which Convert.ToString
                 // turns into ""; if several rows match, only the first is used.
-                int.TryParse(Convert.ToString(command.ExecuteScalar(), CultureInfo.InvariantCulture),NumberStyles.Number, CultureInfo.InvariantCulture, out list);
+                int.TryParse(Convert.ToString(command.ExecuteScalar(), CultureInfo.InvariantCulture),NumberStyles.Number, CultureInfo.InvariantCulture, out code);
             }
 
-            return list;
+            return code;
         }
 
         /// <summary>
