@@ -75,8 +75,8 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
             {
                 return professionDetailDTO;
             }
-            string str = "SELECT professionDetailId, professionDetailCode, professionDetailTypeCode,        professionDetailName, professionDetailType FROM tblProfessionDetail WHERE 1 = 1 AND professionDetailId = @ProfessionDetailId ORDER BY professionDetailId";
-            using (SQLiteCommand cmd = new SQLiteCommand(str, GetConnection()))
+            string cmdText = "SELECT professionDetailId, professionDetailCode, professionDetailTypeCode,        professionDetailName, professionDetailType FROM tblProfessionDetail WHERE 1 = 1 AND professionDetailId = @ProfessionDetailId ORDER BY professionDetailId";
+            using (SQLiteCommand cmd = new SQLiteCommand(cmdText, GetConnection()))
             {
                 cmd.Parameters.Add(CreateInputParameter("@ProfessionDetailId", DbType.Int32, professionDetailId));
                 List<ProfessionDetailDTO> list = this.GetProfessionDetails(cmd);
