@@ -99,12 +99,12 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite {
             var vellabexOrgStatuses = new List<PayerStatus>();
             using (SQLiteDataReader dataReader = command.ExecuteReader()) {
                 while (dataReader.Read()) {
-                    var s = new PayerStatus(
+                    var status = new PayerStatus(
                         dataReader.IsDBNull(0) ? BaseDTO.Int_NullValue : Convert.ToInt32(dataReader.GetInt16(0)),
                         dataReader.IsDBNull(1) ? BaseDTO.DateTime_NullValue : dataReader.GetDateTime(1),
                         dataReader.IsDBNull(2) ? BaseDTO.DateTime_NullValue : dataReader.GetDateTime(2),
                         dataReader["vellabexOrgCode"] == DBNull.Value ? "" : dataReader["vellabexOrgCode"].ToString());
-                    vellabexOrgStatuses.Add(s);
+                    vellabexOrgStatuses.Add(status);
                 }
             }
             return vellabexOrgStatuses;
