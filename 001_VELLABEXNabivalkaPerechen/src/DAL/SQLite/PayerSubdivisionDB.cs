@@ -23,7 +23,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
 
         private const string Sort = "ORDER BY payerSubdivisionId";
 
-        private const string SelectCmdD = @"SELECT payerSubdivisionName, shortPayerSubdivisionName, payerSubdivisionDictName, address, subdivisionCode,  regDate, regReasonTypeName, regReasonNum, regDocDate, liquidationDate, liquidationReasonTypeName, liquidationReasonNum, liquidationDocDate FROM vgpayersubdivision  WHERE 1 = 1 ";
+        private const string SelectDetailCmd = @"SELECT payerSubdivisionName, shortPayerSubdivisionName, payerSubdivisionDictName, address, subdivisionCode,  regDate, regReasonTypeName, regReasonNum, regDocDate, liquidationDate, liquidationReasonTypeName, liquidationReasonNum, liquidationDocDate FROM vgpayersubdivision  WHERE 1 = 1 ";
 
         /// <summary>
         /// Columns must be read in ascending order because the reader uses SequentialAccess; a NULL
@@ -95,7 +95,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
             PayerSubdivisionDTO result;
             // The id is appended as invariant-culture text, so no group separators or culture
             // digits reach the SQL.
-            string cmd = SelectCmdD + " and payerSubdivisionId = " + subdivisionId.ToString(CultureInfo.InvariantCulture);
+            string cmd = SelectDetailCmd + " and payerSubdivisionId = " + subdivisionId.ToString(CultureInfo.InvariantCulture);
             using (SQLiteCommand command = new SQLiteCommand(cmd, GetConnection()))
             {
                 result = GetDatailPayerSubdivisions(command);
@@ -205,14 +205,14 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
         /// Departments allowed for a profession with the given special mark; an empty list means
         /// none are linked.
         /// </summary>
-        public List<OrganizationDepartmentDTO> GetProfDepartmentsID(Int32 professionId, Int32 speialMarkId)
+        public List<OrganizationDepartmentDTO> GetProfDepartmentsID(Int32 professionId, Int32 specialMarkId)
         {
             List<OrganizationDepartmentDTO> profDepartsList = new List<OrganizationDepartmentDTO>();
                         const string cmd = @"SELECT orgSubTypeID, orgSubTypeName FROM  tblOrgSubType WHERE orgSubTypeID IN (SELECT departmentId FROM TBLPROFESSION_DEPARTMENT WHERE professionId = @ProfessionID AND specialMarkId = @specialMarkId)";
             using (SQLiteCommand command = new SQLiteCommand(cmd, GetConnection()))
             {
                 command.Parameters.Add(CreateInputParameter("@ProfessionID", DbType.Int32, professionId));
-                command.Parameters.Add(CreateInputParameter("@specialMarkId", DbType.Int32, speialMarkId));
+                command.Parameters.Add(CreateInputParameter("@specialMarkId", DbType.Int32, specialMarkId));
                 using (SQLiteDataReader reader = command.ExecuteReader())
                 while (reader.Read())
                 {
