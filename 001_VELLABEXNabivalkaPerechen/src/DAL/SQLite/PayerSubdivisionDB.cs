@@ -197,8 +197,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
             // Joins kind, subkind and type with ". ", dropping a part that is NULL, because '. '
             // || NULL yields NULL and ifnull turns it into ''.
             string cmd = @"SELECT vellabexOrgKindName || ifnull('. ' || vellabexOrgSubKindName, '') || ifnull('. ' || vellabexOrgTypeName, '') FROM tblVELLABEXOrgStatus WHERE vellabexOrgStatusId = " + orgStatusId;
-            String result = BaseDB.ExecuteScalar(cmd).ToString();
-            return result;
+            return BaseDB.ExecuteScalar(cmd).ToString();
         }
 
         /// <summary>
@@ -237,8 +236,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
                 // found.
                 while (reader.Read())
                 {
-                    String result = reader.IsDBNull(0) ? BaseDTO.String_NullValue : reader.GetString(0);
-                    return result;
+                    return reader.IsDBNull(0) ? BaseDTO.String_NullValue : reader.GetString(0);
                 }
             }
             return BaseDTO.String_NullValue;
@@ -257,8 +255,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
                 using (SQLiteDataReader reader = command.ExecuteReader())
                 while (reader.Read())
                 {
-                    String result = reader.IsDBNull(0) ? BaseDTO.String_NullValue : reader.GetString(0);
-                    return result;
+                    return reader.IsDBNull(0) ? BaseDTO.String_NullValue : reader.GetString(0);
                 }
             }
             return BaseDTO.String_NullValue;

@@ -198,14 +198,12 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
         public DateTime GetSpecialMarkBeginDate(string specialMarkCode)
         {
             const string cmdText = "SELECT implementationDate FROM tblVELLABEXSpecialMark WHERE specialMarkCode = @SpecialMarkCode";
-            DateTime dateTime = GetDate(cmdText, "@SpecialMarkCode", DbType.String, specialMarkCode);
-            return dateTime;
+            return GetDate(cmdText, "@SpecialMarkCode", DbType.String, specialMarkCode);
         }
         public DateTime GetSpecialMarkEndDate(string specialMarkCode)
         {
             const string cmdText = "SELECT exclusionDate FROM tblVELLABEXSpecialMark WHERE specialMarkCode = @SpecialMarkCode";
-            DateTime dateTime = GetDate(cmdText, "@SpecialMarkCode", DbType.String, specialMarkCode);
-            return dateTime;
+            return GetDate(cmdText, "@SpecialMarkCode", DbType.String, specialMarkCode);
         }
         /// <summary>
         /// Every row with this code is updated; the time part of both dates is dropped, and the

@@ -116,9 +116,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
             // no reply.
             int maxReportID = VELLABEXReportDB.GetMaxReportId();
 
-            VELLABEXReply reply = LoadFromDB(maxReportID);
-
-            return reply;
+            return LoadFromDB(maxReportID);
         }
 
         /// <summary>

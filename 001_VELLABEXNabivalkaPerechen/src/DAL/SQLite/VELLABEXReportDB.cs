@@ -88,8 +88,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
 			VELLABEXReport report = GetReport(reportID);
 
 			VELLABEXRowDB rowDb = new VELLABEXRowDB();
-			List<VELLABEXRow> Rows = rowDb.LoadReportRows(reportID);
-			report.Rows = Rows;
+			report.Rows = rowDb.LoadReportRows(reportID);
 
 			return report;
 		}
@@ -175,8 +174,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
         public static int GetLastClosedReportId()
         {
             string query = "select ifnull(max(vellabexReportID),0) from tblVELLABEXReport where ifnull(isClosed,0) = 1";
-            int maxReportID = Convert.ToInt32(ExecuteScalar(query)); 
-            return maxReportID;
+            return Convert.ToInt32(ExecuteScalar(query));
         }
 
         public static VELLABEXReport GetLastReport()
@@ -306,14 +304,11 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
 		/// <returns>ID</returns>
 		public static int GetCurrentReportId()
 		{
-			int res;
 			// The current report is the newest one not marked closed; NULL isClosed counts as
 			// open. 0 means none.
 			string query = "select ifnull(max(vellabexReportID),0) from tblVELLABEXReport where ifnull(isClosed,0) <> 1";
 
-			res = Convert.ToInt32(ExecuteScalar(query));
-
-			return res;
+			return Convert.ToInt32(ExecuteScalar(query));
 		}
 
 		/// <summary>

@@ -182,8 +182,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
         public VELLABEXRow LoadRow(int rowID, int reportID)
         {
             string commandText = _selectRowCommandText + " where vellabexReportRowId = " + rowID.ToString() + " and p.vellabexReportID <" + reportID.ToString();
-            VELLABEXRow vellabex_row = ExecuteLoadRowSQL(commandText);
-            return vellabex_row;
+            return ExecuteLoadRowSQL(commandText);
         }
 
         public VELLABEXRow LoadRowWithCancelDate(int rowId)
@@ -191,15 +190,13 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
             // ExecuteLoadRowSQL keeps the last row read. With this ascending order that is the
             // match with the highest vellabexReportID, the latest version.
             string commandText = _selectRowCommandText + " where vellabexReportRowId = " + rowId.ToString() + " and date(cancelDate) is not null order by p.vellabexReportID, vellabexReportRowID";
-            VELLABEXRow vellabex_row = ExecuteLoadRowSQL(commandText);
-            return vellabex_row;
+            return ExecuteLoadRowSQL(commandText);
         }
 
         public VELLABEXRow LoadRowWithNoCancelDate(int rowId)
         {
             string commandText = _selectRowCommandText + " where vellabexReportRowId = " + rowId.ToString() + " and date(cancelDate) is null";
-            VELLABEXRow vellabex_row = ExecuteLoadRowSQL(commandText);
-            return vellabex_row;
+            return ExecuteLoadRowSQL(commandText);
         }
 
         /// <summary>
@@ -475,8 +472,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
         /// </summary>
         public VELLABEXRow GetLastRowVer(int rowId)
         {
-            VELLABEXRow row = LoadRow(rowId);
-            return row;
+            return LoadRow(rowId);
         }
 
         public static int GetNextRowID()
@@ -611,8 +607,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
             // A missing row makes ExecuteScalar return null, and Convert.ToString turns that into
             // an empty string, which is mapped to UNDEFINED.
             if (type.Length == 0) return RowTypeEnum.UNDEFINED;
-            RowTypeEnum result = (RowTypeEnum)Enum.Parse(typeof(RowTypeEnum), type, true);
-            return result;
+            return (RowTypeEnum)Enum.Parse(typeof(RowTypeEnum), type, true);
         }
 
         public void IncrementDeletedByReportNum(int rowId)
