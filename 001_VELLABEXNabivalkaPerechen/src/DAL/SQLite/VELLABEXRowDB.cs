@@ -614,7 +614,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
         {
             // In SQL, null + 1 stays null, so a row without a value here is left unchanged.
             string commandText = "update tblVELLABEXReportRow set deletedByReportNum = deletedByReportNum + 1 where vellabexReportRowID = " + rowId.ToString();
-            object rowsAffected = BaseDB.ExecuteNonQuery(commandText);
+            BaseDB.ExecuteNonQuery(commandText);
         }
 
         public void UpdateDeletedRow(int rowId, int deletedRowId)
@@ -622,7 +622,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
             // This sets the forward link that GetChildRow follows. It matches on the row id alone,
             // so every report's copy of that row is updated.
             string commandText = "update tblVELLABEXReportRow set deletedByRow = " + deletedRowId.ToString() + " where vellabexReportRowId = " + rowId.ToString();
-            object rowsAffected = BaseDB.ExecuteNonQuery(commandText);
+            BaseDB.ExecuteNonQuery(commandText);
         }
 
 
