@@ -553,7 +553,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
             row.ReportRowId = Convert.ToInt32(reader.GetDecimal(0));
             row.OrderNum = reader.GetInt32(1);
             row.Reason = reader.IsDBNull(2) ? BaseDTO.String_NullValue : reader.GetString(2);
-            row.ProfessionCode = reader.IsDBNull(3) ? BaseDTO.Int_NullValue : Convert.ToInt32(reader.GetInt32(3));
+            row.ProfessionCode = reader.IsDBNull(3) ? BaseDTO.Int_NullValue : reader.GetInt32(3);
             row.DepartmentName = reader.IsDBNull(4) ? BaseDTO.String_NullValue : reader.GetString(4);
             row.SpecialMark = reader.IsDBNull(5) ? BaseDTO.String_NullValue : reader.GetString(5);
             row.ActivityTypeCode = reader.IsDBNull(6) ? BaseDTO.String_NullValue : reader.GetString(6);
