@@ -139,8 +139,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
 
         public void SetPayerSubdivisionName(int rowId, string payerSubdivisionName)
         {
-            string commandText = "";
-            commandText = "update tblVELLABEXReportRow set PayerSubdivision = @PayerSubdivision where vellabexReportRowID = " + rowId.ToString();
+            string commandText = "update tblVELLABEXReportRow set PayerSubdivision = @PayerSubdivision where vellabexReportRowID = " + rowId.ToString();
             using (SQLiteCommand command = new SQLiteCommand(commandText, GetConnection()))
             {
                 command.Parameters.Add(CreateInputParameter("@PayerSubdivision", DbType.String, payerSubdivisionName));
@@ -153,8 +152,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
         /// </summary>
         public void SetPayerSubdivisionName(int rowId, string payerSubdivisionName, SQLiteTransaction tr)
         {
-            string commandText = "";
-            commandText = "update tblVELLABEXReportRow set PayerSubdivision = @PayerSubdivision where vellabexReportRowID = " + rowId.ToString();
+            string commandText = "update tblVELLABEXReportRow set PayerSubdivision = @PayerSubdivision where vellabexReportRowID = " + rowId.ToString();
             using (SQLiteCommand command = new SQLiteCommand(commandText, tr.Connection, tr))
             {
                 command.Parameters.Add(CreateInputParameter("@PayerSubdivision", DbType.String, payerSubdivisionName));
