@@ -357,8 +357,8 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
 
         public void SaveToXml(string fileName, VELLABEXReport report)
         {
-            VELLABEXReportXml prxml = new VELLABEXReportXml();
-            prxml.SaveToXml(fileName, report);
+            VELLABEXReportXml reportXml = new VELLABEXReportXml();
+            reportXml.SaveToXml(fileName, report);
         }
 
 		#endregion
@@ -405,8 +405,8 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
                     // its own by report id.
                     if (!reader.IsDBNull(12))
                     {
-                        VELLABEXReplyDB pprDb = new VELLABEXReplyDB();
-                        report.Reply = pprDb.LoadFromDB(report.ReportId);
+                        VELLABEXReplyDB replyDb = new VELLABEXReplyDB();
+                        report.Reply = replyDb.LoadFromDB(report.ReportId);
                     }
                 }
             }
@@ -485,9 +485,9 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
         {
             foreach (var row in report.Rows)
             {
-                VELLABEXRowDB prdb = new VELLABEXRowDB();
+                VELLABEXRowDB rowDb = new VELLABEXRowDB();
                 row.ReportId = report.ReportId;
-                prdb.SaveRow(row);
+                rowDb.SaveRow(row);
             }
         }
 
