@@ -223,8 +223,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
 		public static VELLABEXReport GetNewReport(VELLABEXReport.OnInvalidRowDelegate onInvalid = null)
 		{
             VELLABEXReport newReport = Factories.VELLABEXReport();
-			DateTime now = DateTime.Now;
-            newReport.StartDate = now;
+            newReport.StartDate = DateTime.Now;
 
 			newReport.UnloadDate = BaseDTO.DateTime_NullValue;
 
@@ -234,8 +233,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
         public static VELLABEXReport GetNewReportForTests(VELLABEXReport.OnInvalidRowDelegate onInvalid = null)
         {
             VELLABEXReport newReport = Factories.VELLABEXReport();
-            DateTime now = DateTime.Now;
-            newReport.StartDate = now;
+            newReport.StartDate = DateTime.Now;
 
             // The fixed date is kept for backwards compatibility.
             newReport.PayerDocDate = new DateTime(2004, 1, 1); //backwards compatibility
