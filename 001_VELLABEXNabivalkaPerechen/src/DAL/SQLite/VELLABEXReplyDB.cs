@@ -143,7 +143,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
                     reply = new VELLABEXReply();
                     reply.ReplyId = Convert.ToInt32(dr.GetDecimal(0));
                     reply.ReportId = Convert.ToInt32(dr.GetDecimal(1));
-                    // Any stored status other than ValidReply is treated as NotValidReply.
+                    // Any stored status other than OK is treated as ERROR.
                     reply.Status = Convert.ToInt32(dr.GetInt16(2)) == Convert.ToInt32(ReplyStatusEnum.OK) ? ReplyStatusEnum.OK : ReplyStatusEnum.ERROR;
                     // A NULL date reads back as MinValue, which matches how SaveToDB stores a
                     // missing date.
