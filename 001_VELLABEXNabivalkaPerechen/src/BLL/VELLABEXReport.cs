@@ -41,9 +41,7 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
             if (!report.IsClosed)
             {
                 row.ReportId = report.ReportId;
-                int newRowID = _vellabexRowNabivalkaDb.SaveRow(row);
-
-                return newRowID;
+                return _vellabexRowNabivalkaDb.SaveRow(row);
             }
             return -1;
         }
@@ -541,10 +539,8 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
                 _vellabexRowNabivalkaDb.SaveRow(row);
                 i++;
             }
-                        
-            bool result = true;     
 
-            return result;
+            return true;
         }
 
         #endregion

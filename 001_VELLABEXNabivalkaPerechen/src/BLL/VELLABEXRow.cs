@@ -162,8 +162,7 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
             {
                 if (RowType == RowTypeEnum.DELETE) return DateTime_NullValue; // Хотя функция используется не для отмененных строк, убстрахуемся
                 // Same cancel rule as IsActualRow: last day is the day before CancelDate.
-                var actualDateTo = CancelDate != DateTime_NullValue && CancelDate != DateTime.MinValue ? CancelDate.AddDays(-1).Date : EndDate.Date;
-                return actualDateTo;
+                return CancelDate != DateTime_NullValue && CancelDate != DateTime.MinValue ? CancelDate.AddDays(-1).Date : EndDate.Date;
             }
         }
         
