@@ -603,14 +603,14 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
             }
         }
 
-        public ReplyStatusEnum LoadXmlTestResponse(int test_respType)
+        public ReplyStatusEnum LoadXmlTestResponse(int testResponseType)
         {
             VELLABEXReply reply;
             VELLABEXReplyDB replyDB = new VELLABEXReplyDB();
 
             // Type 0 gives an accepted reply; any other value gives a rejection with one message
             // per row.
-            if (test_respType == 0) reply = GetOKTestReply();
+            if (testResponseType == 0) reply = GetOKTestReply();
             else reply = GetErrorTestReply();
 
             replyDB.SaveToDB(reply);
