@@ -39,7 +39,7 @@ namespace VELLABEX.Nabivalka.Perechen.BLL
                 if (_professionSelectionScenario == int.MinValue)
                 {
                     ParamsDB paramsDB = new ParamsDB();
-                    _professionSelectionScenario = paramsDB.GetScenarion();
+                    _professionSelectionScenario = paramsDB.GetScenario();
                 }
                 return _professionSelectionScenario;
             }

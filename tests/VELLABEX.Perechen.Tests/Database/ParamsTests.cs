@@ -14,7 +14,7 @@ namespace VELLABEX.Perechen.Tests.Database
             Params.ProfessionSelectionScenario = 2;
             Params.Save();
 
-            Assert.Equal(2, new ParamsDB().GetScenarion());
+            Assert.Equal(2, new ParamsDB().GetScenario());
 
             Params.ProfessionSelectionScenario = 1;
             Params.Save();

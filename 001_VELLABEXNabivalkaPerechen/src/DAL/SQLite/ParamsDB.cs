@@ -15,7 +15,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
         /// <summary>
         /// Falls back to scenario 1 when the parameter table has no row or the column is NULL.
         /// </summary>
-        public Int32 GetScenarion()
+        public Int32 GetScenario()
         {
             const string cmd = @"select professionScenario from tblReportParam";
             var result = 1;
