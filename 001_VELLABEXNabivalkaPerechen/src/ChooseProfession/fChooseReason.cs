@@ -19,7 +19,7 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
 
         private void FillReasons()
         {
-            foreach (var reason in new VELLABEXReasonDAL().GetsReasons())
+            foreach (var reason in new VELLABEXReasonDAL().GetReasons())
                 lbReasons.Items.Add(new ReasonItem { ReasonId = reason.Key, DisplayText = reason.Value });
             if (lbReasons.Items.Count > 0)
                 lbReasons.SelectedIndex = 0;

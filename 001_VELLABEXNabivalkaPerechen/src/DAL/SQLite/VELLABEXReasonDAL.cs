@@ -11,7 +11,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
 	/// </summary>
 	internal class VELLABEXReasonDAL : BaseDB
 	{
-        public Dictionary<int, string> GetsReasons(int professionId){
+        public Dictionary<int, string> GetReasons(int professionId){
             var reasons = new Dictionary<int, string>();
             string commandText = "SELECT * FROM tblVELLABEXReason WHERE vellabexReasonId IN " +
                                         "(SELECT REASONID FROM tblVELLABEXProfession_SpecialMark WHERE PROFESSIONID=@PROFID)";
@@ -34,7 +34,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
         /// <summary>
         /// Every reason, ordered by id, as "code description" under its id.
         /// </summary>
-        public Dictionary<int, string> GetsReasons()
+        public Dictionary<int, string> GetReasons()
         {
             var reasons = new Dictionary<int, string>();
             const string commandText = "SELECT vellabexReasonId, reasonCode, reasonName FROM tblVELLABEXReason ORDER BY vellabexReasonId";
