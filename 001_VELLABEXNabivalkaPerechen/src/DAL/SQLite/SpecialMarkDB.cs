@@ -152,9 +152,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
             {
                 command.Parameters.Add(CreateInputParameter("@SpecialMarkId", DbType.Int32, specialMarkId));
 
-                List<SpecialMarkDTO> specialMarkDTOList = null;
-
-                specialMarkDTOList = GetSpecialMarks(command);
+                List<SpecialMarkDTO> specialMarkDTOList = GetSpecialMarks(command);
 
                 if (specialMarkDTOList.Count == 1)
                     specialMarkDTO = specialMarkDTOList[0];
@@ -180,9 +178,7 @@ namespace VELLABEX.Nabivalka.Perechen.DAL.SQLite
                 command.Parameters.Add(CreateInputParameter("@ProfessionId", DbType.Int32, professionId));
                 command.Parameters.Add(CreateInputParameter("@ActualDate", DbType.DateTime, actualDate));
 
-                List<SpecialMarkDTO> specialMarkDTOList = null;
-
-                specialMarkDTOList = GetSpecialMarks(command);
+                List<SpecialMarkDTO> specialMarkDTOList = GetSpecialMarks(command);
 
                 if (specialMarkDTOList.Count == 1)
                     specialMarkDTO = specialMarkDTOList[0];
