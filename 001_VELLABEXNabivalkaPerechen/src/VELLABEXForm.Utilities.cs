@@ -383,7 +383,7 @@ namespace VELLABEX.Nabivalka.Perechen {
 				var actualReportDateEnd = GetActualEndDate();
 				printDataGrid = printData.GetDGVForActualReport(dgvReport, report);
 				titleBlock = printData.GetActualReportHeader(report, payerOrgName, actualReportDateFrom, actualReportDateEnd);
-				footer = printData.GettActualReportFooter();
+				footer = printData.GetActualReportFooter();
 				footerTemp = new VELLABEX.Nabivalka.Common.CustomPrintModule.PrintBlocks.FooterPrintBlock();
 				showRowsFilter = true;
 			} else if (IsAllRowsReportSelected()) {
@@ -397,7 +397,7 @@ namespace VELLABEX.Nabivalka.Perechen {
 				VELLABEXReport printReport = VELLABEXReportDB.LoadFromDB(reportId);
 				printDataGrid = printData.GetDataGridViewForPrinting(dgvReport, printReport, isPrintSelected);
 				titleBlock = printData.GetHeader(printReport, payerOrgName,payerOrgShortName);
-				footer = printData.GettActualReportFooter();
+				footer = printData.GetActualReportFooter();
 				footerTemp = new VELLABEX.Nabivalka.Common.CustomPrintModule.PrintBlocks.FooterPrintBlock();
 			}
 			if (printType == PrintType.Selected) {

@@ -324,7 +324,7 @@ namespace VELLABEX.Nabivalka.Perechen.Printing
             return new TitleEndPrintBlock(headerBlocks);
         }
 
-        public TitleEndPrintBlock GettActualReportFooter()
+        public TitleEndPrintBlock GetActualReportFooter()
         {
             List<StringBlock> footerBlocks = new List<StringBlock>();
 
