@@ -115,7 +115,7 @@ namespace VELLABEX.Nabivalka.Perechen
                                 if (fUnlockReason.ShowDialog() == DialogResult.OK)
                                 {
                                     newDate = fUnlockReason.CertificationOrderDate;
-                                    newNum = fUnlockReason.CertficationOrderNum;
+                                    newNum = fUnlockReason.CertificationOrderNum;
                                 }
                                 else
                                     return;
@@ -621,7 +621,7 @@ namespace VELLABEX.Nabivalka.Perechen
                             if (fUnlockReason.ShowDialog() == DialogResult.OK)
                             {
                                 newDate = fUnlockReason.CertificationOrderDate;
-                                newNum = fUnlockReason.CertficationOrderNum;
+                                newNum = fUnlockReason.CertificationOrderNum;
                             }
                             else
                                 return;
@@ -735,7 +735,7 @@ namespace VELLABEX.Nabivalka.Perechen
                             if (fUnlockReason.ShowDialog() == DialogResult.OK)
                             {
                                 selectedRow.CertificationOrderDate = fUnlockReason.CertificationOrderDate;
-                                selectedRow.CertificationOrderNum = fUnlockReason.CertficationOrderNum;
+                                selectedRow.CertificationOrderNum = fUnlockReason.CertificationOrderNum;
                             }
                             else
                             {

@@ -435,7 +435,7 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
                         if (unlockReasonForm.ShowDialog() == DialogResult.OK)
                         {
                             rowData.CertificationOrderDate = unlockReasonForm.CertificationOrderDate;
-                            rowData.CertificationOrderNum = unlockReasonForm.CertficationOrderNum;
+                            rowData.CertificationOrderNum = unlockReasonForm.CertificationOrderNum;
                         }
                         else
                         {

@@ -8,11 +8,11 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
 {
     /// <summary>
     /// Number and date of the certification order that a МЕДРАБ row needs from 10.07.2016 on. The
-    /// caller reads CertficationOrderNum and CertificationOrderDate after DialogResult.OK.
+    /// caller reads CertificationOrderNum and CertificationOrderDate after DialogResult.OK.
     /// </summary>
     public partial class fUnlockReason : Form
     {
-        public string CertficationOrderNum { get { return txtOrderNum.Text.Trim(); } }
+        public string CertificationOrderNum { get { return txtOrderNum.Text.Trim(); } }
 
         public DateTime CertificationOrderDate { get { return dtOrderDate.Value; } }
 
@@ -35,7 +35,7 @@ namespace VELLABEX.Nabivalka.Perechen.ChooseProfession
 
         private void btnOk_Click(object sender, EventArgs e)
         {
-            if (CertficationOrderNum.Length == 0 || !dtOrderDate.IsValidDate)
+            if (CertificationOrderNum.Length == 0 || !dtOrderDate.IsValidDate)
             {
                 MessageBox.Show("Укажите номер и дату приказа по аттестации.", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;

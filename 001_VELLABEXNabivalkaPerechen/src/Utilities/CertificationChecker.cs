@@ -23,7 +23,7 @@ namespace VELLABEX.Nabivalka.Perechen.Utilities
                             if (unlockReasonForm.ShowDialog() == DialogResult.OK)
                             {
                                 selectedRow.CertificationOrderDate = unlockReasonForm.CertificationOrderDate;
-                                selectedRow.CertificationOrderNum = unlockReasonForm.CertficationOrderNum;
+                                selectedRow.CertificationOrderNum = unlockReasonForm.CertificationOrderNum;
                             }
                         }
                     }

@@ -90,7 +90,7 @@ namespace VELLABEX.Perechen.Tests.Dialogs
                 Find<TextBox>(form, "txtOrderNum").Text = " 15-а ";
                 Type(Find<InputDateControl>(form, "dtOrderDate"), "20122023");
                 ClickOk(form);
-                Assert.Equal("15-а", form.CertficationOrderNum);
+                Assert.Equal("15-а", form.CertificationOrderNum);
                 Assert.Equal(new DateTime(2023, 12, 20), form.CertificationOrderDate);
             }
         }
