@@ -149,10 +149,10 @@ namespace VELLABEX.Domain.Perechen.BLL
                          IReportInspectionDB reportInspectionDB,
                          ValidationLocation validationLocation)
 		{
-			var validation = new Validator(professionDB, specialMarkDB, vellabexPayerDB, payerSubdivisionDB, vellabexRowDB, reportRowLockDB, activityTypeCodeDB, reportInspectionDB, validationLocation);
+			var validator = new Validator(professionDB, specialMarkDB, vellabexPayerDB, payerSubdivisionDB, vellabexRowDB, reportRowLockDB, activityTypeCodeDB, reportInspectionDB, validationLocation);
 			// Marks the validator as built for recalculation, not for ordinary validation.
-			validation._fromRecontrol = true;
-			return validation;
+			validator._fromRecontrol = true;
+			return validator;
 		}
 
 		public string GetErrorMessage()
@@ -709,28 +709,28 @@ namespace VELLABEX.Domain.Perechen.BLL
         [ValidationRule]
         private void Rule9()
         {
-            DateTime data;
+            DateTime orgStatusEndDate;
             if (row.IsSubdivisionRow)
-                data = PayerSubdivisionDB.GetOrgStatusEndDate(row.PayerSubdivisionId);
+                orgStatusEndDate = PayerSubdivisionDB.GetOrgStatusEndDate(row.PayerSubdivisionId);
             else
             {
                 switch (validationLocation)
                 {
                     case ValidationLocation.CLIENT:
-                        data = VELLABEXPayerDB.GetOrgStatusEndDate(reportStartDate);
+                        orgStatusEndDate = VELLABEXPayerDB.GetOrgStatusEndDate(reportStartDate);
                         break;
                     case ValidationLocation.SERVER:
-                        data = VELLABEXPayerDB.GetOrgStatusEndDate(reportStartDate, payerId);
+                        orgStatusEndDate = VELLABEXPayerDB.GetOrgStatusEndDate(reportStartDate, payerId);
                         break;
                     default:
                         throw new InvalidOperationException("ValidationLocation не установлено");
                 }
             }
             // A missing status end date means the organisation still exists.
-            if (data != BaseDTO.DateTime_NullValue)
-                if (!(actualDateFrom <= data.Date))
+            if (orgStatusEndDate != BaseDTO.DateTime_NullValue)
+                if (!(actualDateFrom <= orgStatusEndDate.Date))
                     errorMessageList.AddMessage(String.Format(ValidationMessages.Rule_203003.Text,
-                        actualDateFrom.ToShortDateString(), data.ToShortDateString()), ValidationMessages.Rule_203003.Code);
+                        actualDateFrom.ToShortDateString(), orgStatusEndDate.ToShortDateString()), ValidationMessages.Rule_203003.Code);
         }
 
 
@@ -1747,13 +1747,13 @@ namespace VELLABEX.Domain.Perechen.BLL
                 // A lock applies only when every field it sets matches the row. Each mismatch
                 // moves on to the next lock with continue. A lock whose field holds the null
                 // marker does not restrict on that field.
-                foreach (ReportRowLock lock1 in locks)
+                foreach (ReportRowLock rowLock in locks)
                 {
                     //Проверки на удовлетворение строки А условию запрета
-                    if (!BaseDTO.IsNullValue(lock1.ActivityTypeCode) && (lock1.ActivityTypeCode != row.ActivityTypeCode))
+                    if (!BaseDTO.IsNullValue(rowLock.ActivityTypeCode) && (rowLock.ActivityTypeCode != row.ActivityTypeCode))
                         continue;
 
-                    if (!BaseDTO.IsNullValue(lock1.ProfessionCode) && (lock1.IsOKRBProfession != row.IsOKRBProfession))
+                    if (!BaseDTO.IsNullValue(rowLock.ProfessionCode) && (rowLock.IsOKRBProfession != row.IsOKRBProfession))
                         continue;
 
                     // The lock's full profession code is dot separated: code, subcode, detail code
@@ -1762,65 +1762,65 @@ namespace VELLABEX.Domain.Perechen.BLL
                     // field holds the int null marker. Example: "123.-" matches profession 123
                     // with no subcode. A part that is neither "-" nor an integer makes int.Parse
                     // throw.
-                    string[] profCode = lock1.FullProfessionCode.Split(new char[] { '.' });
-                    if (profCode.Length > 0)
+                    string[] profCodeParts = rowLock.FullProfessionCode.Split(new char[] { '.' });
+                    if (profCodeParts.Length > 0)
                     {
-                        int profCode1 = Convert.ToInt32(profCode[0]);
-                        if (profCode1 != row.ProfessionCode)
+                        int profCode = Convert.ToInt32(profCodeParts[0]);
+                        if (profCode != row.ProfessionCode)
                             continue;
                     }
 
-                    if (profCode.Length > 1)
+                    if (profCodeParts.Length > 1)
                     {
-                        int profSubCode = (profCode[1] == "-") ? BaseDTO.Int_NullValue : int.Parse(profCode[1]);
+                        int profSubCode = (profCodeParts[1] == "-") ? BaseDTO.Int_NullValue : int.Parse(profCodeParts[1]);
                         if (profSubCode != row.ProfessionSubCode)
                             continue;
                     }
 
-                    if (profCode.Length > 2)
+                    if (profCodeParts.Length > 2)
                     {
-                        int profDetailCode = (profCode[2] == "-") ? BaseDTO.Int_NullValue : int.Parse(profCode[2]);
+                        int profDetailCode = (profCodeParts[2] == "-") ? BaseDTO.Int_NullValue : int.Parse(profCodeParts[2]);
                         if (profDetailCode != row.ProfessionDetailCode)
                             continue;
                     }
 
-                    if (profCode.Length > 3)
+                    if (profCodeParts.Length > 3)
                     {
-                        int complexDoctorCode = (profCode[3] == "-") ? BaseDTO.Int_NullValue : int.Parse(profCode[3]);
+                        int complexDoctorCode = (profCodeParts[3] == "-") ? BaseDTO.Int_NullValue : int.Parse(profCodeParts[3]);
                         if (complexDoctorCode != row.ComplexDoctorCode)
                             continue;
                     }
 
-                    if (!BaseDTO.IsNullValue(lock1.SubDivisionId) && lock1.SubDivisionId != row.PayerSubdivisionId)
+                    if (!BaseDTO.IsNullValue(rowLock.SubDivisionId) && rowLock.SubDivisionId != row.PayerSubdivisionId)
                         continue;
 
-                    if (!BaseDTO.IsNullValue(lock1.SpecialMarkCode) && lock1.SpecialMarkCode != row.SpecialMark)
+                    if (!BaseDTO.IsNullValue(rowLock.SpecialMarkCode) && rowLock.SpecialMarkCode != row.SpecialMark)
                         continue;
 
                     // A lock whose start is after its end can never apply and is skipped before
                     // the overlap test.
-                    if (lock1.DateFrom > lock1.DateTo)
+                    if (rowLock.DateFrom > rowLock.DateTo)
                         continue;
 
                     //7. Период действия запрета пересекается с периодом действия строки А. Пересечение приведено к отчетному периоду. Рассчет приведен ниже
 
                     //Даты начала и окончания операции
-                    if (actualDateTo < lock1.DateFrom || actualDateFrom > lock1.DateTo)
+                    if (actualDateTo < rowLock.DateFrom || actualDateFrom > rowLock.DateTo)
                         continue;
 
                     string postfix = ""; //Добавляется к сообщению об ошибке
-                    if (!String.IsNullOrEmpty(lock1.SubDivisionCode))
+                    if (!String.IsNullOrEmpty(rowLock.SubDivisionCode))
                     {
-                        if (row.DepartmentCode != lock1.SubDivisionCode) continue;
+                        if (row.DepartmentCode != rowLock.SubDivisionCode) continue;
                     }
                     
-                    if ((row.IsSubdivisionRow) && ((lock1.SubDivisionId != int.MinValue) || (!String.IsNullOrEmpty(lock1.SubDivisionCode))))
+                    if ((row.IsSubdivisionRow) && ((rowLock.SubDivisionId != int.MinValue) || (!String.IsNullOrEmpty(rowLock.SubDivisionCode))))
                     {
-                        if (row.PayerSubdivisionId != int.MinValue && !String.IsNullOrEmpty(lock1.SubDivisionCode))
+                        if (row.PayerSubdivisionId != int.MinValue && !String.IsNullOrEmpty(rowLock.SubDivisionCode))
                         {
-                            if (row.DepartmentCode != lock1.SubDivisionCode) continue;
+                            if (row.DepartmentCode != rowLock.SubDivisionCode) continue;
                         }
-                        if (!String.IsNullOrEmpty(lock1.SubDivisionCode) && lock1.SubDivisionCode != row.DepartmentCode) continue;
+                        if (!String.IsNullOrEmpty(rowLock.SubDivisionCode) && rowLock.SubDivisionCode != row.DepartmentCode) continue;
                         if (row.PayerSubdivisionId != BaseDTO.Int_NullValue)
                         {
                             PayerSubdivisionDTO sub = payerSubdivisionDb.GetPayerSubdivisionById(row.PayerSubdivisionId);
@@ -1832,7 +1832,7 @@ namespace VELLABEX.Domain.Perechen.BLL
                         // subdivision code, no name is added to the message. Any other value
                         // requires the row's department code to end in an integer after its last
                         // "/", or Convert.ToInt32 throws.
-                        string lockDeptCode = String.IsNullOrEmpty(lock1.SubDivisionCode) ? "xx" : lock1.SubDivisionCode.Split(new char[] { '/' }).Last();
+                        string lockDeptCode = String.IsNullOrEmpty(rowLock.SubDivisionCode) ? "xx" : rowLock.SubDivisionCode.Split(new char[] { '/' }).Last();
 
                         if (lockDeptCode != "xx")
                         {
@@ -1845,7 +1845,7 @@ namespace VELLABEX.Domain.Perechen.BLL
 
                     // One 205001 message is added for each matching lock, so overlapping locks
                     // each show their own reason.
-                    errorMessages.AddMessage(String.Format(ValidationMessages.RuleReportRowLocks_205001.Text, postfix, lock1.LockReason), ValidationMessages.RuleReportRowLocks_205001.Code);
+                    errorMessages.AddMessage(String.Format(ValidationMessages.RuleReportRowLocks_205001.Text, postfix, rowLock.LockReason), ValidationMessages.RuleReportRowLocks_205001.Code);
                 }
             }
 
@@ -1993,13 +1993,13 @@ namespace VELLABEX.Domain.Perechen.BLL
                 return;
 
             //Вычислена минимальная возможная дата
-            DateTime date = DateTime.ParseExact("01.01.2009", "dd.MM.yyyy", System.Globalization.CultureInfo.InvariantCulture);
+            DateTime earliestDate = DateTime.ParseExact("01.01.2009", "dd.MM.yyyy", System.Globalization.CultureInfo.InvariantCulture);
             DateTime minDate;
             // The expected first status date is the later of 01.01.2009 and the state registration
             // date. Example: registration 15.05.2005 gives 01.01.2009, and registration 20.02.2011
             // gives 20.02.2011.
-            if (Payer.GosRegDate < date)
-                minDate = date;
+            if (Payer.GosRegDate < earliestDate)
+                minDate = earliestDate;
             else
                 minDate = Payer.GosRegDate;
 
