@@ -72,7 +72,7 @@ namespace VELLABEX.Domain.Perechen.BLL
 
         private IReportInspectionDB ReportInspectionDB { get; set; }
 
-        private IPPSReportInfoDb _vellabexReportInfoDb { get; set; }
+        private IPPSReportInfoDb VELLABEXReportInfoDB { get; set; }
 
 		public Validator()
 		{
@@ -107,7 +107,7 @@ namespace VELLABEX.Domain.Perechen.BLL
             // affects only new validators.
             this.payerDocNumPatternForLimitPeriod = ConfigurationManager.AppSettings["PayerDocNumPatternForLimitPeriod"];
 
-            this._vellabexReportInfoDb = reportInfoDB;                   
+            this.VELLABEXReportInfoDB = reportInfoDB;                   
 		}	
 
         public Validator(IProfessionDB professionDB, 
