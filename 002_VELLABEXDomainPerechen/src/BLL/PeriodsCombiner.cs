@@ -74,18 +74,18 @@ namespace VELLABEX.Domain.Perechen.BLL {
         }
 
         public static List<int> MonthsListInPeriod(DateTime dateFrom, DateTime dateTo) {
-            List<int> tempMonthList = new List<int>();
+            List<int> monthList = new List<int>();
             // A period that spans more than one calendar year gives an empty list rather than the
             // months.
             if (dateFrom.Year != dateTo.Year)
-                return tempMonthList;
+                return monthList;
 
             for (int i = 1; i <= 12; i++) {
                 if (i >= dateFrom.Month && i <= dateTo.Month)
-                    tempMonthList.Add(i);
+                    monthList.Add(i);
             }
 
-            return tempMonthList;
+            return monthList;
         }
 
         public static List<int> MonthsListInPeriod(Period period) {
@@ -120,10 +120,10 @@ namespace VELLABEX.Domain.Perechen.BLL {
             if (periods == null)
                 return new List<Period>();
             
-            List<Period> tmpPeriods = new List<Period>(periods);
+            List<Period> combinedPeriods = new List<Period>(periods);
 
-            for (int i = 0; i < tmpPeriods.Count; i++) {
-                for (int j = 0; j < tmpPeriods.Count;) {
+            for (int i = 0; i < combinedPeriods.Count; i++) {
+                for (int j = 0; j < combinedPeriods.Count;) {
                     if (i == j) {
                         j++;
                         continue;
@@ -132,8 +132,8 @@ namespace VELLABEX.Domain.Perechen.BLL {
                     // Period i absorbs j. If j came before i, the removal shifts i down by one.
                     // Otherwise the scan of j starts over, because the widened i may now touch
                     // periods already passed.
-                    if (tmpPeriods[i].Combine(tmpPeriods[j])) {
-                        tmpPeriods.Remove(tmpPeriods[j]);
+                    if (combinedPeriods[i].Combine(combinedPeriods[j])) {
+                        combinedPeriods.Remove(combinedPeriods[j]);
 
                         if (i > j)
                             i--;
@@ -144,7 +144,7 @@ namespace VELLABEX.Domain.Perechen.BLL {
                     }
                 }
             }
-            return tmpPeriods;
+            return combinedPeriods;
         }
     }
 }
