@@ -64,9 +64,7 @@ namespace VELLABEX.Domain.Perechen.BLL {
         }
 
         public static bool IsCross(Period period1, Period period2) {
-            bool ret = (period2.DateTo >= period1.DateFrom && period2.DateFrom <= period1.DateTo);
-            
-            return ret;
+            return (period2.DateTo >= period1.DateFrom && period2.DateFrom <= period1.DateTo);
         }
 
         public override string ToString() {
