@@ -36,12 +36,12 @@ namespace VELLABEX.Domain.Perechen.BLL
         public DateTime BeginDate { get; set; }
         public DateTime ExpireDate { get; set; }
 
-        public PayerStatus(int vellabexOrgStatusID, DateTime beginDate, DateTime expireDate, string orgCode)
+        public PayerStatus(int vellabexOrgStatusID, DateTime beginDate, DateTime expireDate, string statusCode)
         {
             VELLABEXOrgStatusID = vellabexOrgStatusID;
             BeginDate = beginDate;
             ExpireDate = expireDate;
-            StatusCode = orgCode;
+            StatusCode = statusCode;
         }
     }
 }
