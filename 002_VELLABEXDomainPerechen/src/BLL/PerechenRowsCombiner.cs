@@ -48,20 +48,20 @@ namespace VELLABEX.Domain.Perechen.BLL {
 
             } catch (Exception ex) {
                 // Конкатенируем строки БД (reportId, rowId, orderNum, start, stop, parentRow) в строку
-                string dbRowsRows = String.Join("\n",
+                string dbRowsText = String.Join("\n",
                                                 dbRows.Select(r => String.Format("{0}_{1}_{2}_{3}_{4}_{5}", r.ReportId, r.ReportRowId, r.OrderNum, r.BeginDate, r.EndDate, r.ParentRowID))
                                                       .ToArray());
 
-                string reportRows = String.Format("payerId={0}, reportId={1}, reportNum=${2}", reportToCheck.PayerId, reportToCheck.ReportId, reportToCheck.ReportNum);
+                string reportHeader = String.Format("payerId={0}, reportId={1}, reportNum=${2}", reportToCheck.PayerId, reportToCheck.ReportId, reportToCheck.ReportNum);
 
                 // Конкатенируем проверяемые строки (reportId, rowId, orderNum, start, stop, parentRow) в строку
-                string dbRowsRowsToCheck = String.Join("\n",
+                string rowsToCheckAsText = String.Join("\n",
                                                        rowsToCheck.Select(r => String.Format("{0}_{1}_{2}_{3}_{4}_{5}", r.ReportId, r.ReportRowId, r.OrderNum, r.BeginDate, r.EndDate, r.ParentRowID))
                                                                .ToArray());
 
                 // The rows are logged as reportId_rowId_orderNum_begin_end_parentRow so the
                 // failing parent link can be traced by hand.
-                _log.Error("-- dbRows -- \n" + dbRowsRows + "\n -- reportToCheck -- \n" + reportRows + "\n-- rowsToCheck --\n" + dbRowsRowsToCheck + "\n", ex);
+                _log.Error("-- dbRows -- \n" + dbRowsText + "\n -- reportToCheck -- \n" + reportHeader + "\n-- rowsToCheck --\n" + rowsToCheckAsText + "\n", ex);
 
                 //пишем в лог reportToCheck в json
                 string jsonReport = JsonConvert.SerializeObject(reportToCheck);
