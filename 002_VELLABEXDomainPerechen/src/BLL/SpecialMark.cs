@@ -36,8 +36,8 @@ namespace VELLABEX.Domain.Perechen.BLL
             string result = "";
             // Input may hold several codes on separate lines. Their texts are joined with no
             // separator, and blank lines from CRLF pairs are skipped.
-            List<string> lst = new List<string>(code.Split('\r', '\n')); 
-            foreach (var specMark in lst)
+            List<string> codeLines = new List<string>(code.Split('\r', '\n')); 
+            foreach (var specMark in codeLines)
             {
                 //разбираем особый код на его составляющие
                 if (!string.IsNullOrEmpty(specMark))
