@@ -88,15 +88,15 @@ namespace VELLABEX.Domain.Perechen.BLL
             // reply are dropped.
             if (replyObj.Status != ReplyStatusEnum.OK)
             {
-                foreach (KeyValuePair<int, string> str in replyObj.Messages)
+                foreach (KeyValuePair<int, string> entry in replyObj.Messages)
                 {
-                    XmlElement RowMessage = doc.CreateElement("RowMessage");
-                    doc.DocumentElement.AppendChild(RowMessage);
+                    XmlElement rowMessage = doc.CreateElement("RowMessage");
+                    doc.DocumentElement.AppendChild(rowMessage);
 
                     XmlAttribute newAttribute = doc.CreateAttribute("RowId");
-                    newAttribute.Value = Convert.ToString(str.Key);
-                    RowMessage.InnerText = str.Value;
-                    RowMessage.Attributes.Append(newAttribute);
+                    newAttribute.Value = Convert.ToString(entry.Key);
+                    rowMessage.InnerText = entry.Value;
+                    rowMessage.Attributes.Append(newAttribute);
                 }
             }
 
@@ -107,13 +107,13 @@ namespace VELLABEX.Domain.Perechen.BLL
         /// <summary>
         /// Прочитать ответ из файла
         /// </summary>
-        /// <param name="FileName"></param>
+        /// <param name="fileName"></param>
         /// <returns></returns>
-        public VELLABEXReply LoadXML(String FileName)
+        public VELLABEXReply LoadXML(String fileName)
         {
             VELLABEXReply reply = new VELLABEXReply();
             XmlDocument doc = null;
-            XmlReader reader = XmlReader.Create(FileName);
+            XmlReader reader = XmlReader.Create(fileName);
 
             doc = new XmlDocument();
             using (reader)
@@ -177,20 +177,20 @@ namespace VELLABEX.Domain.Perechen.BLL
                     reply.PayerId = Utils.GetIntValue(el.GetAttribute("PayerId"));
                 }
 
-                XmlNodeList RowMessages = el.GetElementsByTagName("RowMessage");
+                XmlNodeList rowMessages = el.GetElementsByTagName("RowMessage");
 
                 // A non-OK reply must carry at least one RowMessage.
-                if (RowMessages.Count == 0 && reply.Status != ReplyStatusEnum.OK)
+                if (rowMessages.Count == 0 && reply.Status != ReplyStatusEnum.OK)
                 {
                     strMessage += "xml не содержит строк 'RowMessage'\n";
                 }
                 else
                 {
-                    int x = 1;
+                    int rowMessageNumber = 1;
                     if (reply.Messages == null)
                         reply.Messages = new Dictionary<int, string>();
 
-                    foreach (XmlNode node in RowMessages)
+                    foreach (XmlNode node in rowMessages)
                     {
                         // A message with no RowId is stored under key 0. A repeated key keeps the
                         // last message, so the collected errors still end in XMLValidateException.
@@ -203,10 +203,10 @@ namespace VELLABEX.Domain.Perechen.BLL
                         }
                         else
                         {
-                            strMessage += "строка RowMessage " + x.ToString() + " не содержит поля 'RowId' \n";
+                            strMessage += "строка RowMessage " + rowMessageNumber.ToString() + " не содержит поля 'RowId' \n";
                         }
                         reply.Messages[rowID] = message;
-                        x++;
+                        rowMessageNumber++;
                     }
                 }
 
