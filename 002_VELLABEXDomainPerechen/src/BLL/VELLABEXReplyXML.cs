@@ -127,7 +127,7 @@ namespace VELLABEX.Domain.Perechen.BLL
                 // reported together in one XMLValidateException at the end.
                 if (el.HasAttribute("ReplyStatus"))
                 {
-                    string strval = el.GetAttribute("ReplyStatus").ToString();
+                    string strval = el.GetAttribute("ReplyStatus");
                     try
                     {
                         reply.Status = (ReplyStatusEnum)Enum.Parse(typeof(ReplyStatusEnum), el.Attributes["ReplyStatus"].Value, true);
