@@ -55,8 +55,7 @@ namespace VELLABEX.Domain.Perechen.BLL.Validation
         /// </summary>
         public void AddMessage(string message, int code)
         {
-            var err = new ErrorMessage(code, message, PerechenErrorMessageType.Normal);
-            errorsList.Add(err);
+            errorsList.Add(new ErrorMessage(code, message, PerechenErrorMessageType.Normal));
         }
 
         public void AddMessage(ErrorMessage errorMessage)
