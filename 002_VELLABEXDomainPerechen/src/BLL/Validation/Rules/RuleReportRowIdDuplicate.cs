@@ -60,8 +60,7 @@ namespace VELLABEX.Domain.Perechen.BLL.Validation.Rules
 
         private bool HasDuplicateReportRowIds(VELLABEXReportDTO report, int maxReportRowId)
         {
-            var res = report.Rows.Any(elt => elt.ReportRowId <= maxReportRowId);
-            return res;
+            return report.Rows.Any(elt => elt.ReportRowId <= maxReportRowId);
         }
     }
 }

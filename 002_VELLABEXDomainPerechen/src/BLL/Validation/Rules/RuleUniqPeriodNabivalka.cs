@@ -11,8 +11,7 @@ namespace VELLABEX.Domain.Perechen.BLL.Validation.Rules
             // Loads every stored row of the payer, including ones that are not actual.
             // IsInvalidRow still skips only the checked row when it is not actual.
             var combinedRows = vellabexRowDb.LoadAllRows(payerId, true); //incl non-actual
-            var errMsg = IsInvalidRow(rowToCheck, combinedRows);
-            return errMsg;
+            return IsInvalidRow(rowToCheck, combinedRows);
         }
     }
 }

@@ -10,8 +10,7 @@ namespace VELLABEX.Domain.Perechen.BLL.Validation.Rules.RuleUniqPeriod
     {
         public ErrorMessage Check(VELLABEXRowDTO rowToCheck, List<VELLABEXRowDTO> combinedRowsOnLS, PerechenValidationContext validationContext)
         {
-            var errMsg = IsInvalidRow(rowToCheck, combinedRowsOnLS);
-            return errMsg;
+            return IsInvalidRow(rowToCheck, combinedRowsOnLS);
         }
     }
 }
