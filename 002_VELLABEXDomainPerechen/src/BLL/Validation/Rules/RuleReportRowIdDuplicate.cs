@@ -45,14 +45,14 @@ namespace VELLABEX.Domain.Perechen.BLL.Validation.Rules
             {
                 // Logs the report header, every row and the keys added so far, so a failed Add can
                 // be traced. The exception is then thrown again.
-                var msg0 = String.Format("payerId={0}, reportId={1}, reportNum={2} currMaxRowId={3}",
+                var reportHeader = String.Format("payerId={0}, reportId={1}, reportNum={2} currMaxRowId={3}",
                     report.PayerId, report.ReportId, report.ReportNum, maxReportRowId);
-                var list0 = report.Rows.Select(r => string.Format("{0}_{1}_{2}_{3}_{4}_{5}",
-                                                    r.ReportId, r.ReportRowId, r.OrderNum, r.BeginDate, r.EndDate, r.ParentRowID)).ToList();
-                var msg1 = String.Join("\n", list0.ToArray());
-                var list2 = result.Keys.Select(k => String.Format("{0}_{1}", k.ReportRowId, k.OrderNum)).ToArray();
-                var msg2 = String.Join("\n", list2);
-                _log.Error(msg0 + "\n-- rows -- \n" + msg1 + "\n-- dict --\n" + msg2, ex);
+                var rowLines = report.Rows.Select(r => string.Format("{0}_{1}_{2}_{3}_{4}_{5}",
+                                                       r.ReportId, r.ReportRowId, r.OrderNum, r.BeginDate, r.EndDate, r.ParentRowID)).ToList();
+                var rowsText = String.Join("\n", rowLines.ToArray());
+                var keyLines = result.Keys.Select(k => String.Format("{0}_{1}", k.ReportRowId, k.OrderNum)).ToArray();
+                var keysText = String.Join("\n", keyLines);
+                _log.Error(reportHeader + "\n-- rows -- \n" + rowsText + "\n-- dict --\n" + keysText, ex);
                 throw;
             }
             return result;
