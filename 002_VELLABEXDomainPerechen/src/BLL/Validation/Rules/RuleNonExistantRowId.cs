@@ -11,12 +11,12 @@ namespace VELLABEX.Domain.Perechen.BLL.Validation.Rules
         public Dictionary<VELLABEXRowDTO, ErrorMessage> Check(VELLABEXReportDTO report, PerechenValidationContext validationContext)
         {
             var result = new Dictionary<VELLABEXRowDTO, ErrorMessage>();
-            var loadedVELLABEXRows = validationContext.ReportInfoDb.GetAllRowIdsFor(report.PayerId);
+            var loadedVELLABEXRowIds = validationContext.ReportInfoDb.GetAllRowIdsFor(report.PayerId);
             // Inserted rows have no parent. Every other row must point to a row the system already
             // accepted for this payer.
             foreach (var row in report.Rows.Where(x => x.RowType != RowTypeEnum.NEW))
             {
-                if (!loadedVELLABEXRows.Contains(row.ParentRowID))
+                if (!loadedVELLABEXRowIds.Contains(row.ParentRowID))
                 {
                     var msg = "В подаваемом перечне имеется ссылка на строку, ранее отклоненную и не принятую. Обратитесь к инспектору.";
                     var err = new ErrorMessage(0, msg, PerechenErrorMessageType.Critical);
