@@ -11,9 +11,9 @@ namespace VELLABEX.Domain.Perechen.BLL.Validation.Rules
             var result = new Dictionary<VELLABEXRowDTO, ErrorMessage>();
             // A report counts as loaded if it is stored already or still waits in the manual
             // processing queue.
-            bool rowExists = context.ReportInfoDb.ReportExists(report.ReportNum, report.PayerId) ||
-                             context.ReportInfoDb.ReportExistsInManualProcessingQueue(report.ReportNum, report.PayerId);
-            if (rowExists)
+            bool reportExists = context.ReportInfoDb.ReportExists(report.ReportNum, report.PayerId) ||
+                                context.ReportInfoDb.ReportExistsInManualProcessingQueue(report.ReportNum, report.PayerId);
+            if (reportExists)
             {
                 var err = new ErrorMessage(0,
                     string.Format("Для УНПФ {0} уже загружен Перечень с номером {1}.",
