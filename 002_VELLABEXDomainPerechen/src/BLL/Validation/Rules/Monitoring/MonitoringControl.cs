@@ -32,8 +32,8 @@ namespace VELLABEX.Domain.Perechen.BLL.Validation.Rules.Monitoring
             Dictionary<VELLABEXRowDTO, MonitoringControlResult> res = new Dictionary<VELLABEXRowDTO, MonitoringControlResult>();
             foreach (VELLABEXRowDTO row in report.Rows)
             {
-                MonitoringControlResult ctrlres = IsRowValid(row, report.PayerId);
-                res.Add(row, ctrlres);
+                MonitoringControlResult rowResult = IsRowValid(row, report.PayerId);
+                res.Add(row, rowResult);
             }
             return res;
         }
@@ -51,10 +51,10 @@ namespace VELLABEX.Domain.Perechen.BLL.Validation.Rules.Monitoring
             Combiner combiner = new Combiner(_monDb, _monitoringService);
 
             // Asks the monitoring service and database for data that matches this row.
-            var mtchd = combiner.ControlVELLABEXRow(monParams, reportRowForMonitoring);
+            var matchedRows = combiner.ControlVELLABEXRow(monParams, reportRowForMonitoring);
 
             var result = new MonitoringControlResult(rowToValidate);
-            result.AddMatch(mtchd);
+            result.AddMatch(matchedRows);
             return result;
         }
     }
