@@ -465,18 +465,18 @@ namespace VELLABEX.Domain.Perechen.BLL
         {
             //Если вдруг добавим новый метод проверки и забудем написать ValidationRule,
             //то тесты выдадут ошибку.
-            MethodInfo[] validators = this.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic);
-            foreach (MethodInfo validator in validators)
+            MethodInfo[] methods = this.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (MethodInfo method in methods)
             {
-                if (validator.IsDefined(typeof(ValidationRule), false))
+                if (method.IsDefined(typeof(ValidationRule), false))
                 {
                     try
                     {
-                        validator.Invoke(this, null);
+                        method.Invoke(this, null);
                     }
                     catch (Exception ex)
                     {
-						_log.Error(validator.Name, ex);
+						_log.Error(method.Name, ex);
 						// Invoke wraps any exception a rule throws in a TargetInvocationException,
 						// so InnerException is set for every failure inside a rule body. A failure
 						// in a rule is reported as one generic message with code 0, added once per
